@@ -1,0 +1,65 @@
+namespace CalroMex.PDELRServiceReplica {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    public class CallServiceSoapClient : System.ServiceModel.ClientBase<CallServiceSoap>, CallServiceSoap {
+        
+        public CallServiceSoapClient() {
+        }
+        
+        public CallServiceSoapClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public CallServiceSoapClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public CallServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public CallServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public System.Data.DataSet GetSubServeyByName(string district_code, string taluka_code, string ccode, string fname, string mcategory, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetSubServeyByName(district_code, taluka_code, ccode, fname, mcategory, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Threading.Tasks.Task<System.Data.DataSet> GetSubServeyByNameAsync(string district_code, string taluka_code, string ccode, string fname, string mcategory, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetSubServeyByNameAsync(district_code, taluka_code, ccode, fname, mcategory, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Data.DataSet GetSubServeyByKhataNo(string district_code, string taluka_code, string ccode, int khata_no, string mcategory, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetSubServeyByKhataNo(district_code, taluka_code, ccode, khata_no, mcategory, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Threading.Tasks.Task<System.Data.DataSet> GetSubServeyByKhataNoAsync(string district_code, string taluka_code, string ccode, int khata_no, string mcategory, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetSubServeyByKhataNoAsync(district_code, taluka_code, ccode, khata_no, mcategory, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Data.DataSet GetEferfarMasters(string district_code, string taluka_code, string ccode, string muttype, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetEferfarMasters(district_code, taluka_code, ccode, muttype, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Threading.Tasks.Task<System.Data.DataSet> GetEferfarMastersAsync(string district_code, string taluka_code, string ccode, string muttype, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.GetEferfarMastersAsync(district_code, taluka_code, ccode, muttype, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Data.DataSet GetSurveyTotArea(string dist_code, string tah_code, string ccode, string pin, string pin1, string pin2, string pin3, string pin4, string pin5, string pin6, string pin7, string pin8) {
+            return base.Channel.GetSurveyTotArea(dist_code, tah_code, ccode, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8);
+        }
+        
+        public System.Threading.Tasks.Task<System.Data.DataSet> GetSurveyTotAreaAsync(string dist_code, string tah_code, string ccode, string pin, string pin1, string pin2, string pin3, string pin4, string pin5, string pin6, string pin7, string pin8) {
+            return base.Channel.GetSurveyTotAreaAsync(dist_code, tah_code, ccode, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8);
+        }
+        
+        public System.Data.DataSet getbojaDetails(string district_code, string taluka_code, string ccode, int mut_no, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.getbojaDetails(district_code, taluka_code, ccode, mut_no, app_id, service_id, applicantname, addres);
+        }
+        
+        public System.Threading.Tasks.Task<System.Data.DataSet> getbojaDetailsAsync(string district_code, string taluka_code, string ccode, int mut_no, string app_id, string service_id, string applicantname, string addres) {
+            return base.Channel.getbojaDetailsAsync(district_code, taluka_code, ccode, mut_no, app_id, service_id, applicantname, addres);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace CalroMex
+{
+    public partial class frm_MayatKulacheNavKamiKarneAppln
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Panel panelMaytacheNavKamiKarneAppln;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+        protected global::Microsoft.Reporting.WebForms.ReportViewer rptMayatacheNavKamiKarne;
+    }
+}

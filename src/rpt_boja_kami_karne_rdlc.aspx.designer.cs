@@ -1,0 +1,13 @@
+namespace CalroMex
+{
+    public partial class rpt_boja_kami_karne_rdlc
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Panel panelVarasAppln;
+
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+
+        protected global::Microsoft.Reporting.WebForms.ReportViewer rptBoja;
+    }
+}
