@@ -88,7 +88,7 @@ namespace CalroMex
             string strTaluka_code = Session["t_code"].ToString();
             string straVillageCode = Session["v_code"].ToString();
 
-            PDELRService.IxdaVoPdeClient _svcixdavor = new PDELRService.IxdaVoPdeClient();
+            PDELRService.IxdaVoPellatraClient _svcixdavor = new PDELRService.IxdaVoPellatraClient();
             DataSet dsnames = _svcixdavor.GetSubServeyByName(strDistrictCode, strTaluka_code, straVillageCode, strKhatedarName, "B","","","","");
 
             DataView dv = dsnames.Tables[0].DefaultView;

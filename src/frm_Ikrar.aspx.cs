@@ -13,8 +13,6 @@ using System.IO;
 using System.Data.SqlClient;
 using System.Transactions;
 using System.Data.Common;
-using CalroMex.APLSarkarEF;
-using CalroMex.APLSarkarEF_test;
 using CalroMex.EfPdeWService;
 using System.Collections.Generic;
 using CalroMex.SmsServiceNew;

@@ -41,7 +41,19 @@ namespace CalroMex
 
             if (strpassword == Convert.ToString(Session["decrpass"]))
             {
-                Response.Redirect("http://localhost:3720/frm_VillageSelection.aspx?LRPde=LRPDE_TOKEN_PLACEHOLDER");
+                string token;
+                using (NpgsqlConnection NpgsqlCon = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["Linkage Connection String1"].ToString()))
+                using (NpgsqlCommand cmd = new NpgsqlCommand("select roleid, refkey from mhror_pde.pde_users where username=@user", NpgsqlCon))
+                {
+                    cmd.Parameters.AddWithValue("user", txtUsername.Text.Trim());
+                    NpgsqlCon.Open();
+                    using (NpgsqlDataReader dr = cmd.ExecuteReader())
+                    {
+                        dr.Read();
+                        token = new PdeClassLibrary.EncryptDecrypt().Encrypt("UserName=&" + txtUsername.Text.Trim() + "&RoleId=&" + dr["roleid"] + "&ReferenceKey=&" + dr["refkey"] + "&SrverName=&landrecords.example" + "&PDE_LR", true);
+                    }
+                }
+                Response.Redirect("http://localhost:3720/frm_VillageSelection.aspx?LRPde=" + Server.UrlEncode(token));
             }
             else
             {

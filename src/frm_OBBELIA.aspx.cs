@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Microsoft.AspNet.FriendlyUrls;
 using PdeClassLibrary;
 using System.Data.SqlClient;
 using System.Security.Cryptography;

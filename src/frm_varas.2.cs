@@ -304,9 +304,9 @@ namespace CalroMex
             ScriptManager.RegisterStartupScript(Page, Page.GetType(), "NextStep", "btnNextClick1();", true);
         }
 
-        private static string SqlText(object value)
+        private bool CertificateValidationCallBack(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            return Convert.ToString(value).Replace("'", "''");
+            return sslPolicyErrors == SslPolicyErrors.None;
         }
     }
 }

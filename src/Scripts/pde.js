@@ -1,0 +1,80 @@
+// Client functions that the code-behind registers as startup scripts: messages, tabs and field groups.
+// Tabs are elements with class "pde-tab" and ids tab1, tab2, ...; field groups are marked by a class
+// (waras, wnames, dnames, tapshil, edit-div) on the element that holds them.
+function pdeMessage(kind, text) {
+    var box = document.getElementById('pdeMessage');
+    if (!box) {
+        box = document.createElement('div');
+        box.id = 'pdeMessage';
+        document.body.insertBefore(box, document.body.firstChild);
+    }
+    box.className = kind;
+    box.innerHTML = text;
+    box.style.display = 'block';
+}
+function ShowErrorMesage(msg) { pdeMessage('error', msg); }
+function ShowSuccessMesage(msg) { pdeMessage('success', msg); }
+function ShowEntrySuccessMesage(msg) { pdeMessage('success', msg); }
+function ShowPopup(title, body) { pdeMessage('popup', '<b>' + title + '</b><br/>' + body); }
+
+function pdeTabs() { return document.querySelectorAll('.pde-tab'); }
+function pdeShowTab(id) {
+    var tabs = pdeTabs();
+    for (var i = 0; i < tabs.length; i++) tabs[i].style.display = tabs[i].id == id ? 'block' : 'none';
+    try { sessionStorage.setItem('pdeTab:' + location.pathname, id); } catch (e) { }
+}
+function pdeCurrentTab() {
+    var tabs = pdeTabs();
+    for (var i = 0; i < tabs.length; i++) if (tabs[i].style.display != 'none') return i;
+    return 0;
+}
+function setTab(show, hide) { pdeShowTab(show); }
+function setTab1(show, hide) { pdeShowTab(show); }
+function setTab2(show, hide) { pdeShowTab(show); }
+function btnNextClick() {
+    var tabs = pdeTabs(), next = pdeCurrentTab() + 1;
+    if (next < tabs.length) pdeShowTab(tabs[next].id);
+}
+function btnNextClick1() { pdeShowTab('tab2'); }
+function btnNextClick2() { pdeShowTab('tab3'); }
+function btnNextClick3() { pdeShowTab('tab4'); }
+function setApplnID(id) {
+    var label = document.getElementById('pdeApplnId');
+    if (label) label.innerHTML = id;
+}
+
+function pdeGroup(cls, enabled, clear) {
+    var groups = document.querySelectorAll('.' + cls);
+    for (var g = 0; g < groups.length; g++) {
+        var fields = groups[g].querySelectorAll('input, select, textarea');
+        for (var i = 0; i < fields.length; i++) {
+            if (enabled !== null) fields[i].disabled = !enabled;
+            if (clear && fields[i].type != 'hidden' && fields[i].type != 'submit' && fields[i].type != 'button') {
+                if (fields[i].tagName == 'SELECT') fields[i].selectedIndex = 0; else fields[i].value = '';
+            }
+        }
+    }
+}
+function enableWarasDivs() { pdeGroup('waras', true, false); }
+function disableWarasDivs() { pdeGroup('waras', false, false); }
+function enableWnames() { pdeGroup('wnames', true, false); }
+function disableWnames() { pdeGroup('wnames', false, false); }
+function clearWnames() { pdeGroup('wnames', null, true); }
+function setWnames() { pdeGroup('wnames', true, false); }
+function enableDnames() { pdeGroup('dnames', true, false); }
+function disableDnames() { pdeGroup('dnames', false, false); }
+function clearDnames() { pdeGroup('dnames', null, true); }
+function enableTapshilDiv() { pdeGroup('tapshil', true, false); }
+function disableTapshilDiv() { pdeGroup('tapshil', false, false); }
+function enableEditDivs() { pdeGroup('edit-div', true, false); }
+function disableEditDivs() { pdeGroup('edit-div', false, false); }
+
+window.addEventListener('DOMContentLoaded', function () {
+    var tabs = pdeTabs();
+    if (!tabs.length) return;
+    var saved = null;
+    try { saved = sessionStorage.getItem('pdeTab:' + location.pathname); } catch (e) { }
+    pdeShowTab(saved && document.getElementById(saved) ? saved : tabs[0].id);
+});
+// Warns before the session times out (frm_Ikrar passes the milliseconds left).
+function Timer(ms) { setTimeout(function () { ShowErrorMesage('Session is about to expire. Please save your work.'); }, parseInt(ms, 10)); }
