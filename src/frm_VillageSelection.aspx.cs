@@ -1602,7 +1602,7 @@ namespace CalroMex
             }
             else if (flag == "RSB")
             {
-                dsDashboard = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,mhror_pde.pde_application_resubmit b", "b.application_id,b.old_application_id,a.username,to_char(b.application_date,'dd/MM/yyyy') as appln_date,to_char(b.s_date,'dd/MM/yyyy') as s_date a.mut_type, a.mut_name, a.district_code, a.district_name, a.taluka_code, a.taluka_name, a.ccode, a.village_name, a.status_code, b.status_code, b.status_msg,'RS' as status_SorD", "a.username='" + EscapeSql(Session["username"]) + "' and a.application_id = b.old_application_id", "b.application_date DESC");
+                dsDashboard = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,mhror_pde.pde_application_resubmit b", "b.application_id,b.old_application_id,a.username,to_char(b.application_date,'dd/MM/yyyy') as appln_date,to_char(b.s_date,'dd/MM/yyyy') as s_date, a.mut_type, a.mut_name, a.district_code, a.district_name, a.taluka_code, a.taluka_name, a.ccode, a.village_name, a.status_code, b.status_code, b.status_msg,'RS' as status_SorD", "a.username='" + EscapeSql(Session["username"]) + "' and a.application_id = b.old_application_id", "b.application_date DESC");
                 lstViewDashboard.DataSource = dsDashboard;
                 lstViewDashboard.DataBind();
                 Session["RSB_dashboard"] = dsDashboard;

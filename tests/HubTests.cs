@@ -60,5 +60,68 @@ namespace CalroMex.Tests
             Assert.Equal(new[] { "0", "272500010001", "272500010002" }, hub.Options("ddlVillage").OrderBy(x => x));
             Assert.False(hub.Has("ddlDistrict"));
         }
+            // Applications of a user of the test's own, one per dashboard list.
+        static (Web web, Page hub, long s, long rs, long ratm, long d) Dashboard()
+        {
+            var user = "hub" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            long Id() => System.Convert.ToInt64(Web.Scalar("select nextval('mhror_pde.pde_application_id_seq')"));
+            long s = Id(), rs = Id(), ratm = Id(), d = Id();
+            const string cols = "application_id, username, application_date, s_date, mut_type, mut_name, district_code, district_name, taluka_code, taluka_name, ccode, village_name, status_code, status_msg, corr_f_remark";
+            const string vals = "@u, current_date, current_date - @age, 2, 'बोजा', '25', 'पुणे', '1', 'हवेली', '272500010001', 'शिवाजीनगर', @code, @msg, 'सातबारा जोडा'";
+            foreach (var (id, age, code, msg) in new[] { (s, 0, 1, "Received"), (rs, 10, 3, "Rejected"), (ratm, 100, 3, "Rejected") })
+                Web.Exec($"insert into mhror_pde.pde_application({cols}) values (@id, {vals})", ("id", id), ("u", user), ("age", age), ("code", code), ("msg", msg));
+            Web.Exec($"insert into mhror_pde.pde_application_draft({cols}) values (@id, {vals})", ("id", d), ("u", user), ("age", 0), ("code", 0), ("msg", "Draft"));
+            var web = new Web();
+            return (web, web.SignIn(user), s, rs, ratm, d);
+        }
+
+        static string[] Listed(Page page) => page.Doc.QuerySelectorAll("[id$=lbl_applicationid]").Select(e => e.TextContent).ToArray();
+
+        [Fact]
+        public void DashboardListsEachKindOfApplication()
+        {
+            var (web, hub, s, rs, ratm, d) = Dashboard();
+            Assert.Equal(new[] { s, rs, ratm }.Select(x => x.ToString()).OrderBy(x => x), Listed(hub).OrderBy(x => x));
+            Assert.Equal(new[] { rs.ToString() }, Listed(web.Post(hub, "btnShowReSubmitted")));
+            Assert.Equal(new[] { ratm.ToString() }, Listed(web.Post(hub, "btnRejectedAfter3Month")));
+            var drafts = web.Post(hub, "btnShowDrafts");
+            Assert.Equal(new[] { d.ToString() }, Listed(drafts));
+            Assert.True(drafts.Has("lnkEdit"));
+            Assert.False(drafts.Has("lnkPrint"));
+        }
+
+        [Fact]
+        public void StatusCheckShowsTheOfficesAnswer()
+        {
+            var (web, hub, s, rs, ratm, d) = Dashboard();
+            var page = web.Click(hub, hub.Doc.QuerySelectorAll("[id$=lnkView]").First(e => e.Closest("tr").TextContent.Contains(s.ToString())).Id);
+            Assert.Contains("ShowPopup(", page.Html);
+            Assert.Contains("अर्ज प्राप्त झाला", page.Html);
+            var rejected = web.Post(page, "btnShowReSubmitted");
+            rejected = web.Click(rejected, "lnkView");
+            Assert.Contains("सातबारा जोडा", rejected.Html);
+        }
+
+        [Fact]
+        public void SubmittedApplicationCannotBeEdited()
+        {
+            var (web, hub, s, rs, ratm, d) = Dashboard();
+            var rsList = web.Post(hub, "btnShowReSubmitted");
+            var page = web.Click(rsList, "lnkEdit");
+            Assert.Contains("window.open('frm_Boja.aspx')", page.Html);
+            page = web.Click(web.Post(page, "btnShowReSubmitted"), "lnkEditDocs");
+            Assert.Contains("window.open('frm_ResubmitDocs.aspx')", page.Html);
+        }
+
+        [Fact]
+        public void UserManualAndFaqOpen()
+        {
+            var web = new Web();
+            var hub = web.SignIn();
+            Assert.Contains("window.open('assets/docs/PDE_USER_MANUAL.pdf')", web.Post(hub, "Usermnl").Html);
+            Assert.Contains("window.open('assets/docs/PDE_FAQ.pdf')", web.Post(web.SignIn(), "faqbtn").Html);
+            Assert.StartsWith("%PDF", web.Get("assets/docs/PDE_FAQ.pdf").Html);
+        }
     }
 }
