@@ -6,6 +6,7 @@ set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN="$ROOT/run"
 PGBIN=/usr/lib/postgresql/15/bin
+TMPRUN=/tmp/calromex-run   # database and nginx temp files: reachable by the postgres and nginx users wherever the clone lies
 PGPORT=3722
 
 install() {
@@ -27,13 +28,13 @@ build() {
 stop() {
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
   for f in "$RUN"/*.fcgi.pid; do [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null; rm -f "$f"; done
-  [ -f "$RUN/pg/postmaster.pid" ] && su postgres -c "$PGBIN/pg_ctl -D '$RUN/pg' -m fast stop" >/dev/null || true
+  [ -f "$TMPRUN/pg/postmaster.pid" ] && su postgres -c "$PGBIN/pg_ctl -D '$TMPRUN/pg' -m fast stop" >/dev/null || true
 }
 
 database() {
-  rm -rf "$RUN/pg"; mkdir -p "$RUN/pg"; chown postgres "$RUN" "$RUN/pg"
-  su postgres -c "$PGBIN/initdb -D '$RUN/pg' -A trust -U postgres -E UTF8 --locale=C.UTF-8" >/dev/null
-  su postgres -c "$PGBIN/pg_ctl -D '$RUN/pg' -o '-p $PGPORT -k $RUN/pg -c listen_addresses=127.0.0.1' -l '$RUN/pg.log' -w start" >/dev/null
+  rm -rf "$TMPRUN/pg"; mkdir -p "$TMPRUN/pg"; chmod 755 "$TMPRUN"; chown postgres "$TMPRUN/pg"
+  su postgres -c "$PGBIN/initdb -D '$TMPRUN/pg' -A trust -U postgres -E UTF8 --locale=C.UTF-8" >/dev/null
+  su postgres -c "$PGBIN/pg_ctl -D '$TMPRUN/pg' -o '-p $PGPORT -k $TMPRUN/pg -c listen_addresses=127.0.0.1' -l '$TMPRUN/pg/log' -w start" >/dev/null
   psql -h 127.0.0.1 -p $PGPORT -U postgres -qc "CREATE DATABASE pdedb" -c "ALTER DATABASE pdedb SET DateStyle = 'ISO, MDY'"
   psql -h 127.0.0.1 -p $PGPORT -U postgres -d pdedb -q -v ON_ERROR_STOP=1 -f "$ROOT/db/schema.sql" -f "$ROOT/db/seed.sql"
 }
@@ -45,8 +46,8 @@ fcgi() { # name, application folder, port
 }
 
 servers() {
-  mkdir -p "$RUN/nginx" /tmp/calromex-drive
-  sed -e "s#@RUN@#$RUN#g" -e "s#@SRC@#$ROOT/src#g" -e "s#@STUBS@#$ROOT/stubs/services#g" "$ROOT/nginx.conf" >"$RUN/nginx.conf"
+  rm -rf /tmp/calromex-drive; mkdir -p "$TMPRUN/nginx" /tmp/calromex-drive
+  sed -e "s#@RUN@#$RUN#g" -e "s#@TMPRUN@#$TMPRUN#g" -e "s#@SRC@#$ROOT/src#g" -e "s#@STUBS@#$ROOT/stubs/services#g" "$ROOT/nginx.conf" >"$RUN/nginx.conf"
   : >"$RUN/sms-outbox.txt"; chmod 666 "$RUN/sms-outbox.txt"
   fcgi site "$ROOT/src" 3724
   fcgi stubs "$ROOT/stubs/services" 3725
