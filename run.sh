@@ -46,7 +46,7 @@ fcgi() { # name, application folder, port
 }
 
 servers() {
-  rm -rf /tmp/calromex-drive; mkdir -p "$TMPRUN/nginx" /tmp/calromex-drive
+  rm -rf /tmp/calromex-drive; mkdir -p "$TMPRUN/nginx" "/tmp/calromex-drive/PDE UPLOADS"
   sed -e "s#@RUN@#$RUN#g" -e "s#@TMPRUN@#$TMPRUN#g" -e "s#@SRC@#$ROOT/src#g" -e "s#@STUBS@#$ROOT/stubs/services#g" "$ROOT/nginx.conf" >"$RUN/nginx.conf"
   : >"$RUN/sms-outbox.txt"; chmod 666 "$RUN/sms-outbox.txt"
   fcgi site "$ROOT/src" 3724

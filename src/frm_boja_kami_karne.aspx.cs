@@ -619,7 +619,7 @@ namespace CalroMex
                 gdvSelectedSurvey.DataSource = dt_all;
                 gdvSelectedSurvey.DataBind();
                 Session["dtSurveyKhata"] = dt_all;
-                Session["pins"] = dt.DefaultView.ToTable(true, "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8", "khatano", "mut_no", "tenant_name");
+                Session["pins"] = newTable.DefaultView.ToTable(true, "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8", "khatano", "mut_no", "tenant_name");
                 PanelSelectedSurvey.Visible = true;
             }
             ClientScript.RegisterStartupScript(this.GetType(), "Popup", "btnNextClick();", true);
@@ -899,7 +899,7 @@ namespace CalroMex
                                     {
                                         update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_bojakamikarane_survey_temp",
                                                 "pin='" + SqlText(row["pin"]) + "',pin1='" + SqlText(row["pin1"]) + "',pin2='" + SqlText(row["pin2"]) + "',pin3='" + SqlText(row["pin3"]) + "',pin4='" + SqlText(row["pin4"]) + "',pin5='" + SqlText(row["pin5"]) + "',pin6='" + SqlText(row["pin6"]) + "',pin7='" + SqlText(row["pin7"]) + "',pin8='" + SqlText(row["pin8"]) + "'",
-                                                "application_id='" + applicationid + "'"
+                                                "application_id='" + applicationid + "' and pin='" + SqlText(row["pin"]) + "' and pin1='" + SqlText(row["pin1"]) + "' and pin2='" + SqlText(row["pin2"]) + "' and pin3='" + SqlText(row["pin3"]) + "' and pin4='" + SqlText(row["pin4"]) + "' and pin5='" + SqlText(row["pin5"]) + "' and pin6='" + SqlText(row["pin6"]) + "' and pin7='" + SqlText(row["pin7"]) + "' and pin8='" + SqlText(row["pin8"]) + "'"
                                                 );
                                     }
                                 }
@@ -986,7 +986,7 @@ namespace CalroMex
                                 {
                                     update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_bojakamikarane_survey_temp",
                                             "pin='" + SqlText(row["pin"]) + "',pin1='" + SqlText(row["pin1"]) + "',pin2='" + SqlText(row["pin2"]) + "',pin3='" + SqlText(row["pin3"]) + "',pin4='" + SqlText(row["pin4"]) + "',pin5='" + SqlText(row["pin5"]) + "',pin6='" + SqlText(row["pin6"]) + "',pin7='" + SqlText(row["pin7"]) + "',pin8='" + SqlText(row["pin8"]) + "'",
-                                            "application_id='" + applicationid + "'"
+                                            "application_id='" + applicationid + "' and pin='" + SqlText(row["pin"]) + "' and pin1='" + SqlText(row["pin1"]) + "' and pin2='" + SqlText(row["pin2"]) + "' and pin3='" + SqlText(row["pin3"]) + "' and pin4='" + SqlText(row["pin4"]) + "' and pin5='" + SqlText(row["pin5"]) + "' and pin6='" + SqlText(row["pin6"]) + "' and pin7='" + SqlText(row["pin7"]) + "' and pin8='" + SqlText(row["pin8"]) + "'"
                                             );
                                 }
                                 update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_bojakamikarane_temp",
@@ -1008,7 +1008,7 @@ namespace CalroMex
                                 }
 
                                 update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_bojakamikarane_temp",
-                                "loan_issue_date='" + DateTime.ParseExact(txtLoanDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "',loan_deal_text='" + SqlText(txtLoanDeal.Text) + "',bank_name='" + SqlText(txtBankName.Text) + "',loan_amount='" + SqlText(txtLoanAmount.Text) + "',javak_no='" + SqlText(txtJavakNo.Text) + "',khatedar_fname='" + SqlText(Session["khatedar_fname"]) + "',khatedar_mname='" + SqlText(Session["khatedar_mname"]) + "',khatedar_lname='" + SqlText(Session["khatedar_lname"]) + "',khatedar_tname='" + SqlText(Session["khatedar_tname"]) + "',bank_name='" + SqlText(txtBankName.Text) + "',loan_amount='" + SqlText(txtLoanAmount.Text) + "',javak_no='" + SqlText(txtJavakNo.Text) + "',khata_no='" + SqlText(Session["khata_no"]) + "'",
+                                "loan_issue_date='" + DateTime.ParseExact(txtLoanDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "',loan_deal_text='" + SqlText(txtLoanDeal.Text) + "',bank_name='" + SqlText(txtBankName.Text) + "',loan_amount='" + SqlText(txtLoanAmount.Text) + "',javak_no='" + SqlText(txtJavakNo.Text) + "',khatedar_fname='" + SqlText(Session["khatedar_fname"]) + "',khatedar_mname='" + SqlText(Session["khatedar_mname"]) + "',khatedar_lname='" + SqlText(Session["khatedar_lname"]) + "',khatedar_tname='" + SqlText(Session["khatedar_tname"]) + "',khata_no='" + SqlText(Session["khata_no"]) + "'",
                                 "application_id='" + applicationid + "'"
                                 );
                             }

@@ -19,6 +19,10 @@ function ShowPopup(title, body) { pdeMessage('popup', '<b>' + title + '</b><br/>
 
 function pdeTabs() { return document.querySelectorAll('.pde-tab'); }
 function pdeShowTab(id) {
+    if (document.readyState == 'loading' && !document.getElementById(id)) {
+        document.addEventListener('DOMContentLoaded', function () { pdeShowTab(id); });
+        return;
+    }
     var tabs = pdeTabs();
     for (var i = 0; i < tabs.length; i++) tabs[i].style.display = tabs[i].id == id ? 'block' : 'none';
     try { sessionStorage.setItem('pdeTab:' + location.pathname, id); } catch (e) { }
@@ -78,3 +82,24 @@ window.addEventListener('DOMContentLoaded', function () {
 });
 // Warns before the session times out (frm_Ikrar passes the milliseconds left).
 function Timer(ms) { setTimeout(function () { ShowErrorMesage('Session is about to expire. Please save your work.'); }, parseInt(ms, 10)); }
+// Fills the years box from a dd/MM/yyyy date of birth (frm_varas heirs).
+function pdeAgeFromDob(box, yearsId) {
+    var p = box.value.split('/');
+    if (p.length != 3) return;
+    var dob = new Date(p[2], p[1] - 1, p[0]), now = new Date();
+    var age = now.getFullYear() - dob.getFullYear();
+    if (now.getMonth() < dob.getMonth() || (now.getMonth() == dob.getMonth() && now.getDate() < dob.getDate())) age--;
+    if (!isNaN(age) && age >= 0) document.getElementById(yearsId).value = age;
+}
+// Posts the files of a file input to an upload handler, then presses the button that refreshes the list.
+function pdeUploadFile(inputId, url, refreshId) {
+    var input = document.getElementById(inputId);
+    if (!input || !input.files.length) return false;
+    var data = new FormData();
+    for (var i = 0; i < input.files.length; i++) data.append('file' + i, input.files[i]);
+    var xhr = new XMLHttpRequest();
+    xhr.open('POST', url);
+    xhr.onload = function () { document.getElementById(refreshId).click(); };
+    xhr.send(data);
+    return false;
+}
