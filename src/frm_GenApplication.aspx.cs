@@ -1022,7 +1022,7 @@ namespace CalroMex
         protected void gdvKhatedarNameArea_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             DataTable dtSelectedKhataData = (DataTable)Session["dtSelectedKhataData"];
-            int rowindex = gdvKhatedarNameArea.SelectedRow.RowIndex;
+            int rowindex = e.RowIndex;
             dtSelectedKhataData.Rows.RemoveAt(rowindex);
             dtSelectedKhataData.AcceptChanges();
             gdvKhatedarNameArea.DataSource = dtSelectedKhataData.DefaultView.ToTable(true, "लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र", "पोटखराबा क्षेत्र", "सुधारित लागवडीयोग्य क्षेत्र/सुधारित एन.ए.क्षेत्र", "सुधारित पोटखराबा क्षेत्र");
@@ -1110,7 +1110,7 @@ namespace CalroMex
         protected void gdvAllName_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             DataTable dtSelectedAllNameData = (DataTable)Session["dtSelectedAllNameData"];
-            int rowindex = gdvAllName.SelectedRow.RowIndex;
+            int rowindex = e.RowIndex;
             dtSelectedAllNameData.Rows.RemoveAt(rowindex);
             dtSelectedAllNameData.AcceptChanges();
             gdvAllName.DataSource = dtSelectedAllNameData.DefaultView.ToTable(true, "खाता क्रमांक", "मुळ संपूर्ण नाव", "सुधारित प्रथम नाव", "सुधारित वडील/पतीचे नाव", "सुधारित आडनाव", "सुधारित टोपण नाव");

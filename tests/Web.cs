@@ -113,6 +113,21 @@ namespace CalroMex.Tests
             return Post(page, null, values, m.Groups[1].Value, m.Groups[2].Value);
         }
 
+        // A link without an id of its own (a grid's Edit, Update, Delete): the n-th link with that text inside the element.
+        public Page ClickText(Page page, string within, string text, int n = 0, Dictionary<string, string> values = null)
+        {
+            var link = page.Find(within).QuerySelectorAll("a").Where(a => a.TextContent.Trim() == text).ElementAt(n);
+            var m = Regex.Match(WebUtility.HtmlDecode(link.GetAttribute("href") ?? ""), @"__doPostBack\('([^']*)','([^']*)'\)");
+            return Post(page, null, values, m.Groups[1].Value, m.Groups[2].Value);
+        }
+
+        // A page method or JSON service call (PageMethods.x(...) in the browser): POST path with a JSON body; returns the response text.
+        public string PostJson(string path, string json)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, path) { Content = new StringContent(json, Encoding.UTF8, "application/json") };
+            return http.Send(request).Content.ReadAsStringAsync().Result;
+        }
+
         public static string[] Sms() => File.Exists(Outbox) ? File.ReadAllLines(Outbox) : new string[0];
 
         public static string LastOtp(string mobile)

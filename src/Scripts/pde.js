@@ -1,5 +1,5 @@
 // Client functions that the code-behind registers as startup scripts: messages, tabs and field groups.
-// Tabs are elements with class "pde-tab" and ids tab1, tab2, ...; field groups are marked by a class
+// Tabs are elements with class "pde-tab", ids tab1, tab2, ... and a title shown in the tab bar; field groups are marked by a class
 // (waras, wnames, dnames, tapshil, edit-div) on the element that holds them.
 function pdeMessage(kind, text) {
     var box = document.getElementById('pdeMessage');
@@ -76,6 +76,14 @@ function disableEditDivs() { pdeGroup('edit-div', false, false); }
 window.addEventListener('DOMContentLoaded', function () {
     var tabs = pdeTabs();
     if (!tabs.length) return;
+    var nav = document.createElement('div');
+    for (var i = 0; i < tabs.length; i++) {
+        var link = document.createElement('a');
+        link.href = '#'; link.innerHTML = tabs[i].title || tabs[i].id; link.setAttribute('data-tab', tabs[i].id);
+        link.onclick = function () { pdeShowTab(this.getAttribute('data-tab')); return false; };
+        nav.appendChild(link); nav.appendChild(document.createTextNode(' | '));
+    }
+    tabs[0].parentNode.insertBefore(nav, tabs[0]);
     var saved = null;
     try { saved = sessionStorage.getItem('pdeTab:' + location.pathname); } catch (e) { }
     pdeShowTab(saved && document.getElementById(saved) ? saved : tabs[0].id);

@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace CalroMex.Tests
+{
+    // सामान्य अर्ज (7/12 corrections, mutation 700): frm_GenApplication and its report rpt_GenAppln.
+    public class GenApplicationTests
+    {
+        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj<<>>endobj\ntrailer<<>>\n%%EOF\n");
+
+        static string NewMobile() => "8" + new Random().Next(100000000, 999999999);
+
+        // A user of the test's own, so that its dashboard lists only its own applications.
+        static string NewUser()
+        {
+            var user = "gen" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            return user;
+        }
+
+        // Signs in, chooses शिवाजीनगर and presses the hub's सामान्य अर्ज button.
+        static (Web web, Page page) Open(string user = "testuser")
+        {
+            var web = new Web();
+            var hub = web.Post(web.SignIn(user), "newapln");
+            hub = web.Change(hub, "ddlDistrict", "25");
+            hub = web.Change(hub, "ddlTaluka", "1");
+            hub = web.Change(hub, "ddlVillage", "272500010001");
+            return (web, web.Post(hub, "btnGen_700"));
+        }
+
+        // Tab 1: the applicant, saved as a draft; the id comes from the page's setApplnID call.
+        static (Web web, Page page, long id) Draft(string mobile, string user = "testuser")
+        {
+            var (web, page) = Open(user);
+            page = web.Post(page, "btnNext1", new()
+            {
+                ["txtApplicantFName"] = "रामचंद्र", ["txtApplicantMName"] = "गणपत", ["txtApplicantLName"] = "पाटील",
+                ["txtApplicantFNameEn"] = "Ramchandra", ["txtApplicantLNameEn"] = "Patil", ["txtApplicantMob"] = mobile
+            });
+            return (web, page, long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value));
+        }
+
+        // Tab 2: the correction type, survey 12, sub-survey 12/1 and khatedar रामचंद्र of khata 101.
+        static Page Khatedar(Web web, Page page, string corrType)
+        {
+            var type = new Dictionary<string, string> { [corrType] = corrType };
+            page = web.Post(page, "BtnSearchKhatedar", new(type) { ["txtNavaneshodha"] = "12" });
+            page = web.Change(page, "ddlSubSurvey", "12/1", type);
+            return web.Change(page, "ddlKhatedarKhata", "रामचंद्र गणपत पाटील(101)", type);
+        }
+
+        // Tab 4: OTP by SMS, preview, then the entry saved with the OTP given.
+        static Page Submit(Web web, Page page, string mobile, string otp = null)
+        {
+            page = web.Click(page, "lnkGetOTP");
+            page = web.Post(page, "btnpreview");
+            return web.Post(page, "btnSaveCorrEntry", new() { ["txtOTP"] = otp ?? Web.LastOtp(mobile) });
+        }
+
+        static long Count(string table, long id) =>
+            Convert.ToInt64(Web.Scalar($"select count(*) from mhror_pde.{table} where gen_id = @id", ("id", id)));
+
+        static object Value(string sql, long id) => Web.Scalar(sql, ("id", id));
+
+        [Fact]
+        public void NameCorrectionIsDraftedSubmittedWithOtpAndPrinted()
+        {
+            var user = NewUser();
+            var mobile = NewMobile();
+            var (web, page, id) = Draft(mobile, user);
+            Assert.Equal(mobile, Value("select applicant_mob from mhror_pde.pde_application_draft where application_id = @id and mut_type = 700", id));
+
+            page = Khatedar(web, page, "RadioButton1");
+            Assert.Contains("सीता रामचंद्र पाटील", page.Find("gdvAllName").TextContent);
+            page = web.ClickText(page, "gdvAllName", "Edit");
+            page = web.Click(page, "lnkBtnEditAllName");
+            page = web.Post(page, "btnSaveName", new() { ["txtCorrFname"] = "रामचंद्रा", ["txtCorrMname"] = "गणपतराव", ["txtCorrLname"] = "पाटील" });
+            Assert.Contains("गणपतराव", page.Find("gdvAllName").TextContent);
+            page = web.ClickText(page, "gdvAllName", "Delete", 1);
+            Assert.DoesNotContain("सीता", page.Find("gdvAllName").TextContent);
+            page = web.Post(page, "btnSaveAllName");
+            Assert.Equal("रामचंद्रा गणपतराव", Value("select corr_khatedar_fname || ' ' || corr_khatedar_mname from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id", id));
+            Assert.Equal("101 12/1", Value("select khata_no || ' ' || survey from mhror_pde.pde_7corrections_draft where gen_id = @id", id));
+
+            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("arj.pdf", Pdf) });
+            Assert.Contains("arj.pdf फाइल अपलोड झाली", page.Find("StatusLabel1").TextContent);
+            Assert.Single(Directory.GetFiles(Web.Drive, id + "#1#अर्ज#arj.pdf", SearchOption.AllDirectories));
+
+            page = web.Click(page, "lnkGetOTP");
+            page = web.Post(page, "btnpreview");
+            Assert.Contains("window.open('rpt_GenAppln.aspx?id=" + id + "')", page.Html);
+            var preview = web.Get("rpt_GenAppln.aspx?id=" + id);
+            Assert.Contains("गणपतराव", preview.Find("rptGenAppln").TextContent);
+
+            page = web.Post(page, "btnSaveCorrEntry", new() { ["txtOTP"] = Web.LastOtp(mobile) });
+            Assert.Contains("Application Saved Successfully", page.Html);
+            Assert.Equal("कलम १५५ नावात दुरूस्ती Received", Value("select mut_name || ' ' || status_msg from mhror_pde.pde_application where application_id = @id and mut_type = 700", id));
+            Assert.Equal(1L, Count("pde_7corrections_namecorr", id));
+            Assert.Equal(1L, Count("pde_7corrections", id));
+            Assert.Equal(0L, Count("pde_7corrections_namecorr_draft", id) + Count("pde_7corrections_draft", id));
+            Assert.Contains(Web.Sms(), l => l.StartsWith(mobile) && l.Contains("अर्ज क्र. " + id));
+
+            web = new Web();
+            var hub = web.Post(web.SignIn(user), "btnShowSubmitted");
+            hub = web.Click(hub, "lnkPrint");
+            var url = Regex.Match(hub.Html, @"window\.open\('(rpt_GenAppln\.aspx\?id=[^']*)'\)").Groups[1].Value;
+            var print = web.Get(url);
+            Assert.Contains("रामचंद्रा", print.Find("rptGenAppln").TextContent);
+            Assert.Contains("शिवाजीनगर", print.Find("rptGenAppln").TextContent);
+        }
+
+        [Fact]
+        public void KhataAreaCorrectionIsEditedInGridAndSubmitted()
+        {
+            var mobile = NewMobile();
+            var (web, page, id) = Draft(mobile);
+            page = Khatedar(web, page, "RadioButton2");
+            Assert.Contains("1.2", page.Find("gdvKhatedarNameArea").TextContent);
+            page = web.ClickText(page, "gdvKhatedarNameArea", "Edit");
+            var boxes = page.Find("gdvKhatedarNameArea").QuerySelectorAll("input[type=text]").Where(b => !b.HasAttribute("disabled")).ToList();
+            page = web.ClickText(page, "gdvKhatedarNameArea", "Update", 0, new() { [boxes[0].GetAttribute("name")] = "1.1500", [boxes[1].GetAttribute("name")] = "0.1000" });
+            Assert.Contains("1.1500", page.Find("gdvKhatedarNameArea").TextContent);
+            page = web.Post(page, "btnSaveKhatedarArea");
+            Assert.Equal("1.1500 0.1000", Value("select corr_total_area_h || ' ' || corr_potkharaba from mhror_pde.pde_7corrections_nameareacorr_draft where gen_id = @id", id));
+
+            page = Submit(web, page, mobile);
+            Assert.Contains("Application Saved Successfully", page.Html);
+            Assert.Equal("कलम १५५ क्षेत्र दुरूस्ती", Value("select mut_name from mhror_pde.pde_application where application_id = @id", id));
+            Assert.Equal("रामचंद्र गणपत पाटील 101 12/1 1.1500", Value("select khatedar_fullname || ' ' || khata_no || ' ' || survey || ' ' || corr_total_area_h from mhror_pde.pde_7corrections_nameareacorr where gen_id = @id", id));
+        }
+
+        [Fact]
+        public void TotalAreaCorrectionIsSavedAndSubmitted()
+        {
+            var mobile = NewMobile();
+            var (web, page, id) = Draft(mobile);
+            page = Khatedar(web, page, "RadioButton3");
+            page = web.Post(page, "btnSaveEtar", new() { ["txtDurustiTapshil"] = "एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे" });
+            Assert.Equal("12/1 एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे", Value("select survey || ' ' || tapshil from mhror_pde.pde_7corrections_totareacorr_draft where gen_id = @id", id));
+
+            page = Submit(web, page, mobile);
+            Assert.Contains("Application Saved Successfully", page.Html);
+            Assert.Equal("कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती", Value("select mut_name from mhror_pde.pde_application where application_id = @id", id));
+            Assert.Equal("एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे", Value("select tapshil from mhror_pde.pde_7corrections_totareacorr where gen_id = @id", id));
+        }
+
+        [Fact]
+        public void DraftReopenedFromHubShowsItsCorrectionAndDocuments()
+        {
+            var user = NewUser();
+            var (web, page, id) = Draft(NewMobile(), user);
+            page = web.Post(Khatedar(web, page, "RadioButton3"), "btnSaveEtar", new() { ["txtDurustiTapshil"] = "भोगवटादार वर्ग दुरूस्ती" });
+            web.Post(page, "btnUpload", null, files: new() { ["FileUpload4"] = ("olakh.pdf", Pdf) });
+
+            web = new Web();
+            var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
+            Assert.Contains("window.open('frm_GenApplication.aspx')", web.Click(drafts, "lnkEdit").Html);
+            page = web.Get("frm_GenApplication.aspx");
+            Assert.Equal("रामचंद्र", page.Value("txtApplicantFName"));
+            Assert.Equal("भोगवटादार वर्ग दुरूस्ती", page.Value("txtDurustiTapshil"));
+            Assert.Equal("12/1", page.Value("ddlSubSurvey"));
+            Assert.Contains("ओळखपत्र", page.Find("gdvEditFiles").TextContent);
+            Assert.DoesNotContain("ओळखपत्र", page.Find("DdlFileSelect").TextContent);
+
+            page = web.ClickText(page, "gdvEditFiles", "काढा");
+            Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));
+            Assert.Contains("ओळखपत्र", page.Find("DdlFileSelect").TextContent);
+        }
+
+        [Fact]
+        public void WrongOtpIsRefused()
+        {
+            var mobile = NewMobile();
+            var (web, page, id) = Draft(mobile);
+            page = web.Post(Khatedar(web, page, "RadioButton3"), "btnSaveEtar", new() { ["txtDurustiTapshil"] = "तपशील" });
+            page = Submit(web, page, mobile, "0000");
+            Assert.Contains("OTP चेक करा", page.Html);
+            Assert.Null(Value("select 1 from mhror_pde.pde_application where application_id = @id", id));
+            Assert.Equal(1L, Count("pde_7corrections_totareacorr_draft", id));
+        }
+
+        [Fact]
+        public void UnknownSurveyNumberIsReported()
+        {
+            var (web, page, id) = Draft(NewMobile());
+            page = web.Post(page, "BtnSearchKhatedar", new() { ["txtNavaneshodha"] = "999" });
+            Assert.Contains("सदर सर्वे क्रमांक उपलब्ध नाही", page.Html);
+            Assert.False(page.Has("ddlSubSurvey"));
+        }
+
+        [Fact]
+        public void CorrectedNameNotInDevanagariIsRefused()
+        {
+            var (web, page, id) = Draft(NewMobile());
+            page = Khatedar(web, page, "RadioButton1");
+            page = web.ClickText(page, "gdvAllName", "Edit");
+            page = web.Click(page, "lnkBtnEditAllName");
+            page = web.Post(page, "btnSaveName", new() { ["txtCorrFname"] = "Ramchandra" });
+            Assert.Contains("देवनागरी मध्ये माहिती भरणे अनिवार्य आहे", page.Html);
+            Assert.DoesNotContain("Ramchandra", page.Find("gdvAllName").TextContent);
+        }
+
+        [Fact]
+        public void UploadOtherThanPdfIsRefused()
+        {
+            var (web, page, id) = Draft(NewMobile());
+            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("arj.txt", Encoding.ASCII.GetBytes("text")) });
+            Assert.Contains("फक्त .PDF फाईल निवडा", page.Html);
+            Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));
+        }
+    }
+}
