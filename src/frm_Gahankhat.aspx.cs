@@ -65,6 +65,8 @@ namespace CalroMex
                         string alerstr = "<script language='javascript'>alert('Please upload file in .pdf  file format Only');</script>";
                         ClientScript.RegisterStartupScript(GetType(), "PopupScript", alerstr);
                     }
+                    else
+                        phtUpload.SaveAs(directoryname + "\\" + fileIdProof);
                 }
                 else
                 {
@@ -244,6 +246,7 @@ namespace CalroMex
 
                 gdvKhatedarPin.DataSource = dview;
                 gdvKhatedarPin.DataBind();
+                Session["dtKhataPins"] = dtpins;
                 PanelgdvKhatedarPin.Visible = true;
 
             }
@@ -276,7 +279,7 @@ namespace CalroMex
                 if (chkBoxSelect.Checked == true)
                     {
                         DataRow drow = dt.NewRow();
-                        drow["सर्व्हे नं."] = dtKhataPins.Rows[i]["सर्व्हे नं."].ToString();
+                        drow.ItemArray = dtKhataPins.Rows[i].ItemArray;
                        
                         dt.Rows.Add(drow);
 
@@ -303,6 +306,7 @@ namespace CalroMex
                 DataTable dview = dv.ToTable(true, "सर्व्हे नं.", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
 
                 gdvSelectedPins.DataSource = dview;
+                Session["dtSelectedPins"] = dview;
                 gdvSelectedPins.DataBind();
                 PanelgdvSelectedPins.Visible = true;
             }

@@ -43,5 +43,7 @@ namespace CalroMex
         protected global::System.Web.UI.WebControls.CheckBox chkBoxAccept;
         protected global::System.Web.UI.WebControls.Button btnSaveIkrar;
         protected global::System.Web.UI.WebControls.Button Button1;
+        protected global::System.Web.UI.WebControls.Button btnGenerateReceipt;
+        protected global::System.Web.UI.WebControls.Button btnGenerateAppln;
     }
 }

@@ -156,7 +156,7 @@ namespace CalroMex
                             gdvSelectedPins.DataSource = dt3.DefaultView.ToTable(true, "सर्व्हे नं.", "एकूण क्षेत्र", "एकक");
                             gdvSelectedPins.DataBind();
                             PanelgdvSelectedPins.Visible = true;
-                            Session["dtPins"] = dt3;
+                            Session["dtSelectedPins"] = dt3;
                         }
 
                         dtFiles = searchFiles((Convert.ToString(Session["app_id"].ToString()))).Tables[0];
