@@ -63,6 +63,7 @@ namespace CalroMex
                             gdvFiles.DataBind();
                         }
                         Session["dtFiles"] = dtFiles;
+                        Session["applicationid_new"] = Session["app_id"];
                         bindDocList();
                         PanelEditDocs.Visible = true;
                         this.ClientScript.RegisterClientScriptBlock(this.GetType(), "NextStep", "btnNextClick1();", true);
@@ -181,7 +182,7 @@ namespace CalroMex
         {
             DataSet ds = new DataSet();
             string filepattern = tokenID + "*.pdf";
-            _FileName = Directory.GetFiles("D:\\PDE UPLOADS\\", filepattern, SearchOption.AllDirectories);
+            _FileName = Directory.GetFiles(drive + "\\PDE UPLOADS\\", filepattern, SearchOption.AllDirectories);
             byte[] _ImageBytes = null;
             List<byte[]> _listOfImages = new List<byte[]>();
 
@@ -217,6 +218,7 @@ namespace CalroMex
             Session["dtFiles"] = dtFiles;
 
             ds.Tables.Add(dtFiles);
+            Session["files"] = ds;
             return ds;
 
         }
@@ -300,7 +302,7 @@ namespace CalroMex
                     if (FileUpload.HasFile)
                     {
                         string folder = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"])
-                         + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                         + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
 
 
                         if (System.IO.Directory.Exists(folder))
@@ -312,8 +314,8 @@ namespace CalroMex
                             {
 
                                 FileUpload.SaveAs(folder + @"\"
-                                   + Convert.ToInt64(Session["applicationid"]) + "#"
-                                   + fileNameWitoutExtension + "#" + Convert.ToString(dt.Rows[row]["filepath"]) + extension);
+                                   + applicationid + "#"
+                                   + fileNameWitoutExtension + "#" + Convert.ToString(dt.Rows[row]["filename"]) + extension);
 
                             }
                             else

@@ -58,7 +58,7 @@ namespace CalroMex
             this.Response.ContentType = ct;
 
             // The header says PDF, but the content type is generic binary.
-            this.Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(tableforAttachments.Tables[0].Rows[SelectedIndex]["अपलोडेड फाईलचे नाव"]) + ".pdf");
+            this.Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(tableforAttachments.Tables[0].Rows[SelectedIndex]["filename"]) + ".pdf");
 
             this.Response.BinaryWrite(file);
 

@@ -128,6 +128,16 @@ namespace CalroMex.Tests
             return http.Send(request).Content.ReadAsStringAsync().Result;
         }
 
+        // A file posted by page script to an upload handler (XMLHttpRequest with FormData): returns the response text.
+        public string PostFile(string path, string field, string name, byte[] data)
+        {
+            var multi = new MultipartFormDataContent();
+            var part = new ByteArrayContent(data);
+            part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(name.EndsWith(".pdf") ? "application/pdf" : "application/octet-stream");
+            multi.Add(part, field, name);
+            return http.Send(new HttpRequestMessage(HttpMethod.Post, path) { Content = multi }).Content.ReadAsStringAsync().Result;
+        }
+
         public static string[] Sms() => File.Exists(Outbox) ? File.ReadAllLines(Outbox) : new string[0];
 
         public static string LastOtp(string mobile)

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="uploadeditfiles.ashx.cs" Class="CalroMex.uploadeditfiles" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="uploadfilesCopy.ashx.cs" Class="CalroMex.uploadfilesCopy" %>
