@@ -66,6 +66,7 @@ namespace CalroMex
                 else if (Convert.ToInt32(Session["form"]) == 1)
                 {
                     String app_id = Session["app_id"].ToString();
+                    Session["applicationid_new"] = app_id;
 
                     DataTable dt = new DataTable();
                     DataTable dt_mb = new DataTable();
@@ -826,6 +827,7 @@ namespace CalroMex
         {
             DataTable dtPins = (DataTable)Session["dtPins"];
             DataTable dtSelectedNames = dtPins.Clone();
+            DataTable dtNames = dtPins.DefaultView.ToTable(true, "खाता क्रमांक", "प्रथम नाव", "वडील/पतीचे नाव", "आडनाव", "टोपण नाव");
             string name = "";
             for (int i = 0; i < gdvKhatedarNos.Rows.Count; i++)
             {
@@ -833,11 +835,11 @@ namespace CalroMex
                 if (chkSelect.Checked == true)
                 {
                     DataRow dr1 = dtSelectedNames.NewRow();
-                    dr1["खाता क्रमांक"] = Convert.ToString(dtPins.Rows[i]["खाता क्रमांक"]);
-                    dr1["प्रथम नाव"] = dtPins.Rows[i]["प्रथम नाव"].ToString();
-                    dr1["वडील/पतीचे नाव"] = dtPins.Rows[i]["वडील/पतीचे नाव"].ToString();
-                    dr1["आडनाव"] = dtPins.Rows[i]["आडनाव"].ToString();
-                    dr1["टोपण नाव"] = dtPins.Rows[i]["टोपण नाव"].ToString();
+                    dr1["खाता क्रमांक"] = Convert.ToString(dtNames.Rows[i]["खाता क्रमांक"]);
+                    dr1["प्रथम नाव"] = dtNames.Rows[i]["प्रथम नाव"].ToString();
+                    dr1["वडील/पतीचे नाव"] = dtNames.Rows[i]["वडील/पतीचे नाव"].ToString();
+                    dr1["आडनाव"] = dtNames.Rows[i]["आडनाव"].ToString();
+                    dr1["टोपण नाव"] = dtNames.Rows[i]["टोपण नाव"].ToString();
                     dr1["सर्व्हे नं."] = dtPins.Rows[i]["सर्व्हे नं."].ToString();
                     dr1["pin"] = dtPins.Rows[i]["pin"].ToString();
                     dr1["pin1"] = dtPins.Rows[i]["pin1"].ToString();

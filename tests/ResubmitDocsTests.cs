@@ -83,7 +83,7 @@ namespace CalroMex.Tests
             File.Delete(Path.Combine(dir, id + "#2#ओळखपत्र#aadhar.pdf"));
             var page = Open(web, hub);
             page = web.Change(page, "ddlDocSelect", "2");
-            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "voter-id.pdf", Pdf("voter id")));
+            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "voter-id.pdf", Pdf("voter id")));
             Assert.True(File.Exists(Path.Combine(dir, id + "#0#ओळखपत्र#voter-id.pdf")));
             page = web.Post(page, "btnUploadEdit");
             Assert.Contains("ओळखपत्र", page.Find("gdvFilesNew").TextContent);
@@ -104,7 +104,7 @@ namespace CalroMex.Tests
         {
             var (web, hub, id, dir) = Rejected();
             Open(web, hub);
-            Assert.Equal("", web.PostFile("uploadfilesCopy.ashx", "extra.pdf", Pdf("extra")));
+            Assert.Equal("", web.PostFile("uploadfilesCopy.ashx", "file0", "extra.pdf", Pdf("extra")));
             Assert.Equal(2, Stored(dir).Length);
         }
 
@@ -143,7 +143,7 @@ namespace CalroMex.Tests
             page = Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("sanction.txt", Pdf("text")));
             Assert.Contains("Only .pdf files are allowed", page.Html);
             page = web.Change(web.Get("frm_ResubmitDocs.aspx"), "ddlDocSelect", "1");
-            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "sanction.txt", Pdf("text")));
+            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "sanction.txt", Pdf("text")));
             Assert.Empty(Directory.GetFiles(dir, "*.txt"));
         }
     }

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="frm_Receipt.aspx.cs" Inherits="CalroMex.frm_Receipt" %>
+<%@ Register Assembly="Microsoft.ReportViewer.WebForms" Namespace="Microsoft.Reporting.WebForms" TagPrefix="rsweb" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>पोच पावती</title><script src="Scripts/pde.js"></script></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
+        <asp:Panel ID="panelReceipt" runat="server">
+            <rsweb:ReportViewer ID="rptReceipt" runat="server" />
+        </asp:Panel>
+        <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" />
+    </form>
+</body>
+</html>
