@@ -444,7 +444,7 @@ CREATE TABLE IF NOT EXISTS mhror_pde.pde_application_draft (
     remarks text,  -- used by a sibling table of the same family
     s_date date,
     status_code integer,
-    status_msg text,
+    status_msg text DEFAULT 'Draft',  -- the draft list shows status_msg<>'Received'; a draft saved without one stays listed
     taluka_code text,
     taluka_name text,
     village_name text

@@ -1374,7 +1374,7 @@ namespace CalroMex
                     dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp ", "buyer_id,TRIM(CONCAT(buyer_fname,' ',buyer_mname,' ',buyer_lname,' ',buyer_tname)) as buyer_fullname", "application_id='" + applicationid + "'", "buyer_id");
                     dt_update(dsbuyer, applicationid);
                     dsbuyer = null;
-                    dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp ", "buyer_id,TRIM(CONCAT(buyer_fname,' ',buyer_mname,' ',buyer_lname,' ',buyer_tname)) as buyer_fullname", "application_id='" + applicationid + "'", "buyer_id");
+                    dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp ", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname", "application_id='" + applicationid + "'", "buyer_id");
 
                     DataTable dt2 = new DataTable();
                     dt2 = show_Buyer(dsbuyer.Tables[0]);
