@@ -151,6 +151,8 @@ namespace CalroMex
 
             Session["dtSelectedNameKhataNoAll"] = dtSelectedNameKhataNoAll;
             Session["dt_original_old_del"] = dt_original_old_del;
+            gdvSelectedSurvey.DataSource = dtSelectedNameKhataNoAll;
+            gdvSelectedSurvey.DataBind();
         }
         protected void ddlWarasRelation_SelectedIndexChanged(object sender, EventArgs e)
         {

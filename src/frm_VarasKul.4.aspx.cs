@@ -40,13 +40,13 @@ namespace CalroMex
                             {
                                 if (Convert.ToInt32(Session["form"]) == 1)
                                 {
-                                    objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft", "waras_kul_id= " + Convert.ToInt64(Session["app_id"]), ref cmd);
-                                    objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_waras_kul_draft", "waras_kul_id= " + Convert.ToInt64(Session["app_id"]), ref cmd);
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft", "waras_kul_id= " + Convert.ToInt64(Session["app_id"]), ref cmd);
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_waras_kul_draft", "waras_kul_id= " + Convert.ToInt64(Session["app_id"]), ref cmd);
                                 }
                                 else
                                 {
-                                    objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft", "waras_kul_id= " + Convert.ToInt64(Session["applicationid"]), ref cmd);
-                                    objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_waras_kul_draft", "waras_kul_id= " + Convert.ToInt64(Session["applicationid"]), ref cmd);
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft", "waras_kul_id= " + Convert.ToInt64(Session["applicationid"]), ref cmd);
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_waras_kul_draft", "waras_kul_id= " + Convert.ToInt64(Session["applicationid"]), ref cmd);
 
                                 }
 
@@ -227,7 +227,7 @@ namespace CalroMex
                                         {
                                             if (Convert.ToInt32(Session["form"]) == 1)
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_draft",
                                                 "waras_kul_id,mut_type, mayat_fname, mayat_mname, mayat_lname, mayat_topanname, mayat_fullname, khata_no, mayat_date, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey, waras_tharav_kra,latefee, application_id, ccode",
                                                 " "
                                                  + Convert.ToInt64(Session["app_id"])
@@ -256,7 +256,7 @@ namespace CalroMex
                                             }
                                             else
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_draft",
                                               "waras_kul_id,mut_type, mayat_fname, mayat_mname, mayat_lname, mayat_topanname, mayat_fullname, khata_no, mayat_date, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey, waras_tharav_kra,latefee, application_id, ccode",
                                               " "
                                                + Convert.ToInt64(Session["applicationid"])
@@ -326,7 +326,7 @@ namespace CalroMex
                                         {
                                             if (Convert.ToInt32(Session["form"]) == 1)
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft",
                                                "waras_kul_fname, waras_kul_mname, waras_kul_lname, waras_kul_topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, relg_name, usrno, waras_kul_dob, waras_kul_ageyears, waras_kul_agemonths, mobileno, adharno, apak_fname, apak_mname, apak_lname, apak_topanname, pincode,state_name ,dist_name, tal_name, villg_name, addresseline1, addresseline2, relationwith_mayat, relationwith_mayat1,waras_kul_id,ccode",
                                                 "'" + EscapeSqlText(dt.Rows[i]["प्रथम नाव"].ToString().Trim()) +
 
@@ -363,7 +363,7 @@ namespace CalroMex
                                             }
                                             else
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft",
                                               "waras_kul_fname, waras_kul_mname, waras_kul_lname, waras_kul_topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, relg_name, usrno, waras_kul_dob, waras_kul_ageyears, waras_kul_agemonths, mobileno, adharno, apak_fname, apak_mname, apak_lname, apak_topanname, pincode,state_name ,dist_name, tal_name, villg_name, addresseline1, addresseline2, relationwith_mayat, relationwith_mayat1,waras_kul_id,ccode",
                                               "'" + EscapeSqlText(dt.Rows[i]["प्रथम नाव"].ToString().Trim()) +
 
@@ -403,7 +403,7 @@ namespace CalroMex
                                         {
                                             if (Convert.ToInt32(Session["form"]) == 1)
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft",
                                                    "waras_kul_fname, waras_kul_mname, waras_kul_lname, waras_kul_topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, relg_name, usrno, waras_kul_ageyears, mobileno, adharno, apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name, dist_name, tal_name, villg_name, addresseline1, addresseline2, relationwith_mayat, relationwith_mayat1,waras_kul_id,ccode",
                                                      "'" + EscapeSqlText(dt.Rows[i]["प्रथम नाव"].ToString().Trim()) +
                                                      "','" + EscapeSqlText(dt.Rows[i]["वडील/पतीचे नाव"].ToString().Trim()) +
@@ -439,7 +439,7 @@ namespace CalroMex
                                             }
                                             else
                                             {
-                                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_waras_kul_details_draft",
+                                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft",
                                                "waras_kul_fname, waras_kul_mname, waras_kul_lname, waras_kul_topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, relg_name, usrno, waras_kul_ageyears, mobileno, adharno, apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name, dist_name, tal_name, villg_name, addresseline1, addresseline2, relationwith_mayat, relationwith_mayat1,waras_kul_id,ccode",
                                                  "'" + EscapeSqlText(dt.Rows[i]["प्रथम नाव"].ToString().Trim()) +
                                                  "','" + EscapeSqlText(dt.Rows[i]["वडील/पतीचे नाव"].ToString().Trim()) +

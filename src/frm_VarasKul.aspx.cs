@@ -34,11 +34,11 @@ namespace CalroMex
         DataTable dt;
         clsCommonFunction objcon = new clsCommonFunction();
         string fname;
-        string mname;
-        string lname;
-        string topan_name;
+        string mname = string.Empty;
+        string lname = string.Empty;
+        string topan_name = string.Empty;
         string topanname;
-        DataTable dtFiles;
+        DataTable dtFiles = new DataTable();
 
 
         /// <summary>
