@@ -224,6 +224,7 @@ namespace CalroMex
                         this.txtVisvastaKhatedarName.Text = dsSurvey.Tables[0].Rows[0]["khata_no"].ToString();
 
                         this.txtAadeshNo.Text = Convert.ToString(dsData.Tables[0].Rows[0]["adesh_no"]);
+                        this.txtAadeshDate.Text = Convert.ToString(dsData.Tables[0].Rows[0]["adesh_date"]);
 
                         DataTable dt = dsSurvey.Tables[0];
                         DataTable list = new DataTable();

@@ -433,7 +433,7 @@ namespace CalroMex
                     splitme(str);
                     mut_name = (sender as Button).Text;
                     Session["mutname"] = mut_name;
-                    Response.Redirect("~\\frm_Viswasthachi_nave_badlne.aspx");
+                    Response.Redirect("~\\Frm_Viswasthachi_nave_badlne.aspx");
                     break;
                 case "btnRaj_34":
                     splitme(str);
