@@ -41,7 +41,7 @@ namespace CalroMex
             DataSet dssubL = new DataSet();
 
             string safePincode = Convert.ToString(pincode).Replace("'", "''");
-            dssubL = objcon.funReturnDataSet("pdedb_lr", "ixritec_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
+            dssubL = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
 
             return dssubL;
         }

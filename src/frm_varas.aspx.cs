@@ -169,37 +169,40 @@ namespace CalroMex
                         dtbuyerName.Columns.Add("address2");
                         dtbuyerName.Columns.Add("नाते वर्ग");
                         dtbuyerName.Columns.Add("नाते");
-                        DataRow dr = dtbuyerName.NewRow();
-                        dr["वारस क्र."] = (dt_mutbuyer.Rows[0]["WarasNo"].ToString());
-                        dr["प्रथम नाव"] = (dt_mutbuyer.Rows[0]["fname"].ToString());
-                        dr["वडील/पतीचे नाव"] = (dt_mutbuyer.Rows[0]["mname"].ToString());
-                        dr["आडनाव"] = (dt_mutbuyer.Rows[0]["lname"].ToString());
-                        dr["टोपण नाव"] = (dt_mutbuyer.Rows[0]["topanname"].ToString());
-                        dr["प्रथम नाव(English)"] = (dt_mutbuyer.Rows[0]["waras_fname_en"].ToString());
-                        dr["वडील/पतीचे नाव(English)"] = (dt_mutbuyer.Rows[0]["waras_mname_en"].ToString());
-                        dr["आडनाव(English)"] = (dt_mutbuyer.Rows[0]["waras_lname_en"].ToString());
-                        dr["टोपण नाव(English)"] = (dt_mutbuyer.Rows[0]["waras_topanname_en"].ToString());
-                        dr["धर्म"] = (dt_mutbuyer.Rows[0]["relg_name"].ToString());
-                        if (txtDOB.Text != "")
+                        for (int r = 0; r < dt_mutbuyer.Rows.Count; r++)
                         {
-                            dr["जन्मदिनांक"] = DateTime.ParseExact(dt_mutbuyer.Rows[0]["dob"].ToString(), "dd/MM/yyyy", null).ToString("MM/dd/yyyy");
+                        DataRow dr = dtbuyerName.NewRow();
+                        dr["वारस क्र."] = (dt_mutbuyer.Rows[r]["WarasNo"].ToString());
+                        dr["प्रथम नाव"] = (dt_mutbuyer.Rows[r]["fname"].ToString());
+                        dr["वडील/पतीचे नाव"] = (dt_mutbuyer.Rows[r]["mname"].ToString());
+                        dr["आडनाव"] = (dt_mutbuyer.Rows[r]["lname"].ToString());
+                        dr["टोपण नाव"] = (dt_mutbuyer.Rows[r]["topanname"].ToString());
+                        dr["प्रथम नाव(English)"] = (dt_mutbuyer.Rows[r]["waras_fname_en"].ToString());
+                        dr["वडील/पतीचे नाव(English)"] = (dt_mutbuyer.Rows[r]["waras_mname_en"].ToString());
+                        dr["आडनाव(English)"] = (dt_mutbuyer.Rows[r]["waras_lname_en"].ToString());
+                        dr["टोपण नाव(English)"] = (dt_mutbuyer.Rows[r]["waras_topanname_en"].ToString());
+                        dr["धर्म"] = (dt_mutbuyer.Rows[r]["relg_name"].ToString());
+                        if (Convert.ToString(dt_mutbuyer.Rows[r]["dob"]) != "")
+                        {
+                            dr["जन्मदिनांक"] = DateTime.ParseExact(dt_mutbuyer.Rows[r]["dob"].ToString(), "dd/MM/yyyy", null).ToString("MM/dd/yyyy");
                         }
-                        dr["वय"] = Convert.ToInt32(dt_mutbuyer.Rows[0]["age"]);
-                        dr["महिने"] = dt_mutbuyer.Rows[0]["months"].ToString();
-                        dr["मोबाईल"] = (dt_mutbuyer.Rows[0]["mobileno"].ToString());
-                        dr["आधार"] = (dt_mutbuyer.Rows[0]["adhar"].ToString());
-                        dr["अपाक नाव"] = dt_mutbuyer.Rows[0]["apak_fname"].ToString() + " " + dt_mutbuyer.Rows[0]["apak_mname"].ToString() + " " + dt_mutbuyer.Rows[0]["apak_lname"].ToString() + dt_mutbuyer.Rows[0]["apak_topanname"].ToString();
-                        dr["पिनकोड"] = (dt_mutbuyer.Rows[0]["pincode"].ToString());
-                        dr["राज्य"] = (dt_mutbuyer.Rows[0]["State"].ToString());
-                        dr["जिल्हा"] = (dt_mutbuyer.Rows[0]["District"].ToString());
-                        dr["तालुका"] = (dt_mutbuyer.Rows[0]["Taluka"].ToString());
-                        dr["पोस्ट ऑफिस"] = (dt_mutbuyer.Rows[0]["Taluka"].ToString());
-                        dr["गाव"] = (dt_mutbuyer.Rows[0]["Village"].ToString());
-                        dr["address1"] = (dt_mutbuyer.Rows[0]["address1"].ToString());
-                        dr["address2"] = (dt_mutbuyer.Rows[0]["addresseline2"].ToString());
-                        dr["नाते वर्ग"] = (dt_mutbuyer.Rows[0]["relationwith_mayat"].ToString());
-                        dr["नाते"] = (dt_mutbuyer.Rows[0]["nate"].ToString());
+                        dr["वय"] = Convert.ToInt32(dt_mutbuyer.Rows[r]["age"]);
+                        dr["महिने"] = dt_mutbuyer.Rows[r]["months"].ToString();
+                        dr["मोबाईल"] = (dt_mutbuyer.Rows[r]["mobileno"].ToString());
+                        dr["आधार"] = (dt_mutbuyer.Rows[r]["adhar"].ToString());
+                        dr["अपाक नाव"] = dt_mutbuyer.Rows[r]["apak_fname"].ToString() + " " + dt_mutbuyer.Rows[r]["apak_mname"].ToString() + " " + dt_mutbuyer.Rows[r]["apak_lname"].ToString() + dt_mutbuyer.Rows[r]["apak_topanname"].ToString();
+                        dr["पिनकोड"] = (dt_mutbuyer.Rows[r]["pincode"].ToString());
+                        dr["राज्य"] = (dt_mutbuyer.Rows[r]["State"].ToString());
+                        dr["जिल्हा"] = (dt_mutbuyer.Rows[r]["District"].ToString());
+                        dr["तालुका"] = (dt_mutbuyer.Rows[r]["Taluka"].ToString());
+                        dr["पोस्ट ऑफिस"] = (dt_mutbuyer.Rows[r]["Taluka"].ToString());
+                        dr["गाव"] = (dt_mutbuyer.Rows[r]["Village"].ToString());
+                        dr["address1"] = (dt_mutbuyer.Rows[r]["address1"].ToString());
+                        dr["address2"] = (dt_mutbuyer.Rows[r]["addresseline2"].ToString());
+                        dr["नाते वर्ग"] = (dt_mutbuyer.Rows[r]["relationwith_mayat"].ToString());
+                        dr["नाते"] = (dt_mutbuyer.Rows[r]["nate"].ToString());
                         dtbuyerName.Rows.Add(dr);
+                        }
                         gdvWarasNames.DataSource = dtbuyerName;
                         gdvWarasNames.DataBind();
                         PanelWarasGrid.Visible = true;
@@ -227,6 +230,7 @@ namespace CalroMex
                         gdvFiles.DataBind();
                     }
                     Session["dtFiles"] = dtFiles;
+                    Session["applicationid_new"] = Session["app_id"];
                     bindDocList();
                     PanelUploadDocs.Visible = false;
                     PanelEditDocs.Visible = true;

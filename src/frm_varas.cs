@@ -150,7 +150,8 @@ namespace CalroMex
             txtWTopanNameEn.Text = Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[11].Text);
 
 
-            txtDOB.Text = Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[13].Text);
+            DateTime dob;
+            txtDOB.Text = DateTime.TryParseExact(Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[13].Text), "MM/dd/yyyy", null, System.Globalization.DateTimeStyles.None, out dob) ? dob.ToString("dd/MM/yyyy") : "";
             txtYears.Text = Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[14].Text);
             txtMobileno.Text = Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[16].Text);
             txtAdharNo.Text = Server.HtmlDecode(gdvWarasNames.SelectedRow.Cells[17].Text);

@@ -91,7 +91,7 @@ namespace CalroMex
                     if (fu.HasFile)
                     {
 
-                        string folderpath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string folderpath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
                         if (Directory.Exists(folderpath))
                         {
                             string filename = Path.GetFileName(fu.PostedFile.FileName);
@@ -104,7 +104,7 @@ namespace CalroMex
                             {
                                 FileUpload FileUpload1 = fu;
 
-                                FileUpload1.SaveAs(folderpath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + filenamewe + "#" + Convert.ToString(images.Rows[rowIndex]["filepath"]) + ext);
+                                FileUpload1.SaveAs(folderpath + "\\" + applicationid + "#" + filenamewe + "#" + Convert.ToString(images.Rows[rowIndex]["filename"]) + ext);
                             }
                             else
                             {
@@ -360,7 +360,7 @@ namespace CalroMex
             string connetionString = null;
 
             // Use Connection String Name instead of actual connection string so any change can be made in web.config
-            connetionString = ConfigurationManager.ConnectionStrings["Linkage Connection String"].ConnectionString.ToString();
+            connetionString = ConfigurationManager.ConnectionStrings["Linkage Connection String1"].ConnectionString.ToString();
 
             try
             {
@@ -379,12 +379,12 @@ namespace CalroMex
                             try
                             {
 
-                                objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_application_draft", "application_id= " + applicationid + "", ref cmd);
-                                objcon.funDeleteRecordtrn("pdedb_lr", "ixritec_pde.pde_application_status_draft", "application_id= " + applicationid + "", ref cmd);
+                                objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id= " + applicationid + "", ref cmd);
+                                objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_status_draft", "application_id= " + applicationid + "", ref cmd);
 
                                 /* Query= insert data after clear old data*/
 
-                                objcon.funInserSingleValue("pdedb_lr", "ixritec_pde.pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", " '" + SqlText(Convert.ToString(Session["username"])) + "', " + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLName.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantFNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantMob.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantEmail.Text.ToString().Trim()) + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "', " + Session["muttype"] + ", '" + SqlText(Convert.ToString(Session["mutname"])) + "','" + SqlText(Convert.ToString(Session["d_code"])) + "','" + SqlText(Convert.ToString(Session["d_name"])) + "','" + SqlText(Convert.ToString(Session["t_code"])) + "','" + SqlText(Convert.ToString(Session["t_name"])) + "','" + SqlText(Convert.ToString(Session["v_code"])) + "','" + SqlText(Convert.ToString(Session["v_name"])) + "'", ref cmd);
+                                objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", " '" + SqlText(Convert.ToString(Session["username"])) + "', " + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLName.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantFNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantMob.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantEmail.Text.ToString().Trim()) + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "', " + Session["muttype"] + ", '" + SqlText(Convert.ToString(Session["mutname"])) + "','" + SqlText(Convert.ToString(Session["d_code"])) + "','" + SqlText(Convert.ToString(Session["d_name"])) + "','" + SqlText(Convert.ToString(Session["t_code"])) + "','" + SqlText(Convert.ToString(Session["t_name"])) + "','" + SqlText(Convert.ToString(Session["v_code"])) + "','" + SqlText(Convert.ToString(Session["v_name"])) + "'", ref cmd);
 
 
                                 string msg = "आपला अर्ज मसुदा म्हणून जतन केला आहे./Application Saved As Draft.अर्ज क्रमांक/Application Id is " + applicationid;

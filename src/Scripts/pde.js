@@ -64,7 +64,15 @@ function disableWarasDivs() { pdeGroup('waras', false, false); }
 function enableWnames() { pdeGroup('wnames', true, false); }
 function disableWnames() { pdeGroup('wnames', false, false); }
 function clearWnames() { pdeGroup('wnames', null, true); }
-function setWnames() { pdeGroup('wnames', true, false); }
+// The applicant is an heir: enables the heir name fields and fills them with the applicant's names.
+function setWnames() {
+    pdeGroup('wnames', true, false);
+    var from = ['txtApplicantFName', 'txtApplicantMName', 'txtApplicantLName', 'txtApplicantTopanName'], to = ['txtWFname', 'txtWMname', 'txtWLname', 'txtWTopanName'];
+    for (var i = 0; i < from.length; i++) {
+        var a = document.getElementById(from[i]), w = document.getElementById(to[i]);
+        if (a && w) w.value = a.value;
+    }
+}
 function enableDnames() { pdeGroup('dnames', true, false); }
 function disableDnames() { pdeGroup('dnames', false, false); }
 function clearDnames() { pdeGroup('dnames', null, true); }
