@@ -10,6 +10,9 @@ namespace CalroMex
         {
             Application["SiteVisitedCounter"] = 0;
             Application["NoOfVisitors"] = 0;
+            // Mono fills its WCF configuration tables on first use without a lock, so the first requests that build
+            // service clients at the same time can fail; one client built here, before any request, fills them.
+            new SmsServiceNew.ServiceSoapClient().Abort();
         }
 
         protected void Session_Start(object sender, EventArgs e)

@@ -11,21 +11,13 @@ namespace CalroMex.Tests
     // अ.पा.क. शेरा कमी करणे (mutation 33): frm_apk_shere_kami_karne and its report rpt_apk_shere_kami_karne_rdlc.
     public class ApkTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj << >> endobj\ntrailer << >>\n%%EOF\n");
-
         // A user of the test's own (so the dashboard lists only its applications), signed in, village chosen.
         static (Web web, Page hub) Hub()
         {
-            var user = "apk" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("apk");
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            return (web, web.Change(hub, "ddlVillage", "272500010001"));
+            return (web, web.Village(user));
         }
-
-        static string Mobile() => "9" + Random.Shared.NextInt64(100000000, 999999999);
 
         // Tab 1: the applicant; returns the page and the application id it shows.
         static (Page page, long id) Basics(Web web, Page form, string mobile, string fnameEn = "Ramesh")
@@ -55,7 +47,7 @@ namespace CalroMex.Tests
         }
 
         static Page Upload(Web web, Page page) =>
-            web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("janm.pdf", Pdf), ["FileUpload3"] = ("olakh.pdf", Pdf) });
+            web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("janm.pdf", Web.Pdf()), ["FileUpload3"] = ("olakh.pdf", Web.Pdf()) });
 
         // Tab 4: agree, ask for the OTP and preview.
         static Page Otp(Web web, Page page)
@@ -78,7 +70,7 @@ namespace CalroMex.Tests
             var form = web.Post(hub, "btnApak_33");
             Assert.EndsWith("frm_apk_shere_kami_karne.aspx", form.Url.AbsolutePath);
             Assert.Equal("शिवाजीनगर", form.Find("lblVillage").TextContent);
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             var (page, id) = Basics(web, form, mobile);
             Assert.Contains("setApplnID(" + id + ")", page.Html);
             Assert.Equal("रमेश", Web.Scalar("select applicant_fname from mhror_pde.pde_application_draft where application_id=@id and mut_type=33 and applicant_mob=@m", ("id", id), ("m", mobile)));
@@ -88,7 +80,7 @@ namespace CalroMex.Tests
         public void EmptyEnglishNameShowsTheRequiredMessage()
         {
             var (web, hub) = Hub();
-            var (page, _) = Basics(web, web.Post(hub, "btnApak_33"), Mobile(), fnameEn: "");
+            var (page, _) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile(), fnameEn: "");
             Assert.Contains("First name (English) आवश्यक", page.Find("ValidationSummary1").TextContent);
         }
 
@@ -96,7 +88,7 @@ namespace CalroMex.Tests
         public void KhatedarIsFoundChosenAndSavedWithBirthDateAndDeal()
         {
             var (web, hub) = Hub();
-            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
+            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
             var byName = web.Post(page, "btnSearchKhatedar", new() { ["txtKhatedarName"] = "कुलकर्णी" });
             Assert.Contains("गणेश#दत्तात्रय#कुलकर्णी#बाळू", byName.Options("ddlKhatedar"));
             page = Khatedar(web, byName);
@@ -110,7 +102,7 @@ namespace CalroMex.Tests
         public void KhatedarUnderEighteenIsRefused()
         {
             var (web, hub) = Hub();
-            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
+            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
             page = web.Change(Choose(web, page), "txtKhatedarBirthDate", DateTime.Today.AddYears(-17).ToString("dd/MM/yyyy"));
             Assert.Contains("व्यक्तीचे वय १८ वर्ष पूर्ण नसल्याने", page.Html);
             Assert.Equal("", page.Value("txtKhatedarBirthDate"));
@@ -122,7 +114,7 @@ namespace CalroMex.Tests
         public void PersonsAreAddedEditedAndRemoved()
         {
             var (web, hub) = Hub();
-            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
+            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
             page = web.Change(Khatedar(web, page), "rbYes", "rbYes");
             Assert.Equal("रामचंद्र", page.Value("txtBuyerFName"));
             page = web.Post(page, "btnSaveByer", new() { ["txtBuyerFName_en"] = "Ramchandra" });
@@ -150,8 +142,8 @@ namespace CalroMex.Tests
         public void FileOtherThanPdfIsRefused()
         {
             var (web, hub) = Hub();
-            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
-            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("janm.txt", Pdf) });
+            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
+            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("janm.txt", Web.Pdf()) });
             Assert.Contains("फक्त PDF फाईल निवडा", page.Html);
             Assert.False(page.Has("iagree"));
             Assert.Empty(Directory.GetFiles(Path.Combine(Web.Drive, "PDE UPLOADS"), id + "#*", SearchOption.AllDirectories));
@@ -161,7 +153,7 @@ namespace CalroMex.Tests
         public void RightOtpSubmitsApplicationAndSendsConfirmation()
         {
             var (web, hub) = Hub();
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), mobile);
             page = Khatedar(web, page);
             page = web.Change(page, "rbYes", "rbYes");
@@ -188,7 +180,7 @@ namespace CalroMex.Tests
         public void WrongOtpIsRefused()
         {
             var (web, hub) = Hub();
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), mobile);
             page = Otp(web, Upload(web, Khatedar(web, page)));
             page = Submit(web, page, "1000"); // the page draws its OTPs from 1525-5049
@@ -201,7 +193,7 @@ namespace CalroMex.Tests
         public void PrintFromDashboardShowsTheSubmittedApplication()
         {
             var (web, hub) = Hub();
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), mobile);
             page = Otp(web, Upload(web, Khatedar(web, page)));
             Submit(web, page, Web.LastOtp(mobile));
@@ -228,7 +220,7 @@ namespace CalroMex.Tests
         public void DraftIsReopenedFromTheHub()
         {
             var (web, hub) = Hub();
-            var (page, _) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
+            var (page, _) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
             Upload(web, Khatedar(web, page));
             page = Reopen(web, hub);
             Assert.Equal("रमेश", page.Value("txtApplicantFName"));
@@ -242,7 +234,7 @@ namespace CalroMex.Tests
         public void DocumentsOfADraftAreViewedDeletedAndReplaced()
         {
             var (web, hub) = Hub();
-            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Mobile());
+            var (page, id) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
             Upload(web, Khatedar(web, page));
             page = Reopen(web, hub);
             string[] Files() => Directory.GetFiles(Path.Combine(Web.Drive, "PDE UPLOADS"), id + "#*.pdf", SearchOption.AllDirectories);
@@ -251,7 +243,7 @@ namespace CalroMex.Tests
             page = web.Click(page, "lnkDeleteFile");
             Assert.Single(Files());
             Assert.Equal(2, page.Options("ddlDocSelect").Length);
-            page = web.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = page.Options("ddlDocSelect").Last() }, files: new() { ["reUploadFile"] = ("navin.pdf", Pdf) });
+            page = web.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = page.Options("ddlDocSelect").Last() }, files: new() { ["reUploadFile"] = ("navin.pdf", Web.Pdf()) });
             Assert.Equal(2, Files().Length);
             Assert.Contains(Files(), f => f.EndsWith("#navin.pdf"));
             Assert.Equal(2, page.Doc.QuerySelectorAll("[id$=lnkViewFile]").Length);

@@ -12,28 +12,20 @@ namespace CalroMex.Tests
     // बोजा कमी करणे (removal of a charge, mutation 7): frm_boja_kami_karne and its print rpt_boja_kami_karne_rdlc.
     public class BojaKamiKarneTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n%boja kami test\n");
-
         // A user of the test's own (its dashboard lists only this test's applications), signed in with the village chosen.
         static (Web web, Page hub, string user) Hub()
         {
-            var user = "bkk" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("bkk");
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            return (web, web.Change(hub, "ddlVillage", "272500010001"), user);
+            return (web, web.Village(user), user);
         }
-
-        static string Mobile() => "96" + (Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000).ToString("D8");
 
         // Tab 1 saved from the hub's बोजा कमी करणे button: the draft's id.
         static (Web web, Page page, long id, string mobile, string user) Applicant()
         {
             var (web, hub, user) = Hub();
             var page = web.Post(hub, "btnRemoveBoja_7");
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             page = web.Post(page, "btnBasics", new()
             {
                 ["txtApplicantFName"] = "सुनील", ["txtApplicantMName"] = "रामचंद्र", ["txtApplicantLName"] = "पाटील",
@@ -59,7 +51,7 @@ namespace CalroMex.Tests
         });
 
         static Page Upload(Web web, Page page, params string[] inputs) =>
-            web.Post(page, "fileUpload", files: inputs.ToDictionary(i => i, i => (i + ".pdf", Pdf)));
+            web.Post(page, "fileUpload", files: inputs.ToDictionary(i => i, i => (i + ".pdf", Web.Pdf())));
 
         static Page Agree(Web web, Page page, string choice = "iagree") => web.Post(page, null, new() { ["agree"] = choice }, choice);
 
@@ -203,7 +195,7 @@ namespace CalroMex.Tests
         public void EmptyEnglishNameIsFlagged()
         {
             var (web, hub, user) = Hub();
-            var page = web.Post(web.Post(hub, "btnRemoveBoja_7"), "btnBasics", new() { ["txtApplicantFName"] = "सुनील", ["txtMobileNo"] = Mobile() });
+            var page = web.Post(web.Post(hub, "btnRemoveBoja_7"), "btnBasics", new() { ["txtApplicantFName"] = "सुनील", ["txtMobileNo"] = Web.NewMobile() });
             Assert.Contains("First name (English) is required", page.Find("ValidationSummary1").TextContent);
         }
 
@@ -211,7 +203,7 @@ namespace CalroMex.Tests
         public void OnlyPdfUploadsAreAccepted()
         {
             var (web, page, id, mobile, user) = Applicant();
-            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("noc.txt", Pdf) });
+            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("noc.txt", Web.Pdf()) });
             Assert.Contains("ShowSuccessMesage('Only .pdf files are allowed')", page.Html);
             Assert.Contains("ShowSuccessMesage('Please select file')", web.Post(page, "fileUpload").Html);
             Assert.Empty(Files(id));
@@ -244,7 +236,7 @@ namespace CalroMex.Tests
             page = Command(web, page, "gdvFiles", "Delete$0");
             Assert.Empty(Files(id));
             Assert.False(page.Has("gdvFiles"));
-            page = web.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = "6" }, files: new() { ["reUploadFile"] = ("id.pdf", Pdf) });
+            page = web.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = "6" }, files: new() { ["reUploadFile"] = ("id.pdf", Web.Pdf()) });
             Assert.Equal(new[] { id + "#6#ओळखपत्र#id.pdf" }, Files(id));
             Assert.Contains("ओळखपत्र", page.Find("gdvFiles").TextContent);
         }

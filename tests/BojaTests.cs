@@ -11,28 +11,20 @@ namespace CalroMex.Tests
     // बोजा / गहाण खत (mutations 2 and 39): frm_Boja, its prints frm_BojaAppln and frm_Receipt, and frm_print.
     public class BojaTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n%boja test\n");
-
         // A user of the test's own (its dashboard lists only this test's applications), signed in with the village chosen.
         static (Web web, Page hub, string user) Hub()
         {
-            var user = "boja" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("boja");
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            return (web, web.Change(hub, "ddlVillage", "272500010001"), user);
+            return (web, web.Village(user), user);
         }
-
-        static string Mobile() => "97" + Random.Shared.Next(10000000, 100000000);
 
         // Tab 1 saved from the hub's बोजा button: the draft's id.
         static (Web web, Page page, long id, string mobile, string user) Applicant()
         {
             var (web, hub, user) = Hub();
             var page = web.Post(hub, "btnAddBoja_2");
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             page = web.Post(page, "btnNext1", new()
             {
                 ["txtApplicantFName"] = "सुनील", ["txtApplicantMName"] = "माधव", ["txtApplicantLName"] = "देशपांडे",
@@ -79,7 +71,7 @@ namespace CalroMex.Tests
             page = web.Post(page, "btnNext3", BojaDetails());
             Assert.Equal("BOM/2024/17 250000.00", Web.Scalar("select bank_outwardno || ' ' || boja_amt from mhror_pde.pde_boja_draft where boja_id=@id", ("id", id)));
 
-            page = web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.pdf", Pdf), ["FileUpload3"] = ("aadhar.pdf", Pdf) });
+            page = web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.pdf", Web.Pdf()), ["FileUpload3"] = ("aadhar.pdf", Web.Pdf()) });
             Assert.Contains("sanction.pdf फाइल अपलोड झाली", page.Text);
             Assert.Equal(2, Directory.GetFiles(Web.Drive, id + "#*.pdf", SearchOption.AllDirectories).Length);
 
@@ -204,7 +196,7 @@ namespace CalroMex.Tests
         public void OnlyPdfIsUploaded()
         {
             var (web, page, id, mobile, user) = Applicant();
-            page = web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.txt", Pdf) });
+            page = web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.txt", Web.Pdf()) });
             Assert.Contains("Only .pdf files are allowed", page.Html);
             Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));
         }
@@ -214,7 +206,7 @@ namespace CalroMex.Tests
         {
             var (web, page, id, mobile, user) = Applicant();
             page = web.Post(Khatedar(web, page), "btnNext3", BojaDetails());
-            web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.pdf", Pdf) });
+            web.Post(page, "btnUpload", files: new() { ["FileUpload1"] = ("sanction.pdf", Web.Pdf()) });
             var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
             Assert.Contains("window.open('frm_Boja.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_Boja.aspx");
@@ -228,7 +220,7 @@ namespace CalroMex.Tests
             page = web.ClickText(page, "gdvFiles", "काढा", 0);
             Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));
             page = web.Change(page, "ddlDocSelect", "1");
-            web.PostFile("uploadeditfiles.ashx", "file0", "loan.pdf", Pdf);
+            web.PostFile("uploadeditfiles.ashx", "file0", "loan.pdf", Web.Pdf());
             page = web.Post(page, "btnUploadEdit");
             Assert.Contains("कर्ज मंजुरी पत्र", Row(page, "gdvFiles", 0));
             page = web.Post(web.Click(page, "lnkGetOTP"), "btnpreview");

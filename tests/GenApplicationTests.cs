@@ -11,26 +11,11 @@ namespace CalroMex.Tests
     // सामान्य अर्ज (7/12 corrections, mutation 700): frm_GenApplication and its report rpt_GenAppln.
     public class GenApplicationTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj<<>>endobj\ntrailer<<>>\n%%EOF\n");
-
-        static string NewMobile() => "8" + new Random().Next(100000000, 999999999);
-
-        // A user of the test's own, so that its dashboard lists only its own applications.
-        static string NewUser()
-        {
-            var user = "gen" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
-            return user;
-        }
-
         // Signs in, chooses शिवाजीनगर and presses the hub's सामान्य अर्ज button.
         static (Web web, Page page) Open(string user = "testuser")
         {
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            hub = web.Change(hub, "ddlVillage", "272500010001");
+            var hub = web.Village(user);
             return (web, web.Post(hub, "btnGen_700"));
         }
 
@@ -71,8 +56,8 @@ namespace CalroMex.Tests
         [Fact]
         public void NameCorrectionIsDraftedSubmittedWithOtpAndPrinted()
         {
-            var user = NewUser();
-            var mobile = NewMobile();
+            var user = Web.NewUser("gen");
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile, user);
             Assert.Equal(mobile, Value("select applicant_mob from mhror_pde.pde_application_draft where application_id = @id and mut_type = 700", id));
 
@@ -88,7 +73,7 @@ namespace CalroMex.Tests
             Assert.Equal("रामचंद्रा गणपतराव", Value("select corr_khatedar_fname || ' ' || corr_khatedar_mname from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id", id));
             Assert.Equal("101 12/1", Value("select khata_no || ' ' || survey from mhror_pde.pde_7corrections_draft where gen_id = @id", id));
 
-            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("arj.pdf", Pdf) });
+            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("arj.pdf", Web.Pdf()) });
             Assert.Contains("arj.pdf फाइल अपलोड झाली", page.Find("StatusLabel1").TextContent);
             Assert.Single(Directory.GetFiles(Web.Drive, id + "#1#अर्ज#arj.pdf", SearchOption.AllDirectories));
 
@@ -118,7 +103,7 @@ namespace CalroMex.Tests
         [Fact]
         public void KhataAreaCorrectionIsEditedInGridAndSubmitted()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             page = Khatedar(web, page, "RadioButton2");
             Assert.Contains("1.2", page.Find("gdvKhatedarNameArea").TextContent);
@@ -138,7 +123,7 @@ namespace CalroMex.Tests
         [Fact]
         public void TotalAreaCorrectionIsSavedAndSubmitted()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             page = Khatedar(web, page, "RadioButton3");
             page = web.Post(page, "btnSaveEtar", new() { ["txtDurustiTapshil"] = "एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे" });
@@ -153,10 +138,10 @@ namespace CalroMex.Tests
         [Fact]
         public void DraftReopenedFromHubShowsItsCorrectionAndDocuments()
         {
-            var user = NewUser();
-            var (web, page, id) = Draft(NewMobile(), user);
+            var user = Web.NewUser("gen");
+            var (web, page, id) = Draft(Web.NewMobile(), user);
             page = web.Post(Khatedar(web, page, "RadioButton3"), "btnSaveEtar", new() { ["txtDurustiTapshil"] = "भोगवटादार वर्ग दुरूस्ती" });
-            web.Post(page, "btnUpload", null, files: new() { ["FileUpload4"] = ("olakh.pdf", Pdf) });
+            web.Post(page, "btnUpload", null, files: new() { ["FileUpload4"] = ("olakh.pdf", Web.Pdf()) });
 
             web = new Web();
             var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
@@ -176,7 +161,7 @@ namespace CalroMex.Tests
         [Fact]
         public void WrongOtpIsRefused()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             page = web.Post(Khatedar(web, page, "RadioButton3"), "btnSaveEtar", new() { ["txtDurustiTapshil"] = "तपशील" });
             page = Submit(web, page, mobile, "0000");
@@ -188,7 +173,7 @@ namespace CalroMex.Tests
         [Fact]
         public void UnknownSurveyNumberIsReported()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = web.Post(page, "BtnSearchKhatedar", new() { ["txtNavaneshodha"] = "999" });
             Assert.Contains("सदर सर्वे क्रमांक उपलब्ध नाही", page.Html);
             Assert.False(page.Has("ddlSubSurvey"));
@@ -197,7 +182,7 @@ namespace CalroMex.Tests
         [Fact]
         public void CorrectedNameNotInDevanagariIsRefused()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = Khatedar(web, page, "RadioButton1");
             page = web.ClickText(page, "gdvAllName", "Edit");
             page = web.Click(page, "lnkBtnEditAllName");
@@ -209,7 +194,7 @@ namespace CalroMex.Tests
         [Fact]
         public void UploadOtherThanPdfIsRefused()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("arj.txt", Encoding.ASCII.GetBytes("text")) });
             Assert.Contains("फक्त .PDF फाईल निवडा", page.Html);
             Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));

@@ -60,11 +60,10 @@ namespace CalroMex.Tests
             Assert.Equal(new[] { "0", "272500010001", "272500010002" }, hub.Options("ddlVillage").OrderBy(x => x));
             Assert.False(hub.Has("ddlDistrict"));
         }
-            // Applications of a user of the test's own, one per dashboard list.
+        // Applications of a user of the test's own, one per dashboard list.
         static (Web web, Page hub, long s, long rs, long ratm, long d) Dashboard()
         {
-            var user = "hub" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("hub");
             long Id() => System.Convert.ToInt64(Web.Scalar("select nextval('mhror_pde.pde_application_id_seq')"));
             long s = Id(), rs = Id(), ratm = Id(), d = Id();
             const string cols = "application_id, username, application_date, s_date, mut_type, mut_name, district_code, district_name, taluka_code, taluka_name, ccode, village_name, status_code, status_msg, corr_f_remark";

@@ -10,18 +10,11 @@ namespace CalroMex.Tests
     // इकरार (mutation 3): frm_Ikrar, its print frm_IkrarAppln, and the older form frm_Gahankhat.
     public class IkrarTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj<<>>endobj\ntrailer<<>>\n%%EOF\n");
-
-        static string NewMobile() => "9" + new Random().Next(100000000, 999999999);
-
         // Signs in (as the given user), chooses शिवाजीनगर and presses the hub's इकरार button.
         static (Web web, Page page) Open(string user = "testuser")
         {
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            hub = web.Change(hub, "ddlVillage", "272500010001");
+            var hub = web.Village(user);
             return (web, web.Post(hub, "btnEkrar_3"));
         }
 
@@ -61,7 +54,7 @@ namespace CalroMex.Tests
         [Fact]
         public void AgreementIsDraftedConfirmedByOtpSubmittedAndPrinted()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             Assert.Equal(mobile, Web.Scalar("select applicant_mob from mhror_pde.pde_application_draft where application_id = @id and mut_type = 3", ("id", id)));
 
@@ -75,7 +68,7 @@ namespace CalroMex.Tests
             Assert.Equal(250000m, Web.Scalar("select ikrar_amt from mhror_pde.pde_ikrar_draft where ikrar_id = @id", ("id", id)));
             Assert.Equal(2L, Count("pde_ikrar_survey_draft", "ikrar_id", id));
 
-            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("deed.pdf", Pdf) });
+            page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("deed.pdf", Web.Pdf()) });
             Assert.Contains("deed.pdf फाइल अपलोड झाली", page.Find("StatusLabel1").TextContent);
             Assert.Single(Directory.GetFiles(Web.Drive, id + "#1#इकरार पत्र#deed.pdf", SearchOption.AllDirectories));
 
@@ -103,7 +96,7 @@ namespace CalroMex.Tests
         [Fact]
         public void WrongOtpIsRefused()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             page = Agreement(web, Pick(web, page));
             page = web.Click(page, "lnkGetOTP");
@@ -117,7 +110,7 @@ namespace CalroMex.Tests
         [Fact]
         public void AgreementWithoutAmountIsNotSaved()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = Agreement(web, Pick(web, page), amount: "");
             Assert.Contains("माहिती साठवली नाही", page.Html);
             Assert.Equal(0L, Count("pde_ikrar_draft", "ikrar_id", id));
@@ -126,7 +119,7 @@ namespace CalroMex.Tests
         [Fact]
         public void UploadOtherThanPdfIsRefused()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("deed.txt", Encoding.ASCII.GetBytes("text")) });
             Assert.Contains("फक्त .PDF फाईल निवडा", page.Html);
             Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));
@@ -135,11 +128,10 @@ namespace CalroMex.Tests
         [Fact]
         public void DraftReopenedFromHubShowsItsDataAndGoesOn()
         {
-            var user = "ikr" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
-            var (web, page, id) = Draft(NewMobile(), user);
+            var user = Web.NewUser("ikr");
+            var (web, page, id) = Draft(Web.NewMobile(), user);
             page = Agreement(web, Pick(web, page));
-            web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("deed.pdf", Pdf) });
+            web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("deed.pdf", Web.Pdf()) });
 
             web = new Web();
             var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
@@ -183,7 +175,7 @@ namespace CalroMex.Tests
             var (web, page, name) = Gahankhat();
             page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl02_chkBoxSelect"] = "on" });
             Assert.Contains("15", page.Find("gdvSelectedPins").TextContent);
-            page = web.Post(page, "Button1", new() { ["chkBoxAccept"] = "on" }, files: new() { ["phtUpload"] = ("mortgage.pdf", Pdf) });
+            page = web.Post(page, "Button1", new() { ["chkBoxAccept"] = "on" }, files: new() { ["phtUpload"] = ("mortgage.pdf", Web.Pdf()) });
             page = web.Post(page, "btnSaveIkrar");
             var id = Convert.ToInt64(ApplicationOf(name));
             Assert.True(page.Find("btnSaveIkrar").HasAttribute("disabled"));
@@ -212,7 +204,7 @@ namespace CalroMex.Tests
         public void GahankhatWithoutSurveysIsNotSaved()
         {
             var (web, page, name) = Gahankhat();
-            page = web.Post(page, "Button1", new() { ["chkBoxAccept"] = "on" }, files: new() { ["phtUpload"] = ("mortgage.pdf", Pdf) });
+            page = web.Post(page, "Button1", new() { ["chkBoxAccept"] = "on" }, files: new() { ["phtUpload"] = ("mortgage.pdf", Web.Pdf()) });
             page = web.Post(page, "btnSaveIkrar");
             Assert.Contains("alert(", page.Html);
             Assert.Null(ApplicationOf(name));

@@ -11,26 +11,11 @@ namespace CalroMex.Tests
     // खातेदार सविस्तर माहिती (holder details, mutation 701): frm_KhatedarDetails and its report frm_KhatedarDetailsAppln.
     public class KhatedarDetailsTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj<<>>endobj\ntrailer<<>>\n%%EOF\n");
-
-        static string NewMobile() => "7" + new Random().Next(100000000, 999999999);
-
-        // A user of the test's own, so that its dashboard lists only its own applications.
-        static string NewUser()
-        {
-            var user = "kd" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
-            return user;
-        }
-
         // Signs in, chooses शिवाजीनगर and presses the hub's खातेदार सविस्तर माहिती button.
         static (Web web, Page page) Open(string user = "testuser")
         {
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            hub = web.Change(hub, "ddlVillage", "272500010001");
+            var hub = web.Village(user);
             return (web, web.Post(hub, "btnPersonalInfo_701"));
         }
 
@@ -51,14 +36,14 @@ namespace CalroMex.Tests
 
         static Page Upload(Web web, Page page) =>
             web.Post(page, "btnUpload", new() { ["ddlDocProofList"] = "1", ["ddlDocProofList1"] = "3" },
-                files: new() { ["FileUpload1"] = ("aadhar.pdf", Pdf), ["FileUpload2"] = ("vijbill.pdf", Pdf) });
+                files: new() { ["FileUpload1"] = ("aadhar.pdf", Web.Pdf()), ["FileUpload2"] = ("vijbill.pdf", Web.Pdf()) });
 
         static object Value(string sql, long id) => Web.Scalar(sql, ("id", id));
 
         [Fact]
         public void KhatedarFoundByKhataNumberIsSavedAsDraftWithAddress()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page) = Open();
             page = web.Post(page, "BtnSearchKhatedar", new() { ["txtNavaneshodha"] = "101" });
             Assert.Equal(new[] { "---निवडा---", "रामचंद्र#गणपत#पाटील#", "सीता#रामचंद्र#पाटील#" }, page.Options("ddlKhatedar"));
@@ -83,8 +68,8 @@ namespace CalroMex.Tests
         [Fact]
         public void DocumentsUploadedThenSubmittedWithOtpPreviewedAndPrinted()
         {
-            var user = NewUser();
-            var mobile = NewMobile();
+            var user = Web.NewUser("kd");
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile, user);
 
             page = Upload(web, page);
@@ -122,8 +107,8 @@ namespace CalroMex.Tests
         [Fact]
         public void DraftReopenedFromHubShowsDetailsAndDocumentsToViewAndDelete()
         {
-            var user = NewUser();
-            var mobile = NewMobile();
+            var user = Web.NewUser("kd");
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile, user);
             Upload(web, page);
 
@@ -155,7 +140,7 @@ namespace CalroMex.Tests
         [Fact]
         public void WrongOtpIsRefused()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile, search: "कुलकर्णी", khatedar: "गणेश#दत्तात्रय#कुलकर्णी#बाळू");
             Assert.Equal("गणेश दत्तात्रय कुलकर्णी बाळू", Value("select khatedar_fullname from mhror_pde.pde_khatedarinfo_draft where application_id = @id", id));
             page = web.Click(page, "lnkGetOTP");
@@ -169,7 +154,7 @@ namespace CalroMex.Tests
         [Fact]
         public void SavingWithoutChosenKhatedarIsRefused()
         {
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (web, page) = Open();
             page = web.Post(page, "btnNext1", new() { ["txtApplicantMob"] = mobile });
             Assert.Contains("माहिती साठवली नाही", page.Html);
@@ -192,7 +177,7 @@ namespace CalroMex.Tests
         [Fact]
         public void UploadOtherThanPdfIsRefused()
         {
-            var (web, page, id) = Draft(NewMobile());
+            var (web, page, id) = Draft(Web.NewMobile());
             page = web.Post(page, "btnUpload", null, files: new() { ["FileUpload1"] = ("aadhar.txt", Encoding.ASCII.GetBytes("text")) });
             Assert.Contains("फक्त .PDF फाईल निवडा", page.Html);
             Assert.Empty(Directory.GetFiles(Web.Drive, id + "#*", SearchOption.AllDirectories));

@@ -11,8 +11,7 @@ namespace CalroMex.Tests
         // A submitted application of a user of the test's own, with the rows the test puts into the mutation's tables.
         static (Web web, Page hub, long id) Submitted(int mutType, string mutName, params string[] rows)
         {
-            var user = "rpt" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("rpt");
             var id = Convert.ToInt64(Web.Scalar("select nextval('mhror_pde.pde_application_id_seq')"));
             Web.Exec("insert into mhror_pde.pde_application(application_id, username, application_date, s_date, mut_type, mut_name, district_code, district_name, taluka_code, taluka_name, ccode, village_name, status_code, status_msg, applicant_fname, applicant_mname, applicant_lname, applicant_topanname) " +
                 "values (@id, @u, current_date, current_date, @t, @n, '25', 'पुणे', '1', 'हवेली', '272500010001', 'शिवाजीनगर', 1, 'Received', 'सुनील', 'गणपत', 'पाटील', '')",

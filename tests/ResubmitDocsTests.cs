@@ -9,22 +9,19 @@ namespace CalroMex.Tests
     // Documents sent back by the office: frm_ResubmitDocs, the upload handlers uploadeditfiles.ashx and uploadfilesCopy.ashx, frm_attachments.
     public class ResubmitDocsTests
     {
-        static byte[] Pdf(string text) => Encoding.ASCII.GetBytes("%PDF-1.4\n%" + text + "\n");
-
         // A बोजा application of a user of the test's own that the office sent back 5 days ago, with its two documents
         // stored as frm_Boja names them (<id>#<n>#<document>#<file>.pdf in the application's folder); signed in on the hub.
         static (Web web, Page hub, long id, string dir) Rejected()
         {
-            var user = "rsd" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("rsd");
             var id = Convert.ToInt64(Web.Scalar("select nextval('mhror_pde.pde_application_id_seq')"));
             Web.Exec("insert into mhror_pde.pde_application(application_id, username, application_date, s_date, mut_type, mut_name, district_code, district_name, taluka_code, taluka_name, ccode, village_name, status_code, status_msg, corr_f_remark) " +
                 "values (@id, @u, current_date - 20, current_date - 5, 2, 'बोजा', '25', 'पुणे', '1', 'हवेली', '272500010001', 'शिवाजीनगर', 3, 'Rejected', 'कर्ज मंजुरी पत्र अस्पष्ट आहे')",
                 ("id", id), ("u", user));
             var dir = Path.Combine(Web.Drive, "PDE UPLOADS", "पुणे", "हवेली", "शिवाजीनगर", id + "_बोजा");
             Directory.CreateDirectory(dir);
-            File.WriteAllBytes(Path.Combine(dir, id + "#1#कर्ज मंजुरी पत्र#sanction.pdf"), Pdf("old sanction"));
-            File.WriteAllBytes(Path.Combine(dir, id + "#2#ओळखपत्र#aadhar.pdf"), Pdf("aadhar"));
+            File.WriteAllBytes(Path.Combine(dir, id + "#1#कर्ज मंजुरी पत्र#sanction.pdf"), Web.Pdf("old sanction"));
+            File.WriteAllBytes(Path.Combine(dir, id + "#2#ओळखपत्र#aadhar.pdf"), Web.Pdf("aadhar"));
             var web = new Web();
             return (web, web.SignIn(user), id, dir);
         }
@@ -64,7 +61,7 @@ namespace CalroMex.Tests
 
             Assert.StartsWith("%PDF-1.4\n%old sanction", Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "पहा").Html);
 
-            Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("clear.pdf", Pdf("new sanction")));
+            Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("clear.pdf", Web.Pdf("new sanction")));
             Assert.Equal(new[] { id + "#2#ओळखपत्र#aadhar.pdf", id + "#clear#कर्ज मंजुरी पत्र.pdf" }.OrderBy(x => x, StringComparer.Ordinal), Stored(dir));
             Assert.Equal("%PDF-1.4\n%new sanction\n", File.ReadAllText(Path.Combine(dir, id + "#clear#कर्ज मंजुरी पत्र.pdf")));
 
@@ -83,7 +80,7 @@ namespace CalroMex.Tests
             File.Delete(Path.Combine(dir, id + "#2#ओळखपत्र#aadhar.pdf"));
             var page = Open(web, hub);
             page = web.Change(page, "ddlDocSelect", "2");
-            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "voter-id.pdf", Pdf("voter id")));
+            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "voter-id.pdf", Web.Pdf("voter id")));
             Assert.True(File.Exists(Path.Combine(dir, id + "#0#ओळखपत्र#voter-id.pdf")));
             page = web.Post(page, "btnUploadEdit");
             Assert.Contains("ओळखपत्र", page.Find("gdvFilesNew").TextContent);
@@ -104,7 +101,7 @@ namespace CalroMex.Tests
         {
             var (web, hub, id, dir) = Rejected();
             Open(web, hub);
-            Assert.Equal("", web.PostFile("uploadfilesCopy.ashx", "file0", "extra.pdf", Pdf("extra")));
+            Assert.Equal("", web.PostFile("uploadfilesCopy.ashx", "file0", "extra.pdf", Web.Pdf("extra")));
             Assert.Equal(2, Stored(dir).Length);
         }
 
@@ -140,10 +137,10 @@ namespace CalroMex.Tests
         {
             var (web, hub, id, dir) = Rejected();
             var page = Open(web, hub);
-            page = Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("sanction.txt", Pdf("text")));
+            page = Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("sanction.txt", Web.Pdf("text")));
             Assert.Contains("Only .pdf files are allowed", page.Html);
             page = web.Change(web.Get("frm_ResubmitDocs.aspx"), "ddlDocSelect", "1");
-            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "sanction.txt", Pdf("text")));
+            Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "sanction.txt", Web.Pdf("text")));
             Assert.Empty(Directory.GetFiles(dir, "*.txt"));
         }
     }

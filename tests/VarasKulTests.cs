@@ -10,25 +10,10 @@ namespace CalroMex.Tests
     // वारस कुळ (heirs of a tenant, mutation 71): frm_VarasKul.
     public class VarasKulTests
     {
-        static string NewMobile() => "8" + new Random().Next(100000000, 999999999);
-
-        // A user of the test's own, so its dashboard lists only its applications.
-        static string NewUser()
-        {
-            var user = "kul" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
-            return user;
-        }
-
         // Signs in, chooses the village and presses the hub's वारस कुळ button.
         static Page Open(Web web, string user)
         {
-            var hub = web.SignIn(user);
-            hub = web.Post(hub, "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            hub = web.Change(hub, "ddlVillage", "272500010001");
-            return web.Post(hub, "btnVarasKul_71");
+            return web.Post(web.Village(user), "btnVarasKul_71");
         }
 
         // Applicant tab, saved as a draft by btnNext1; returns the page and the id it shows.
@@ -78,8 +63,6 @@ namespace CalroMex.Tests
             return (web.Post(page, "btnNext2"), id);
         }
 
-        static byte[] Pdf(string text) => System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n% " + text + "\n%%EOF\n");
-
         static string[] Uploaded(long id)
         {
             var root = Path.Combine(Web.Drive, "PDE UPLOADS");
@@ -90,10 +73,10 @@ namespace CalroMex.Tests
         public void ApplicantTabSavesDraftWithId()
         {
             var web = new Web();
-            var page = Open(web, NewUser());
+            var page = Open(web, Web.NewUser("kul"));
             Assert.Contains("frm_VarasKul.aspx", page.Url.AbsolutePath);
             Assert.Equal("शिवाजीनगर", page.Find("lblVillage").TextContent);
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (after, id) = Applicant(web, page, mobile);
             Assert.Contains("Application Saved As Draft", after.Html);
             Assert.Equal(mobile, Web.Scalar("select applicant_mob from mhror_pde.pde_application_draft where application_id=@id and mut_type=71", ("id", id)));
@@ -103,9 +86,9 @@ namespace CalroMex.Tests
         public void TenantSurveysAndDeathDateGoToTheDraft()
         {
             var web = new Web();
-            var page = Open(web, NewUser());
+            var page = Open(web, Web.NewUser("kul"));
             long id;
-            (page, id) = Applicant(web, page, NewMobile());
+            (page, id) = Applicant(web, page, Web.NewMobile());
             page = web.Post(page, "btnSearchKhatedar", new() { ["txtKhatedarName"] = "12" });
             Assert.Contains("शंकर विठोबा कांबळे", page.Find("gdvAvailableSurvey").TextContent);
             page = web.Post(page, "btnAddKhataNo", new() { [page.Find("chkBoxSelect").GetAttribute("name")] = "on" });
@@ -129,9 +112,9 @@ namespace CalroMex.Tests
         public void HeirsAreAddedEditedAndDeleted()
         {
             var web = new Web();
-            var page = Open(web, NewUser());
+            var page = Open(web, Web.NewUser("kul"));
             long id;
-            (page, id) = Applicant(web, page, NewMobile());
+            (page, id) = Applicant(web, page, Web.NewMobile());
             page = Tenant(web, page);
             page = Heir(web, page, "रवी");
             page = web.Post(page, "btnAdd");
@@ -153,10 +136,10 @@ namespace CalroMex.Tests
         public void FiledWithTheRightOtpIntoFinalTablesAndSubmittedList()
         {
             var web = new Web();
-            var user = NewUser();
-            var mobile = NewMobile();
+            var user = Web.NewUser("kul");
+            var mobile = Web.NewMobile();
             var (page, id) = Draft(web, Open(web, user), mobile);
-            page = web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("mrutyu.pdf", Pdf("death")) });
+            page = web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("mrutyu.pdf", Web.Pdf("death")) });
             Assert.Single(Uploaded(id));
             page = web.Click(page, "lnkGetOTP");
             Assert.Contains("OTP sent", page.Html);
@@ -177,8 +160,8 @@ namespace CalroMex.Tests
         public void WrongOtpIsRefused()
         {
             var web = new Web();
-            var mobile = NewMobile();
-            var (page, id) = Draft(web, Open(web, NewUser()), mobile);
+            var mobile = Web.NewMobile();
+            var (page, id) = Draft(web, Open(web, Web.NewUser("kul")), mobile);
             page = web.Click(page, "lnkGetOTP");
             page = web.Post(page, "btnpreview");
             var otp = Web.LastOtp(mobile);
@@ -192,9 +175,9 @@ namespace CalroMex.Tests
         public void EmptyDeathDateOrUnknownTenantIsRefused()
         {
             var web = new Web();
-            var page = Open(web, NewUser());
+            var page = Open(web, Web.NewUser("kul"));
             long id;
-            (page, id) = Applicant(web, page, NewMobile());
+            (page, id) = Applicant(web, page, Web.NewMobile());
             var none = web.Post(page, "btnSearchKhatedar", new() { ["txtKhatedarName"] = "नसलेले नाव" });
             Assert.Contains("कुळ उपलब्ध नाही", none.Html);
             page = Tenant(web, page, deathDate: "");
@@ -208,10 +191,10 @@ namespace CalroMex.Tests
         public void UploadThatIsNotASmallPdfIsRefused()
         {
             var web = new Web();
-            var (page, id) = Draft(web, Open(web, NewUser()), NewMobile());
+            var (page, id) = Draft(web, Open(web, Web.NewUser("kul")), Web.NewMobile());
             var big = new byte[1000001];
-            Pdf("big").CopyTo(big, 0);
-            page = web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("big.pdf", big), ["AsyncFileUpload1"] = ("note.txt", Pdf("text")) });
+            Web.Pdf("big").CopyTo(big, 0);
+            page = web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("big.pdf", big), ["AsyncFileUpload1"] = ("note.txt", Web.Pdf("text")) });
             Assert.Contains("फाईल साईझ", page.Html);
             Assert.Empty(Uploaded(id));
         }
@@ -220,9 +203,9 @@ namespace CalroMex.Tests
         public void DraftIsReopenedFromTheDraftList()
         {
             var web = new Web();
-            var user = NewUser();
-            var (page, id) = Draft(web, Open(web, user), NewMobile());
-            web.Post(page, null, files: new() { ["AsyncFileUpload1"] = ("pratidnya.pdf", Pdf("affidavit")) });
+            var user = Web.NewUser("kul");
+            var (page, id) = Draft(web, Open(web, user), Web.NewMobile());
+            web.Post(page, null, files: new() { ["AsyncFileUpload1"] = ("pratidnya.pdf", Web.Pdf("affidavit")) });
             var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
             Assert.Contains("window.open('frm_VarasKul.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_VarasKul.aspx");

@@ -10,10 +10,6 @@ namespace CalroMex.Tests
     // वारस (heirs, mutation 5): frm_varas and its print frm_VarasAppln.
     public class VarasTests
     {
-        static string NewMobile() => "9" + Random.Shared.Next(100000000, 999999999);
-
-        static byte[] Pdf(string text) => System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n% " + text + "\n%%EOF\n");
-
         static object Db(string sql, long id) => Web.Scalar(sql, ("id", id));
 
         static string[] Files(long id) => Directory.GetFiles(Web.Drive, id + "#*.pdf", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(x => x).ToArray();
@@ -22,11 +18,9 @@ namespace CalroMex.Tests
         // the hub's वारस button; also returns the hub's address (with its sign-in token).
         static (Web web, Page page, string hub) Open()
         {
-            var user = "varas" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("varas");
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(web.Change(web.Change(hub, "ddlDistrict", "25"), "ddlTaluka", "1"), "ddlVillage", "272500010001");
+            var hub = web.Village(user);
             return (web, web.Post(hub, "btnVras_5"), hub.Url.PathAndQuery);
         }
 
@@ -75,7 +69,7 @@ namespace CalroMex.Tests
         static (Web web, Page page, long id, string mobile, string hub) Draft()
         {
             var (web, page, hub) = Open();
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             (page, var id) = Tab1(web, page, mobile);
             page = Heir(web, Deceased(web, page), "गणेश", more: new() { ["txtDOB"] = "01/02/1994" });
             page = web.Post(page, "btnNext2");
@@ -97,7 +91,7 @@ namespace CalroMex.Tests
         {
             var (web, page, _) = Open();
             Assert.Equal("शिवाजीनगर", page.Find("lblVillage").TextContent);
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             var (after, id) = Tab1(web, page, mobile);
             Assert.Contains("Application Saved As Draft", after.Html);
             Assert.Equal(mobile, Db("select applicant_mob from mhror_pde.pde_application_draft where application_id=@id and mut_type=5", id));
@@ -107,7 +101,7 @@ namespace CalroMex.Tests
         public void KhatedarFoundByNameIsSavedAsTheDeceased()
         {
             var (web, page, _) = Open();
-            (page, var id) = Tab1(web, page, NewMobile());
+            (page, var id) = Tab1(web, page, Web.NewMobile());
             page = web.Post(page, "BtnSearchKhatedar", new() { ["txtNavaneshodha"] = "पाटील" });
             Assert.Equal(new[] { "---निवडा---", "रामचंद्र#गणपत#पाटील#", "सीता#रामचंद्र#पाटील#" }, page.Options("ddlKhatedar"));
             page = Deceased(web, page, "पाटील", "20/01/2024");
@@ -122,7 +116,7 @@ namespace CalroMex.Tests
         public void HeirsAreAddedEditedAndDeleted()
         {
             var (web, page, _) = Open();
-            (page, var id) = Tab1(web, page, NewMobile());
+            (page, var id) = Tab1(web, page, Web.NewMobile());
             page = Deceased(web, page);
             page = Heir(web, page, "गौरी", "10", new() { ["ddlWarasRelationM"] = "2", ["txtApakFname"] = "सुनील", ["txtApakMname"] = "रामचंद्र", ["txtApakLname"] = "पाटील" });
             // A class-2 relation: "इतर" (38) opens the class list, the class opens its relations.
@@ -156,7 +150,7 @@ namespace CalroMex.Tests
         public void ApplicantWhoIsAnHeirIsCopiedIntoTheHeirFields()
         {
             var (web, page, _) = Open();
-            var mobile = NewMobile();
+            var mobile = Web.NewMobile();
             (page, var id) = Tab1(web, page, mobile);
             page = Deceased(web, page);
             page = web.Post(page, null, new() { ["warasApplicant"] = "rdoYES" }, "rdoYES");
@@ -173,7 +167,7 @@ namespace CalroMex.Tests
         public void EmptyDeathDateOrAgeIsRefused()
         {
             var (web, page, _) = Open();
-            (page, var id) = Tab1(web, page, NewMobile());
+            (page, var id) = Tab1(web, page, Web.NewMobile());
             page = Deceased(web, page, deathDate: "");
             page = Heir(web, page, "गणेश", years: "");
             Assert.False(page.Has("gdvWarasNames"));
@@ -186,10 +180,10 @@ namespace CalroMex.Tests
         public void DocumentsAreUploadedAsPdfsOnly()
         {
             var (web, page, id, _, _) = Draft();
-            page = web.Post(page, null, files: new() { ["AsyncFileUpload1"] = ("affidavit.txt", Pdf("not a pdf name")), ["AsyncFileUpload4"] = ("id.pdf", Pdf("id" + new string('x', 1000000))) });
+            page = web.Post(page, null, files: new() { ["AsyncFileUpload1"] = ("affidavit.txt", Web.Pdf("not a pdf name")), ["AsyncFileUpload4"] = ("id.pdf", Web.Pdf("id" + new string('x', 1000000))) });
             Assert.Contains("फाईल साईझ", page.Html);
             Assert.Empty(Files(id));
-            web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("death.pdf", Pdf("death")) });
+            web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("death.pdf", Web.Pdf("death")) });
             Assert.Equal(new[] { id + "#1#death#मृत्यू दाखला.pdf" }, Files(id));
         }
 
@@ -215,7 +209,7 @@ namespace CalroMex.Tests
         public void ReopenedDraftsDocumentsAreViewedAddedReplacedAndDeleted()
         {
             var (web, page, id, _, hub) = Draft();
-            web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("death.pdf", Pdf("death")) });
+            web.Post(page, null, files: new() { ["AsyncFileUpload3"] = ("death.pdf", Web.Pdf("death")) });
             web = new Web();
             page = Reopen(web, hub, id);
             Assert.Contains("death", page.Find("gdvFiles").TextContent);
@@ -223,7 +217,7 @@ namespace CalroMex.Tests
 
             // A document chosen in ddlDocSelect goes to the upload handler, btnUploadEdit lists it and drops it from the choices.
             page = web.Change(page, "ddlDocSelect", "2");
-            web.PostFile("uploadeditfiles.ashx", "file0", "affidavit.pdf", Pdf("affidavit"));
+            web.PostFile("uploadeditfiles.ashx", "file0", "affidavit.pdf", Web.Pdf("affidavit"));
             page = web.Post(page, "btnUploadEdit");
             Assert.Contains("वारस प्रतिज्ञापत्र", page.Find("gdvFiles").TextContent);
             Assert.Equal(new[] { "---निवडा---", "1", "3" }, page.Options("ddlDocSelect"));
@@ -231,7 +225,7 @@ namespace CalroMex.Tests
 
             // Replace the first document, then delete the second.
             var affidavit = page.Find("gdvFiles").QuerySelectorAll("tr").First(r => r.TextContent.Contains("वारस प्रतिज्ञापत्र"));
-            page = web.Post(page, affidavit.QuerySelector("[id$=btnRowUpload]").Id, files: new() { [affidavit.QuerySelector("[id$=gdvFileUpload]").Id] = ("affidavit2.pdf", Pdf("affidavit 2")) });
+            page = web.Post(page, affidavit.QuerySelector("[id$=btnRowUpload]").Id, files: new() { [affidavit.QuerySelector("[id$=gdvFileUpload]").Id] = ("affidavit2.pdf", Web.Pdf("affidavit 2")) });
             Assert.Equal(new[] { id + "#1#death#मृत्यू दाखला.pdf", id + "#affidavit2#वारस प्रतिज्ञापत्र.pdf" }, Files(id));
             page = Reopen(web, hub, id);
             page = web.Click(page, page.Find("gdvFiles").QuerySelectorAll("tr").First(r => r.TextContent.Contains("death")).QuerySelector("[id$=lnkRowDelete]").Id);
@@ -277,7 +271,7 @@ namespace CalroMex.Tests
         {
             var (web, page, id, _, _) = Draft();
             page = web.Post(web.Click(page, "lnkGetOTP"), "btnpreview");
-            var other = NewMobile();
+            var other = Web.NewMobile();
             Assert.Equal("{\"d\":1}", web.PostJson("frm_varas.aspx/lnkGetOTPWeb", "{\"mobile\":\"" + other + "\"}"));
             var otp = Web.LastOtp(other);
             page = web.Post(page, "btnSaveWaras", new() { ["txtOTP"] = otp });

@@ -12,22 +12,15 @@ namespace CalroMex.Tests
     // विश्वस्तांची नावे बदलणे (mutation 55): Frm_Viswasthachi_nave_badlne and its print rpt_Viswasthachi_nave_badlne_rdlc.
     public class VishTests
     {
-        static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4\n%vish test\n");
         const string Rpt = "rpt_Viswasthachi_nave_badlne_rdlc.aspx";
 
         // A user of the test's own (its dashboard lists only this test's applications), signed in with the village chosen.
         static (Web web, Page hub, string user) Hub()
         {
-            var user = "vish" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Web.Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            var user = Web.NewUser("vish");
             var web = new Web();
-            var hub = web.Post(web.SignIn(user), "newapln");
-            hub = web.Change(hub, "ddlDistrict", "25");
-            hub = web.Change(hub, "ddlTaluka", "1");
-            return (web, web.Change(hub, "ddlVillage", "272500010001"), user);
+            return (web, web.Village(user), user);
         }
-
-        static string Mobile() => "96" + (Math.Abs(Guid.NewGuid().GetHashCode()) % 100000000).ToString("D8");
 
         static object Db(string sql, long id) => Web.Scalar(sql, ("id", id));
 
@@ -36,7 +29,7 @@ namespace CalroMex.Tests
         {
             var (web, hub, user) = Hub();
             var page = web.Post(hub, "btnVish_55");
-            var mobile = Mobile();
+            var mobile = Web.NewMobile();
             page = web.Post(page, "btnBasics", new()
             {
                 ["txtApplicantFName"] = "माधव", ["txtApplicantMName"] = "केशव", ["txtApplicantLName"] = "जोशी",
@@ -69,7 +62,7 @@ namespace CalroMex.Tests
         static Page Documents(Web web, Page page)
         {
             page = web.Post(page, "btnTab3");
-            return web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("order.pdf", Pdf), ["FileUpload3"] = ("trustdeed.pdf", Pdf) });
+            return web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("order.pdf", Web.Pdf()), ["FileUpload3"] = ("trustdeed.pdf", Web.Pdf()) });
         }
 
         // Declaration accepted, OTP sent and the preview opened: what btnFinalSubmit needs.
@@ -262,7 +255,7 @@ namespace CalroMex.Tests
             Assert.Equal(removed, offered.TextContent);
             Assert.False(page.Has("iagree"));
 
-            page = web2.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = offered.GetAttribute("value") }, files: new() { ["reUploadFile"] = ("replaced.pdf", Pdf) });
+            page = web2.Post(page, "btnUploadEdit", new() { ["ddlDocSelect"] = offered.GetAttribute("value") }, files: new() { ["reUploadFile"] = ("replaced.pdf", Web.Pdf()) });
             Assert.Equal(2, Files(id).Length);
             Assert.Contains(removed, page.Find("gdvFiles").TextContent);
             Assert.True(page.Has("iagree"));
@@ -293,7 +286,7 @@ namespace CalroMex.Tests
         {
             var (web, page, id, _, _) = Applicant();
             page = web.Post(Trustees(web, Khatedar(web, page)), "btnTab3");
-            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("order.docx", Pdf), ["FileUpload3"] = ("photo.jpg", Pdf) });
+            page = web.Post(page, "fileUpload", files: new() { ["FileUpload2"] = ("order.docx", Web.Pdf()), ["FileUpload3"] = ("photo.jpg", Web.Pdf()) });
             Assert.Contains("फक्त PDF फाईल निवडा", page.Html);
             Assert.Empty(Files(id));
         }

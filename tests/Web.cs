@@ -52,10 +52,22 @@ namespace CalroMex.Tests
             return Post(login, "btnLogin", new() { ["txtUsername"] = user, ["txtPassword"] = password });
         }
 
-        // Signs in, opens a new application and chooses the seeded village (district 25, taluka 1).
-        public Page Village(string ccode = "272500010001")
+        // A login user of the test's own, so that the hub's lists hold only that test's applications.
+        public static string NewUser(string prefix)
         {
-            var hub = SignIn();
+            var user = prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Exec("insert into mhror_pde.pde_users(username,password,roleid,refkey) values (@u, md5('Test@123'), '1', 'R')", ("u", user));
+            return user;
+        }
+
+        public static string NewMobile() => "9" + Random.Shared.NextInt64(100000000, 999999999);
+
+        public static byte[] Pdf(string text = "test") => Encoding.ASCII.GetBytes("%PDF-1.4\n%" + text + "\n%%EOF\n");
+
+        // Signs in, opens a new application and chooses the seeded village (district 25, taluka 1).
+        public Page Village(string user = "testuser", string ccode = "272500010001")
+        {
+            var hub = SignIn(user);
             hub = Post(hub, "newapln");
             hub = Change(hub, "ddlDistrict", "25");
             hub = Change(hub, "ddlTaluka", "1");
