@@ -63,7 +63,7 @@ namespace CalroMex.Tests
 
             Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("clear.pdf", Web.Pdf("new sanction")));
             Assert.Equal(new[] { id + "#2#ओळखपत्र#aadhar.pdf", id + "#clear#कर्ज मंजुरी पत्र.pdf" }.OrderBy(x => x, StringComparer.Ordinal), Stored(dir));
-            Assert.Equal("%PDF-1.4\n%new sanction\n", File.ReadAllText(Path.Combine(dir, id + "#clear#कर्ज मंजुरी पत्र.pdf")));
+            Assert.Equal(Encoding.ASCII.GetString(Web.Pdf("new sanction")), File.ReadAllText(Path.Combine(dir, id + "#clear#कर्ज मंजुरी पत्र.pdf")));
 
             page = web.Get("frm_ResubmitDocs.aspx");
             page = Row(web, page, "gdvFiles", "ओळखपत्र", "काढा");

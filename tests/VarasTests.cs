@@ -213,7 +213,7 @@ namespace CalroMex.Tests
             web = new Web();
             page = Reopen(web, hub, id);
             Assert.Contains("death", page.Find("gdvFiles").TextContent);
-            Assert.StartsWith("%PDF-1.4\n% death", web.ClickText(page, "gdvFiles", "पहा").Html);
+            Assert.StartsWith(System.Text.Encoding.ASCII.GetString(Web.Pdf("death")), web.ClickText(page, "gdvFiles", "पहा").Html);
 
             // A document chosen in ddlDocSelect goes to the upload handler, btnUploadEdit lists it and drops it from the choices.
             page = web.Change(page, "ddlDocSelect", "2");
