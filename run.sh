@@ -27,7 +27,7 @@ build() {
 
 stop() {
   [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -s stop 2>/dev/null || true
-  for f in "$RUN"/*.fcgi.pid; do [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null; rm -f "$f"; done
+  for f in "$RUN"/*.fcgi.pid; do [ -f "$f" ] && { kill "$(cat "$f")" 2>/dev/null || true; }; rm -f "$f"; done
   [ -f "$TMPRUN/pg/postmaster.pid" ] && su postgres -c "$PGBIN/pg_ctl -D '$TMPRUN/pg' -m fast stop" >/dev/null || true
 }
 
