@@ -15,6 +15,7 @@ install() {
   command -v fastcgi-mono-server4 >/dev/null || missing="$missing mono-fastcgi-server4"
   command -v nginx >/dev/null || missing="$missing nginx-light"
   [ -x $PGBIN/initdb ] || missing="$missing postgresql"
+  command -v curl >/dev/null || missing="$missing curl"
   if [ -n "$missing" ]; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y $missing
