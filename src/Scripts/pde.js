@@ -19,10 +19,7 @@ function ShowPopup(title, body) { pdeMessage('popup', '<b>' + title + '</b><br/>
 
 function pdeTabs() { return document.querySelectorAll('.pde-tab'); }
 function pdeShowTab(id) {
-    if (document.readyState == 'loading' && !document.getElementById(id)) {
-        document.addEventListener('DOMContentLoaded', function () { pdeShowTab(id); });
-        return;
-    }
+    if (!document.getElementById(id)) return; // called before the tabs are on the page: nothing to switch
     var tabs = pdeTabs();
     for (var i = 0; i < tabs.length; i++) tabs[i].style.display = tabs[i].id == id ? 'block' : 'none';
     try { sessionStorage.setItem('pdeTab:' + location.pathname, id); } catch (e) { }
