@@ -32,7 +32,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFName_en"] = "Sunil", ["txtApplicantMName_en"] = "Ramchandra", ["txtApplicantLName_en"] = "Patil",
                 ["txtMobileNo"] = mobile, ["txtApplicantEmail_ID"] = "sunil@example.com"
             });
-            var id = long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value);
+            var id = page.ApplnId;
             return (web, page, id, mobile, user);
         }
 

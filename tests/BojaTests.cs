@@ -31,7 +31,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFNameEn"] = "Sunil", ["txtApplicantMNameEn"] = "Madhav", ["txtApplicantLNameEn"] = "Deshpande",
                 ["txtApplicantMob"] = mobile, ["txtApplicantEmail"] = "sunil@example.com"
             });
-            var id = long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value);
+            var id = page.ApplnId;
             return (web, page, id, mobile, user);
         }
 

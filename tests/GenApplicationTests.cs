@@ -28,7 +28,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFName"] = "रामचंद्र", ["txtApplicantMName"] = "गणपत", ["txtApplicantLName"] = "पाटील",
                 ["txtApplicantFNameEn"] = "Ramchandra", ["txtApplicantLNameEn"] = "Patil", ["txtApplicantMob"] = mobile
             });
-            return (web, page, long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value));
+            return (web, page, page.ApplnId);
         }
 
         // Tab 2: the correction type, survey 12, sub-survey 12/1 and khatedar रामचंद्र of khata 101.

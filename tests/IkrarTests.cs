@@ -27,7 +27,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFName"] = "रामचंद्र", ["txtApplicantMName"] = "गणपत", ["txtApplicantLName"] = "पाटील",
                 ["txtApplicantFNameEn"] = "Ramchandra", ["txtApplicantLNameEn"] = "Patil", ["txtApplicantMob"] = mobile
             });
-            return (web, page, long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value));
+            return (web, page, page.ApplnId);
         }
 
         // Tab 2: khata 101, रामचंद्र, all surveys selected at once.

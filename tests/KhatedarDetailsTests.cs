@@ -31,7 +31,7 @@ namespace CalroMex.Tests
                 ["ddlRahiwashi"] = "अनिवासी", ["ddlTalWaras"] = "Shivajinagar S.O", ["txtTalWaras"] = "हवेली", ["txtVillgWaras"] = "शिवाजीनगर",
                 ["txtAddressline1"] = "घर क्र. 5", ["txtAddressline2"] = "मुख्य रस्ता", ["txtApplicantMob"] = mobile, ["txtApplicantEmail"] = "ram@example.com"
             });
-            return (web, page, long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value));
+            return (web, page, page.ApplnId);
         }
 
         static Page Upload(Web web, Page page) =>
@@ -59,7 +59,7 @@ namespace CalroMex.Tests
                 ["txtAddressline1"] = "घर क्र. 7", ["txtApplicantMob"] = mobile, ["txtApplicantEmail"] = "sita@example.com"
             });
             Assert.Contains("Application Saved As Draft", page.Html);
-            var id = long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value);
+            var id = page.ApplnId;
             Assert.Equal("सीता रामचंद्र पाटील " + mobile + " 701", Value("select concat_ws(' ', applicant_fname, applicant_mname, applicant_lname) || ' ' || applicant_mob || ' ' || mut_type from mhror_pde.pde_application_draft where application_id = @id", id));
             Assert.Equal("सीता रामचंद्र पाटील|रहिवासी|411005|Maharashtra|Pune|Shivajinagar S.O|हवेली|शिवाजीनगर|घर क्र. 7|sita@example.com",
                 Value("select concat_ws('|', khatedar_fullname, isresident, pincode, state_name, dist_name, postoffice, tal_name, villg_name, addresseline1, khatedar_email) from mhror_pde.pde_khatedarinfo_draft where application_id = @id", id));

@@ -25,9 +25,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFNameEn"] = "Sunil", ["txtApplicantMNameEn"] = "Dagadu", ["txtApplicantLNameEn"] = "More",
                 ["txtApplicantMob"] = mobile, ["txtApplicantEmail"] = "sunil@example.com"
             });
-            var m = Regex.Match(page.Html, @"setApplnID\((\d+)\)");
-            Assert.True(m.Success, page.Text);
-            return (page, long.Parse(m.Groups[1].Value));
+            return (page, page.ApplnId);
         }
 
         // Tenant search by name, tenant type, the first survey number shown into the selected grid, death date.

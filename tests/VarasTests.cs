@@ -33,9 +33,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFNameEn"] = "Sunil", ["txtApplicantMNameEn"] = "Ramchandra", ["txtApplicantLNameEn"] = "Patil",
                 ["txtApplicantMob"] = mobile, ["txtApplicantEmail"] = "sunil@example.com"
             });
-            var m = Regex.Match(page.Html, @"setApplnID\((\d+)\)");
-            Assert.True(m.Success, page.Text);
-            return (page, long.Parse(m.Groups[1].Value));
+            return (page, page.ApplnId);
         }
 
         // Tab 2: khatedar search, the deceased khatedar रामचंद्र, his khata into the selected grid, death date.

@@ -36,7 +36,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFName_en"] = "Madhav", ["txtApplicantMName_en"] = "Keshav", ["txtApplicantLName_en"] = "Joshi",
                 ["txtMobileNo"] = mobile, ["txtApplicantEmail_ID"] = "madhav@example.com"
             });
-            var id = long.Parse(Regex.Match(page.Html, @"setApplnID\((\d+)\)").Groups[1].Value);
+            var id = page.ApplnId;
             return (web, page, id, mobile, user);
         }
 

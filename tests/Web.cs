@@ -225,6 +225,17 @@ namespace CalroMex.Tests
 
         public string Text => Doc.Body?.TextContent ?? Html;
 
+        // The application id a saved draft shows through setApplnID; fails when the page saved none.
+        public long ApplnId
+        {
+            get
+            {
+                var m = Regex.Match(Html, @"setApplnID\((\d+)\)");
+                if (!m.Success) throw new Exception("no application id on " + Url + "\n" + Text);
+                return long.Parse(m.Groups[1].Value);
+            }
+        }
+
         public Dictionary<string, string> Fields()
         {
             var fields = new Dictionary<string, string>();
