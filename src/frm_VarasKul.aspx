@@ -268,7 +268,7 @@
                         <asp:Label ID="lblDocSelect" runat="server" Text="कागदपत्र निवडा" />
                         <asp:DropDownList ID="ddlDocSelect" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlDocSelect_SelectedIndexChanged" />
                         <asp:FileUpload ID="FileUpload" runat="server" />
-                        <asp:Button ID="Button1" runat="server" Text="अपलोड" OnClick="Button1_Click" />
+                        <asp:Button ID="Button1" runat="server" Text="अपलोड" OnClientClick="return pdeUploadFile('FileUpload', 'uploadeditfiles.ashx', 'btnUploadEdit');" OnClick="Button1_Click" />
                         <asp:GridView ID="gdvFiles" runat="server" AutoGenerateColumns="false" OnRowCommand="gdvFiles_RowCommand" OnRowDataBound="gdvFiles_RowDataBound" OnSelectedIndexChanged="gdvFiles_SelectedIndexChanged">
                             <Columns>
                                 <asp:ButtonField CommandName="Select" Text="पहा" />

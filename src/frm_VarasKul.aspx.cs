@@ -119,7 +119,7 @@ namespace CalroMex
                     if (Convert.ToString(Session["dashboardtype"]) == "RS")
                     {
                         dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + ApplicationID + "'", "");
-                        dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul", "ccode, application_id, waras_kul_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey,latefee,remarks ", "waras_kul_id='" + ApplicationID + "'", "");
+                        dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul", "ccode, application_id, waras_kul_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, khata_no, mayat_fullname as tenant_name, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey,latefee,remarks ", "waras_kul_id='" + ApplicationID + "'", "");
                         dtWaras1 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_details", "usrno as WarasKulNo, waras_kul_fname as fname, waras_kul_mname as mname, waras_kul_lname as lname, waras_kul_topanname as topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, to_char(waras_kul_dob,'dd/MM/yyyy') as dob , waras_kul_ageyears as age, waras_kul_agemonths as months, mobileno, adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 ,addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_kul_id='" + ApplicationID + "'", "");
                         // Only this branch stores the heir-detail rows under dtSelectedPins for
                         // later steps.
@@ -131,7 +131,7 @@ namespace CalroMex
                         dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + ApplicationID + "'", "");
                         // The draft tables are read here. Rows are still matched on waras_kul_id
                         // against the application id from the session.
-                        dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_Draft", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, remarks ", "waras_kul_id='" + ApplicationID + "'", "");
+                        dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_Draft", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, khata_no, mayat_fullname as tenant_name, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, remarks ", "waras_kul_id='" + ApplicationID + "'", "");
                         dtWaras1 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_details_draft ", "usrno as WarasKulNo, waras_kul_fname as fname, waras_kul_mname as mname, waras_kul_lname as lname, waras_kul_topanname as topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, to_char(waras_kul_dob,'dd/MM/yyyy') as dob , waras_kul_ageyears as age, waras_kul_agemonths as months, mobileno, adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 ,addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_kul_id='" + ApplicationID + "'", "");
                     }
 
@@ -166,15 +166,15 @@ namespace CalroMex
                         Session["dt_mutseller"] = dtWaras;
                         Session["mergeflag"] = 1;
                     }
-                    // Both session tables get the distinct rows of the same column set, keyed on
-                    // the khata number, the name and the pin columns. The column names must match
+                    // Both session tables get the distinct rows of the column set that btnAddKhataNo
+                    // builds and the save reads: khata number, tenant name, survey, names and pins. The column names must match
                     // the aliases selected in the queries above, or ToTable throws when it cannot
                     // find a column.
-                    Session["dtSelectedNameKhataNoAllDelEd"] = dtWaras.DefaultView.ToTable(true, "खाता क्रमांक", "नाव", "fname", "mname", "lname", "topan_name", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
-                    Session["dtSelectedNameKhataNoAll"] = dtWaras.DefaultView.ToTable(true, "खाता क्रमांक", "नाव", "fname", "mname", "lname", "topan_name", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
+                    Session["dtSelectedNameKhataNoAllDelEd"] = dtWaras.DefaultView.ToTable(true, "khata_no", "tenant_name", "survey", "fname", "mname", "lname", "topan_name", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
+                    Session["dtSelectedNameKhataNoAll"] = dtWaras.DefaultView.ToTable(true, "khata_no", "tenant_name", "survey", "fname", "mname", "lname", "topan_name", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
                     Session["dt_mutbuyer"] = dtWaras1;
                     PanelUploadDocs.Visible = false;
-                    // Only the first heir row is copied into the display grid, under Marathi
+                    // Every heir row is copied into the display grid, under Marathi
                     // column headers that the grid and the session copy depend on.
                     if (dtWaras1 != null && dtWaras1.Rows.Count > 0)
                     {
@@ -209,54 +209,57 @@ namespace CalroMex
 
 
 
+                        for (int r = 0; r < dtWaras1.Rows.Count; r++)
+                        {
                         DataRow dtSelect = dt.NewRow();
 
 
 
 
 
-                        dtSelect["वारस क्र."] = dtWaras1.Rows[0]["WarasKulNo"].ToString();
-                        dtSelect["प्रथम नाव"] = dtWaras1.Rows[0]["fname"].ToString();
-                        dtSelect["वडील/पतीचे नाव"] = dtWaras1.Rows[0]["mname"].ToString();
-                        dtSelect["आडनाव"] = dtWaras1.Rows[0]["lname"].ToString();
-                        dtSelect["टोपण नाव"] = dtWaras1.Rows[0]["topanname"].ToString();
-                        dtSelect["प्रथम नाव(English)"] = dtWaras1.Rows[0]["waras_kul_fname_en"].ToString();
-                        dtSelect["वडील/पतीचे नाव(English)"] = dtWaras1.Rows[0]["waras_kul_mname_en"].ToString();
-                        dtSelect["आडनाव(English)"] = dtWaras1.Rows[0]["waras_kul_lname_en"].ToString();
-                        dtSelect["टोपण नाव(English)"] = dtWaras1.Rows[0]["waras_kul_topanname_en"].ToString();
-                        dtSelect["धर्म"] = dtWaras1.Rows[0]["relg_name"].ToString();
+                        dtSelect["वारस क्र."] = dtWaras1.Rows[r]["WarasKulNo"].ToString();
+                        dtSelect["प्रथम नाव"] = dtWaras1.Rows[r]["fname"].ToString();
+                        dtSelect["वडील/पतीचे नाव"] = dtWaras1.Rows[r]["mname"].ToString();
+                        dtSelect["आडनाव"] = dtWaras1.Rows[r]["lname"].ToString();
+                        dtSelect["टोपण नाव"] = dtWaras1.Rows[r]["topanname"].ToString();
+                        dtSelect["प्रथम नाव(English)"] = dtWaras1.Rows[r]["waras_kul_fname_en"].ToString();
+                        dtSelect["वडील/पतीचे नाव(English)"] = dtWaras1.Rows[r]["waras_kul_mname_en"].ToString();
+                        dtSelect["आडनाव(English)"] = dtWaras1.Rows[r]["waras_kul_lname_en"].ToString();
+                        dtSelect["टोपण नाव(English)"] = dtWaras1.Rows[r]["waras_kul_topanname_en"].ToString();
+                        dtSelect["धर्म"] = dtWaras1.Rows[r]["relg_name"].ToString();
 
-                        if (txtDOB.Text != "")
+                        if (Convert.ToString(dtWaras1.Rows[r]["dob"]) != "")
                         {
                             DateTime d1;
                             // The database returns the date as dd/MM/yyyy through to_char. It is
                             // reparsed with that exact pattern and shown as MM/dd/yyyy. For
                             // example, 05/03/1980 becomes 03/05/1980.
-                            d1 = DateTime.ParseExact(dtWaras1.Rows[0]["dob"].ToString(), "dd/MM/yyyy", null);
+                            d1 = DateTime.ParseExact(dtWaras1.Rows[r]["dob"].ToString(), "dd/MM/yyyy", null);
                             dtSelect["जन्मदिनांक"] = d1.ToString("MM/dd/yyyy");
                         }
                         // Convert.ToInt32 throws if age is DBNull. The other columns use ToString,
                         // which yields an empty string instead.
-                        dtSelect["वय"] = Convert.ToInt32(dtWaras1.Rows[0]["age"]);
-                        dtSelect["महिने"] = dtWaras1.Rows[0]["months"].ToString();
-                        dtSelect["मोबाईल"] = dtWaras1.Rows[0]["mobileno"].ToString();
-                        dtSelect["आधार"] = dtWaras1.Rows[0]["adhar"].ToString();
+                        dtSelect["वय"] = Convert.ToInt32(dtWaras1.Rows[r]["age"]);
+                        dtSelect["महिने"] = dtWaras1.Rows[r]["months"].ToString();
+                        dtSelect["मोबाईल"] = dtWaras1.Rows[r]["mobileno"].ToString();
+                        dtSelect["आधार"] = dtWaras1.Rows[r]["adhar"].ToString();
                         // The parent or guardian name parts are joined with spaces, except for the
                         // last part, which is appended without one.
-                        dtSelect["अपाक नाव"] = dtWaras1.Rows[0]["apak_fname"].ToString() + " " + dtWaras1.Rows[0]["apak_mname"].ToString() + " " + dtWaras1.Rows[0]["apak_lname"].ToString() + dtWaras1.Rows[0]["apak_topanname"].ToString();
-                        dtSelect["पिनकोड"] = dtWaras1.Rows[0]["pincode"].ToString();
-                        dtSelect["राज्य"] = dtWaras1.Rows[0]["State"].ToString();
-                        dtSelect["जिल्हा"] = dtWaras1.Rows[0]["District"].ToString();
-                        dtSelect["तालुका"] = dtWaras1.Rows[0]["Taluka"].ToString();
-                        dtSelect["पोस्ट ऑफिस"] = dtWaras1.Rows[0]["Taluka"].ToString();
-                        dtSelect["गाव"] = dtWaras1.Rows[0]["Village"].ToString();
-                        dtSelect["address1"] = dtWaras1.Rows[0]["address1"].ToString();
-                        dtSelect["address2"] = dtWaras1.Rows[0]["addresseline2"].ToString();
-                        dtSelect["नाते वर्ग"] = dtWaras1.Rows[0]["relationwith_mayat"].ToString();
-                        dtSelect["नाते"] = dtWaras1.Rows[0]["nate"].ToString();
+                        dtSelect["अपाक नाव"] = dtWaras1.Rows[r]["apak_fname"].ToString() + " " + dtWaras1.Rows[r]["apak_mname"].ToString() + " " + dtWaras1.Rows[r]["apak_lname"].ToString() + dtWaras1.Rows[r]["apak_topanname"].ToString();
+                        dtSelect["पिनकोड"] = dtWaras1.Rows[r]["pincode"].ToString();
+                        dtSelect["राज्य"] = dtWaras1.Rows[r]["State"].ToString();
+                        dtSelect["जिल्हा"] = dtWaras1.Rows[r]["District"].ToString();
+                        dtSelect["तालुका"] = dtWaras1.Rows[r]["Taluka"].ToString();
+                        dtSelect["पोस्ट ऑफिस"] = dtWaras1.Rows[r]["Taluka"].ToString();
+                        dtSelect["गाव"] = dtWaras1.Rows[r]["Village"].ToString();
+                        dtSelect["address1"] = dtWaras1.Rows[r]["address1"].ToString();
+                        dtSelect["address2"] = dtWaras1.Rows[r]["addresseline2"].ToString();
+                        dtSelect["नाते वर्ग"] = dtWaras1.Rows[r]["relationwith_mayat"].ToString();
+                        dtSelect["नाते"] = dtWaras1.Rows[r]["nate"].ToString();
 
 
                         dt.Rows.Add(dtSelect);
+                        }
                         gdvWarasNames.DataSource = dt;
                         gdvWarasNames.DataBind();
                         PanelWarasGrid.Visible = true;
@@ -294,6 +297,7 @@ namespace CalroMex
                         }
                     }
                     Session["dtFiles"] = dtFiles;
+                    Session["applicationid_new"] = Session["app_id"];
                     bindDocList();
                     // The upload panel is hidden and the edit panel shown, because documents
                     // already exist for a saved request.

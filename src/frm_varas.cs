@@ -70,11 +70,12 @@ namespace CalroMex
             txtVillgWaras.Enabled = true;
             txtPincode.Enabled = true;
             ddlWarasRelationM.Enabled = true;
+            txtAdharNo.Enabled = true;
+            txtApakFname.Enabled = true;
         }
 
         /// <summary>
-        /// Locks the heir fields, including a few that enableWarasNamesTextbox does not touch, such
-        /// as the Aadhaar and applicant first-name boxes.
+        /// Locks the heir fields, the Aadhaar and guardian first-name boxes among them.
         /// </summary>
         public void disableWarasNamesTextbox()
         {

@@ -198,22 +198,40 @@ namespace CalroMex.Tests
         }
 
         [Fact]
-        public void DraftIsReopenedFromTheDraftList()
+        public void DraftReopenedFromTheDraftListKeepsBothHeirsTheKhataAndANewDocumentThroughSubmit()
         {
             var web = new Web();
             var user = Web.NewUser("kul");
-            var (page, id) = Draft(web, Open(web, user), Web.NewMobile());
+            var mobile = Web.NewMobile();
+            var (page, id) = Applicant(web, Open(web, user), mobile);
+            page = Heir(web, Tenant(web, page), "रवी");
+            page = Heir(web, web.Post(page, "btnAdd"), "सीमा", "25");
+            page = web.Post(page, "btnNext2");
             web.Post(page, null, files: new() { ["AsyncFileUpload1"] = ("pratidnya.pdf", Web.Pdf("affidavit")) });
+
             var drafts = web.Post(web.SignIn(user), "btnShowDrafts");
             Assert.Contains("window.open('frm_VarasKul.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_VarasKul.aspx");
             Assert.Contains("setApplnID(" + id + ")", page.Html);
             Assert.Equal("सुनील", page.Value("txtApplicantFName"));
             Assert.Equal("10/01/2024", page.Value("txtDeathDate"));
-            Assert.Contains("रवी", page.Find("gdvWarasNames").TextContent);
+            Assert.Contains("सीमा", page.Find("gdvWarasNames").TextContent);
             Assert.Contains("pratidnya", page.Find("gdvFiles").TextContent);
-            var pdf = web.Post(page, null, eventTarget: "gdvFiles", eventArgument: "Select$0");
-            Assert.StartsWith("%PDF", pdf.Html);
+            Assert.StartsWith("%PDF", web.Post(page, null, eventTarget: "gdvFiles", eventArgument: "Select$0").Html);
+
+            page = web.Change(web.Get("frm_VarasKul.aspx"), "ddlDocSelect", "1");
+            web.PostFile("uploadeditfiles.ashx", "file0", "dakhla.pdf", Web.Pdf("death"));
+            page = web.Post(page, "btnUploadEdit");
+            Assert.Contains("मृत्यू दाखला", page.Find("gdvFiles").TextContent);
+            page = web.Post(page, "btnNext2");
+            Assert.Equal("रवी 1990-03-05,सीमा 1990-03-05", Web.Scalar("select string_agg(waras_kul_fname || ' ' || waras_kul_dob, ',' order by waras_kul_fname) from mhror_pde.pde_waras_kul_details_draft where waras_kul_id=@id", ("id", id)));
+
+            page = web.Post(web.Click(page, "lnkGetOTP"), "btnpreview");
+            page = web.Post(page, "btnSaveWarasKul", new() { ["txtOTP"] = Web.LastOtp(mobile) });
+            Assert.Contains("Application Saved Successfully", page.Html);
+            Assert.Equal("102|दगडू भिकाजी मोरे", Web.Scalar("select khata_no||'|'||mayat_fullname from mhror_pde.pde_waras_kul where waras_kul_id=@id", ("id", id)));
+            Assert.Equal(2L, Web.Scalar("select count(*) from mhror_pde.pde_waras_kul_details where waras_kul_id=@id", ("id", id)));
+            Assert.Equal(2, Uploaded(id).Length);
         }
     }
 }

@@ -119,6 +119,8 @@ namespace CalroMex.Tests
             page = Heir(web, page, "गौरी", "10", new() { ["ddlWarasRelationM"] = "2", ["txtApakFname"] = "सुनील", ["txtApakMname"] = "रामचंद्र", ["txtApakLname"] = "पाटील" });
             // A class-2 relation: "इतर" (38) opens the class list, the class opens its relations.
             page = web.Post(page, "btnAdd");
+            // The next heir may be a minor: the Aadhaar and guardian boxes open again, so a browser posts what is typed there.
+            Assert.False(page.Find("txtApakFname").HasAttribute("disabled") || page.Find("txtAdharNo").HasAttribute("disabled"));
             page = web.Change(page, "ddlWarasRelationM", "38");
             page = web.Change(page, "ddlWarasRelation", "2");
             Assert.Equal(new[] { "0", "39", "40" }, page.Options("ddlSubWarasRelation"));
