@@ -378,7 +378,7 @@ CREATE TABLE IF NOT EXISTS mhror_pde.pde_apksherakamikarne_temp (
     taluka_code text
 );
 CREATE TABLE IF NOT EXISTS mhror_pde.pde_application (
-    application_id bigint PRIMARY KEY,
+    application_id bigint NOT NULL, -- one row per correction kind of a सामान्य अर्ज
     username text,
     applicant_email text,
     applicant_fname text,

@@ -293,7 +293,6 @@ namespace CalroMex
                 string fp = string.Empty;
                 DataTable dt = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt.Rows[row]["filepath"]);
-                File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -312,10 +311,10 @@ namespace CalroMex
                             string extension = System.IO.Path.GetExtension(filename).ToLower();
                             if (extension == ".pdf")
                             {
-
+                                File.Delete(filepath);
                                 FileUpload.SaveAs(folder + @"\"
-                                   + applicationid + "#"
-                                   + fileNameWitoutExtension + "#" + Convert.ToString(dt.Rows[row]["filename"]) + extension);
+                                   + applicationid + "#" + fileNo + "#"
+                                   + Convert.ToString(dt.Rows[row]["filename"]) + "#" + fileNameWitoutExtension + extension);
 
                             }
                             else
@@ -465,7 +464,6 @@ namespace CalroMex
                 string fp = string.Empty;
                 DataTable dt = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt.Rows[row]["filepath"]);
-                File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -484,7 +482,7 @@ namespace CalroMex
                             string extension = System.IO.Path.GetExtension(filename).ToLower();
                             if (extension == ".pdf")
                             {
-
+                                File.Delete(filepath);
                                 FileUpload.SaveAs(folder + @"\"
                                    + Convert.ToInt64(Session["applicationid"]) + "#"
                                    + fileNameWitoutExtension + "#" + Convert.ToString(dt.Rows[row]["filepath"]) + extension);

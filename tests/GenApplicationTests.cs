@@ -121,18 +121,30 @@ namespace CalroMex.Tests
         }
 
         [Fact]
-        public void TotalAreaCorrectionIsSavedAndSubmitted()
+        public void TotalAreaAndKhataAreaCorrectionsAreSubmittedTogetherListedAndPrinted()
         {
+            var user = Web.NewUser("gen");
             var mobile = Web.NewMobile();
-            var (web, page, id) = Draft(mobile);
+            var (web, page, id) = Draft(mobile, user);
             page = Khatedar(web, page, "RadioButton3");
             page = web.Post(page, "btnSaveEtar", new() { ["txtDurustiTapshil"] = "एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे" });
             Assert.Equal("12/1 एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे", Value("select survey || ' ' || tapshil from mhror_pde.pde_7corrections_totareacorr_draft where gen_id = @id", id));
+            page = web.ClickText(Khatedar(web, page, "RadioButton2"), "gdvKhatedarNameArea", "Edit");
+            var boxes = page.Find("gdvKhatedarNameArea").QuerySelectorAll("input[type=text]").Where(b => !b.HasAttribute("disabled")).ToList();
+            page = web.ClickText(page, "gdvKhatedarNameArea", "Update", 0, new() { [boxes[0].GetAttribute("name")] = "1.1500", [boxes[1].GetAttribute("name")] = "0.1000" });
+            page = web.Post(page, "btnSaveKhatedarArea");
 
             page = Submit(web, page, mobile);
             Assert.Contains("Application Saved Successfully", page.Html);
-            Assert.Equal("कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती", Value("select mut_name from mhror_pde.pde_application where application_id = @id", id));
+            Assert.Equal("कलम १५५ क्षेत्र दुरूस्ती,कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती", Value("select string_agg(mut_name, ',' order by mut_name) from mhror_pde.pde_application where application_id = @id", id));
             Assert.Equal("एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे", Value("select tapshil from mhror_pde.pde_7corrections_totareacorr where gen_id = @id", id));
+            Assert.Equal(1L, Count("pde_7corrections_nameareacorr", id));
+
+            web = new Web();
+            var hub = web.Post(web.SignIn(user), "btnShowSubmitted");
+            Assert.Contains(id.ToString(), hub.Doc.QuerySelectorAll("[id$=lbl_applicationid]").Select(e => e.TextContent));
+            hub = web.Click(hub, "lnkPrint");
+            Assert.Contains("एकूण क्षेत्र 1.2000 ऐवजी 1.2500 करावे", web.Get("rpt_GenAppln.aspx?id=" + id).Find("rptGenAppln").TextContent);
         }
 
         [Fact]

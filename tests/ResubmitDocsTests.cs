@@ -61,14 +61,17 @@ namespace CalroMex.Tests
 
             Assert.StartsWith("%PDF-1.4\n%old sanction", Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "पहा").Html);
 
+            // The replacement is stored under the upload handler's pattern, so the page lists it once, under its document's name.
             Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("clear.pdf", Web.Pdf("new sanction")));
-            Assert.Equal(new[] { id + "#2#ओळखपत्र#aadhar.pdf", id + "#clear#कर्ज मंजुरी पत्र.pdf" }.OrderBy(x => x, StringComparer.Ordinal), Stored(dir));
-            Assert.Equal(Encoding.ASCII.GetString(Web.Pdf("new sanction")), File.ReadAllText(Path.Combine(dir, id + "#clear#कर्ज मंजुरी पत्र.pdf")));
+            Assert.Equal(new[] { id + "#0#कर्ज मंजुरी पत्र#clear.pdf", id + "#2#ओळखपत्र#aadhar.pdf" }, Stored(dir));
+            Assert.Equal(Encoding.ASCII.GetString(Web.Pdf("new sanction")), File.ReadAllText(Path.Combine(dir, id + "#0#कर्ज मंजुरी पत्र#clear.pdf")));
 
             page = web.Get("frm_ResubmitDocs.aspx");
+            Assert.DoesNotContain(".pdf", page.Find("gdvFiles").TextContent);
+            Assert.Equal(new[] { "---निवडा---" }, page.Options("ddlDocSelect"));
             page = Row(web, page, "gdvFiles", "ओळखपत्र", "काढा");
             Assert.Contains("frm_ResubmitDocs.aspx", page.Url.AbsolutePath);
-            Assert.Equal(new[] { id + "#clear#कर्ज मंजुरी पत्र.pdf" }, Stored(dir));
+            Assert.Equal(new[] { id + "#0#कर्ज मंजुरी पत्र#clear.pdf" }, Stored(dir));
             Assert.DoesNotContain("ओळखपत्र", page.Find("gdvFiles").TextContent);
             Assert.Contains("2", page.Options("ddlDocSelect"));
         }
@@ -137,8 +140,9 @@ namespace CalroMex.Tests
         {
             var (web, hub, id, dir) = Rejected();
             var page = Open(web, hub);
-            page = Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("sanction.txt", Web.Pdf("text")));
+            page = Row(web, page, "gdvFiles", "कर्ज मंजुरी पत्र", "बदला", ("sanction.jpg", Web.Pdf("jpg")));
             Assert.Contains("Only .pdf files are allowed", page.Html);
+            Assert.Equal(2, Stored(dir).Length); // the refused replacement leaves the stored PDF in place
             page = web.Change(web.Get("frm_ResubmitDocs.aspx"), "ddlDocSelect", "1");
             Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "sanction.txt", Web.Pdf("text")));
             Assert.Empty(Directory.GetFiles(dir, "*.txt"));
