@@ -111,7 +111,7 @@
                         दस्त क्रमांक <asp:TextBox ID="txtDocNo" runat="server" />
                     </div>
                     <span id="lblddlBojaType" runat="server">बोजाचा प्रकार</span>
-                    <asp:DropDownList ID="ddlBojaType" runat="server" />
+                    <asp:DropDownList ID="ddlBojaType" runat="server"><asp:ListItem Value="0">---निवडा---</asp:ListItem></asp:DropDownList>
                     दिनांक (dd/MM/yyyy) <asp:TextBox ID="txtBojaDate" runat="server" />
                     बँकेचे नाव <asp:TextBox ID="txtBankName" runat="server" />
                     बँकेचा पत्ता <asp:TextBox ID="txtBankAdd" runat="server" />

@@ -2,7 +2,9 @@
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><meta charset="utf-8" /><title>इकरार</title><script src="Scripts/pde.js"></script></head>
+<head runat="server"><meta charset="utf-8" /><title>इकरार</title><script src="Scripts/pde.js"></script>
+    <%-- This page's code calls btnNextClick1 for its documents and OTP step (after पुढे of the khatedar tab, an upload, the OTP request) --%>
+    <script>function btnNextClick1() { pdeShowTab('tab3'); }</script></head>
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager2" runat="server" />
@@ -22,13 +24,7 @@
             अर्ज क्र. <span id="pdeApplnId"></span>
         </p>
 
-        <p>
-            <a href="#tab1" onclick="pdeShowTab('tab1');return false;">१. अर्जदार</a>
-            <a href="#tab2" onclick="pdeShowTab('tab2');return false;">२. खातेदार व सर्व्हे नंबर</a>
-            <a href="#tab3" onclick="pdeShowTab('tab3');return false;">३. कागदपत्रे</a>
-            <a href="#tab4" onclick="pdeShowTab('tab4');return false;">४. ओ.टी.पी. व साठवा</a>
-        </p>
-        <div class="pde-tab" id="tab1">
+        <div class="pde-tab" id="tab1" title="अर्जदार">
             <p>अर्जदाराचे नाव (मराठी)
                 <asp:TextBox ID="txtApplicantFName" runat="server" placeholder="नाव" />
                 <asp:TextBox ID="txtApplicantMName" runat="server" placeholder="वडिलांचे/पतीचे नाव" />
@@ -47,7 +43,7 @@
             <asp:Button ID="btnNext1" runat="server" Text="पुढे" OnClick="btnNext1_Click" />
         </div>
 
-        <div class="pde-tab" id="tab2">
+        <div class="pde-tab" id="tab2" title="खातेदार व सर्व्हे नंबर">
             <p>खाते क्रमांक / खातेदाराचे नाव <asp:TextBox ID="txtNavaneshodha" runat="server" /></p>
             <asp:UpdatePanel ID="UpdatePanel1" runat="server">
                 <ContentTemplate>
@@ -93,7 +89,7 @@
             <asp:Button ID="btnNext2" runat="server" Text="पुढे" OnClick="btnNext2_Click" />
         </div>
 
-        <div class="pde-tab" id="tab3">
+        <div class="pde-tab" id="tab3" title="कागदपत्रे, ओ.टी.पी. व साठवा">
             <asp:Label ID="lblfileinfo" runat="server" Text="फक्त .pdf फाईल अपलोड करा" />
             <asp:Panel ID="PanelUploadDocs" runat="server">
                 <p><asp:Label ID="lblDoc1" runat="server" Text="इकरार पत्र" /> <asp:FileUpload ID="FileUpload1" runat="server" /> <asp:Label ID="StatusLabel1" runat="server" Visible="false" /></p>
@@ -128,9 +124,7 @@
                     </Triggers>
                 </asp:UpdatePanel>
             </asp:Panel>
-        </div>
 
-        <div class="pde-tab" id="tab4">
             <asp:Label ID="Label5" runat="server" Text="घोषणा" />
             <asp:Label ID="lblDeclaration" runat="server" Text="मी घोषित करतो/करते की वरील माहिती खरी आहे." />
             <asp:UpdatePanel ID="updpSave" runat="server">

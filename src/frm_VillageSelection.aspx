@@ -40,12 +40,13 @@
                         </asp:DropDownList>
                         <asp:Button ID="btnEkrar_3" runat="server" Text="इकरार" OnClick="btnEkrar_3_Click" />
                         <asp:Button ID="btnAddBoja_2" runat="server" Text="बोजा" OnClick="btnAddBoja_2_Click" />
-                        <asp:Button ID="btnRemoveBoja_7" runat="server" Text="बोजा कमी करणे" />
+                        <%-- बोजा कमी करणे, अ.पा.क. and विश्वस्त have no _Click of their own: btnAddBoja_2_Click clears the session for them as the other buttons' handlers do, so each starts a new application --%>
+                        <asp:Button ID="btnRemoveBoja_7" runat="server" Text="बोजा कमी करणे" OnClick="btnAddBoja_2_Click" />
                         <asp:Button ID="btnVras_5" runat="server" Text="वारस" OnClick="btnVras_5_Click" />
                         <asp:Button ID="btnMayat_25" runat="server" Text="मयताचे नाव कमी करणे" />
-                        <asp:Button ID="btnApak_33" runat="server" Text="अ.पा.क. शेरा कमी करणे" />
+                        <asp:Button ID="btnApak_33" runat="server" Text="अ.पा.क. शेरा कमी करणे" OnClick="btnAddBoja_2_Click" />
                         <asp:Button ID="btnAkume_28" runat="server" Text="ए.कु.मॅ. शेरा कमी करणे" OnClick="btnAkume_28_Click" />
-                        <asp:Button ID="btnVish_55" runat="server" Text="विश्वस्तांची नावे बदलणे" />
+                        <asp:Button ID="btnVish_55" runat="server" Text="विश्वस्तांची नावे बदलणे" OnClick="btnAddBoja_2_Click" />
                         <asp:Button ID="btnPersonalInfo_701" runat="server" Text="खातेदार सविस्तर माहिती" OnClick="btnPersonalInfo_701_Click" />
                         <asp:Button ID="btnGen_700" runat="server" Text="सामान्य अर्ज" OnClick="btnGen_700_Click" />
                         <asp:Button ID="btnVarasKul_71" runat="server" Text="वारस कुळ" OnClick="btnVarasKul_71_Click" />

@@ -1369,6 +1369,7 @@ namespace CalroMex
                 Session["applicationid"] = Convert.ToInt64(Session["app_id"]);
                 Session["application_date"] = Convert.ToString(dsAppStatus.Tables[0].Rows[0]["application_date"]);
                 Session["username"] = Convert.ToString(dsAppStatus.Tables[0].Rows[0]["username"]);
+                Session["Preview"] = "false"; // the submitted application's report, not a draft preview left in the session
                 PrintApplication();
             }
             #endregion

@@ -24,6 +24,12 @@ namespace CalroMex.Tests
         static (Web web, Page page, long id, string mobile, string user) Applicant()
         {
             var (web, hub, user) = Hub();
+            var (page, id, mobile) = Basics(web, hub);
+            return (web, page, id, mobile, user);
+        }
+
+        static (Page page, long id, string mobile) Basics(Web web, Page hub)
+        {
             var page = web.Post(hub, "btnRemoveBoja_7");
             var mobile = Web.NewMobile();
             page = web.Post(page, "btnBasics", new()
@@ -32,8 +38,7 @@ namespace CalroMex.Tests
                 ["txtApplicantFName_en"] = "Sunil", ["txtApplicantMName_en"] = "Ramchandra", ["txtApplicantLName_en"] = "Patil",
                 ["txtMobileNo"] = mobile, ["txtApplicantEmail_ID"] = "sunil@example.com"
             });
-            var id = page.ApplnId;
-            return (web, page, id, mobile, user);
+            return (page, page.ApplnId, mobile);
         }
 
         // Tab 2: the charge entered by mutation 1450, every listed survey ticked and added.
@@ -58,11 +63,18 @@ namespace CalroMex.Tests
         // Everything up to the final submit: surveys saved, bank details, both documents, agreement, OTP sent, preview.
         static (Web web, Page page, long id, string mobile, string user) Filled()
         {
-            var (web, page, id, mobile, user) = Applicant();
+            var (web, hub, user) = Hub();
+            var (page, id, mobile) = Fill(web, hub);
+            return (web, page, id, mobile, user);
+        }
+
+        static (Page page, long id, string mobile) Fill(Web web, Page hub)
+        {
+            var (page, id, mobile) = Basics(web, hub);
             page = web.Post(Charge(web, page), "btnSurvey");
             page = Upload(web, Bank(web, page), "FileUpload2", "FileUpload3");
             page = web.Click(Agree(web, page), "lnkGetOTP");
-            return (web, web.Post(page, "btnpreview"), id, mobile, user);
+            return (web.Post(page, "btnpreview"), id, mobile);
         }
 
         static Page Submit(Web web, Page page, string otp, string choice = "iagree") =>
@@ -164,6 +176,14 @@ namespace CalroMex.Tests
             Assert.Contains("applnid" + id, report.Text);   // after submit only the submitted tables hold it
             Assert.Contains("12/1, 12/2", report.Text);
             Assert.Contains("BOM/2024/99", report.Find("rptBoja").TextContent);
+
+            // After Print, the hub's button starts a new application; its preview leaves the hub's Print on the submitted one.
+            var (next, nextId, _) = Fill(web, web.Village(user));
+            Assert.Contains("window.open('rpt_boja_kami_karne_rdlc.aspx?id=" + nextId, next.Html);
+            Assert.NotEqual(id, nextId);
+            hub = web.SignIn(user);
+            web.Click(hub, hub.Doc.QuerySelectorAll("[id$=lnkPrint]").First(e => e.Closest("tr").TextContent.Contains(id.ToString())).Id);
+            Assert.Contains("BOM/2024/99", web.Get("rpt_boja_kami_karne_rdlc.aspx?id=" + id).Find("rptBoja").TextContent);
         }
 
         [Fact]

@@ -151,8 +151,9 @@ namespace CalroMex.Tests
             page = web.Change(page, "ddlKhatedar", "सुरेश#बाबूराव#जाधव#");
             page = web.ClickText(page, "gdvKhatedarNos", "निवडा", 0);
             page = web.Post(page, "btnAddSurvey", new() { [Boxes(page, "gdvKhatedarPin")[0]] = "on" });
-            page = web.Post(page, "btnNext2");
+            // गहाण खत chosen before पुढे: the charge-type list keeps its first item for btnNext3.
             page = web.Change(page, "rdoGahankhat", "rdoGahankhat");
+            page = web.Post(page, "btnNext2");
             Assert.Equal(new[] { "0", "101", "102" }, page.Options("ddlSRONames"));
             var details = BojaDetails();
             details.Remove("ddlBojaType");

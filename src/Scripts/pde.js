@@ -14,7 +14,8 @@ function pdeMessage(kind, text) {
 }
 function ShowErrorMesage(msg) { pdeMessage('error', msg); }
 function ShowSuccessMesage(msg) { pdeMessage('success', msg); }
-function ShowEntrySuccessMesage(msg) { pdeMessage('success', msg); }
+// Shown after a form's final submit: leads on to frm_print (the stored-application SMS, the receipt and the print).
+function ShowEntrySuccessMesage(msg) { pdeMessage('success', msg + '<br/><a id="pdePrint" href="frm_print.aspx">पोच पावती / अर्ज प्रिंट</a>'); }
 function ShowPopup(title, body) { pdeMessage('popup', '<b>' + title + '</b><br/>' + body); }
 
 function pdeTabs() { return document.querySelectorAll('.pde-tab'); }
