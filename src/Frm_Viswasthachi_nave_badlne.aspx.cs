@@ -245,14 +245,14 @@ namespace CalroMex
                             if (Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_fname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[i]["buyer_fname"]) && Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_mname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[i]["buyer_mname"]))
                             {
 
-                                this.txtBuyerFName.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString();
-                                this.txtBuyerMName.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString();
-                                this.txtBuyerLName.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString();
-                                this.txtBuyerTName.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString();
-                                this.txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString();
-                                this.txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString();
-                                this.txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString();
-                                this.txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString();
+                                this.txtBuyerFName.Text = dsbuyer.Tables[0].Rows[i]["buyer_fname"].ToString();
+                                this.txtBuyerMName.Text = dsbuyer.Tables[0].Rows[i]["buyer_mname"].ToString();
+                                this.txtBuyerLName.Text = dsbuyer.Tables[0].Rows[i]["buyer_lname"].ToString();
+                                this.txtBuyerTName.Text = dsbuyer.Tables[0].Rows[i]["buyer_tname"].ToString();
+                                this.txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_fname_en"].ToString();
+                                this.txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_mname_en"].ToString();
+                                this.txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_lname_en"].ToString();
+                                this.txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_tname_en"].ToString();
                                 c = 1;
                                 break;
                             }
@@ -300,7 +300,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            String mutname = tokenID + "*" + ".pdf";
+            String mutname = tokenID + "#*" + ".pdf";
             String dir = this.drive + "\\PDE UPLOADS\\";
             _FileName = Directory.GetFiles(dir, mutname, SearchOption.AllDirectories);
             byte[] file = null;
@@ -844,6 +844,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dt.Rows[index]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
             }
             if (e.CommandName == "Delete")
             {
@@ -870,13 +871,12 @@ namespace CalroMex
                 string fullpath = string.Empty;
                 DataTable dt = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt.Rows[index]["filepath"]);
-                File.Delete(filepath);
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
                     FileUpload surfileupload = gdvFiles.Rows[index].FindControl("gdvFileUpload") as FileUpload;
                     applicationid = Convert.ToInt64(Session["app_id"]);
                     String mutname = Convert.ToString(Session["mutname"]);
-                    string directory = this.drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutname;
+                    string directory = this.drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutname;
 
                     if (Directory.Exists(directory))
                     {
@@ -889,7 +889,8 @@ namespace CalroMex
                             string ext = System.IO.Path.GetExtension(extension).ToLower();
                             if (ext == ".pdf")
                             {
-                                surfileupload.SaveAs(directory + "\\" + Convert.ToInt64(Session["applicationid"]) + '#' + fname + '#' + Convert.ToString(dt.Rows[index]["filepath"]) + ext);
+                                File.Delete(filepath);
+                                surfileupload.SaveAs(directory + "\\" + applicationid + '#' + fname + '#' + Convert.ToString(dt.Rows[index]["filename"]) + '#' + ext);
 
                             }
                             else
@@ -1047,6 +1048,8 @@ namespace CalroMex
                                 if (pins != null)
                                 {
                                     dt = (DataTable)Session["pins"];
+                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "application_id='" + applicationid + "'");
+                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_temp", "application_id='" + applicationid + "'");
 
                                     {
                                         foreach (DataRow dr in dt.Rows)
@@ -1076,7 +1079,7 @@ namespace CalroMex
                                         foreach (DataRow dr in dt.Rows)
                                         {
 
-                                            update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "pin='" + SqlText(dr["pin"]) + "',pin1='" + SqlText(dr["pin1"]) + "',pin2='" + SqlText(dr["pin2"]) + "',pin3='" + SqlText(dr["pin3"]) + "',pin4='" + SqlText(dr["pin4"]) + "',pin5='" + SqlText(dr["pin5"]) + "',pin6='" + SqlText(dr["pin6"]) + "',pin7='" + SqlText(dr["pin7"]) + "',pin8='" + SqlText(dr["pin8"]) + "'", "application_id='" + applicationid + "'");
+                                            update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "pin='" + SqlText(dr["pin"]) + "',pin1='" + SqlText(dr["pin1"]) + "',pin2='" + SqlText(dr["pin2"]) + "',pin3='" + SqlText(dr["pin3"]) + "',pin4='" + SqlText(dr["pin4"]) + "',pin5='" + SqlText(dr["pin5"]) + "',pin6='" + SqlText(dr["pin6"]) + "',pin7='" + SqlText(dr["pin7"]) + "',pin8='" + SqlText(dr["pin8"]) + "'", "application_id='" + applicationid + "' and pin='" + SqlText(dr["pin"]) + "' and pin1='" + SqlText(dr["pin1"]) + "' and pin2='" + SqlText(dr["pin2"]) + "' and pin3='" + SqlText(dr["pin3"]) + "' and pin4='" + SqlText(dr["pin4"]) + "' and pin5='" + SqlText(dr["pin5"]) + "' and pin6='" + SqlText(dr["pin6"]) + "' and pin7='" + SqlText(dr["pin7"]) + "' and pin8='" + SqlText(dr["pin8"]) + "'");
                                         }
                                     }
                                     dt = dsData.Tables[0];
@@ -1240,7 +1243,7 @@ namespace CalroMex
                         dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_vishwabuyer_temp ", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "'", "buyer_id");
                         if (dsbuyer.Tables[0].Rows.Count > 0)
                         {
-                            foreach (DataRow dr in dsbuyer.Tables[0].Select("buyer_fname = '" + txtBuyerFName.Text + "' and buyer_mname = '" + txtBuyerMName.Text + "' "))
+                            foreach (DataRow dr in dsbuyer.Tables[0].Select("buyer_fname = '" + SqlText(txtBuyerFName.Text) + "' and buyer_mname = '" + SqlText(txtBuyerMName.Text) + "' "))
                             {
                                 f = 1;
                             }
@@ -1500,7 +1503,7 @@ namespace CalroMex
         {
             bool bChecker = iagree.Checked;
 
-            if (varifyotp.Text == Convert.ToString(Session["OTP"]))
+            if (Session["OTP"] != null && varifyotp.Text == Convert.ToString(Session["OTP"]))
             {
                 if (bChecker == true)
                 {
@@ -1529,6 +1532,7 @@ namespace CalroMex
                                     string script1 = "सदर अर्ज साठवा झाला नाही. आपण अर्जामध्ये दुरुस्ती करू शकता. ";
                                     ScriptManager.RegisterStartupScript(Page, Page.GetType(), "Popup", "ShowErrorMesage('" + script1 + "');", true);
                                     btnFinalSubmit.Enabled = false;
+                                    return;
                                 }
                                 if (Convert.ToString(Session["dashboardtype"]) == "S" || Convert.ToString(Session["dashboardtype"]) == "RS")
                                 {

@@ -122,7 +122,9 @@ namespace CalroMex.Tests
             page = web.Post(page, "btnAddKhataNo", new() { ["gdvKhataNo$ctl02$chkBoxSelect"] = "on" });
             Assert.Contains("सुरेश बाबूराव जाधव", page.Find("gdvSelectedKhataNo").TextContent);
 
-            web.Post(page, "btnSurvey", new() { ["txtAadeshNo"] = "DC/55/2024", ["txtAadeshDate"] = "10/01/2024" });
+            page = web.Post(page, "btnSurvey", new() { ["txtAadeshNo"] = "DC/55/2024", ["txtAadeshDate"] = "10/01/2024" });
+            web.Post(page, "btnSurvey"); // saved again: the rows are replaced, not added twice
+            Assert.Equal(2L, Db("select count(*) from mhror_pde.pde_vishvastanche_nave_badlne_temp where application_id=@id", id)); // one row a survey number
             Assert.Equal("DC/55/2024", Db("select distinct adesh_no from mhror_pde.pde_vishvastanche_nave_badlne_temp where application_id=@id and khata_no='102' and adesh_date='2024-01-10'", id));
             Assert.Equal("15,16/2", Db("select string_agg(rtrim(concat(pin,'/',pin1),'/'),',' order by pin) from mhror_pde.pde_vishvastanche_nave_badlne_survey_temp where application_id=@id", id));
         }
