@@ -134,18 +134,18 @@ namespace CalroMex
                         for (i = 0; i <= dsbuyer.Tables[0].Rows.Count - 1; i++)
                         {
 
-                            if ((Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_fname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_fname"])) && (Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_mname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_mname"])))
+                            if ((Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_fname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[i]["buyer_fname"])) && (Convert.ToString(dsData.Tables[0].Rows[0]["khatedar_mname"]) == Convert.ToString(dsbuyer.Tables[0].Rows[i]["buyer_mname"])))
                             {
                                 newEntry();
-                                txtBuyerFName.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString();
-                                txtBuyerMName.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString();
-                                txtBuyerLName.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString();
-                                txtBuyerTName.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString();
+                                txtBuyerFName.Text = dsbuyer.Tables[0].Rows[i]["buyer_fname"].ToString();
+                                txtBuyerMName.Text = dsbuyer.Tables[0].Rows[i]["buyer_mname"].ToString();
+                                txtBuyerLName.Text = dsbuyer.Tables[0].Rows[i]["buyer_lname"].ToString();
+                                txtBuyerTName.Text = dsbuyer.Tables[0].Rows[i]["buyer_tname"].ToString();
 
-                                txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString();
-                                txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString();
-                                txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString();
-                                txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString();
+                                txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_fname_en"].ToString();
+                                txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_mname_en"].ToString();
+                                txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_lname_en"].ToString();
+                                txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[i]["buyer_tname_en"].ToString();
                                 ct = 1;
                                 break;
                             }
@@ -187,7 +187,7 @@ namespace CalroMex
         {
             DataSet ds = new DataSet();
 
-            string ptrn = tokenID + "*.pdf";
+            string ptrn = tokenID + "#*.pdf";
             string fpath = drive + "\\PDE UPLOADS\\";
             _FileName = Directory.GetFiles(fpath, ptrn, SearchOption.AllDirectories);
 
@@ -806,6 +806,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dt2.Rows[rowindex]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
             }
             if (e.CommandName == "Delete")
             {
@@ -840,7 +841,6 @@ namespace CalroMex
                 string FullPaths = string.Empty;
                 DataTable dt2 = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt2.Rows[rowindex]["filepath"]);
-                System.IO.File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -859,7 +859,12 @@ namespace CalroMex
 
                             if (Extension == ".pdf")
                             {
-                                fu.SaveAs(path + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + filename1 + "#" + Convert.ToString(dt2.Rows[rowindex]["filepath"]) + Extension);
+                                string newFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(filepath), string.Join("#", System.IO.Path.GetFileName(filepath).Split('#').Take(3)) + "#" + filename1 + Extension);
+                                fu.SaveAs(newFilePath);
+                                if (!string.Equals(newFilePath, filepath, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    System.IO.File.Delete(filepath);
+                                }
                             }
                             else
                             {
@@ -957,19 +962,19 @@ namespace CalroMex
                                 {
                                     insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_application_draft", "username, application_id,applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en",
                                      "'" + Session["username"] + "','" + applicationid
-                                     + "','" + txtApplicantFName.Text + "','" + txtApplicantMName.Text
-                                     + "','" + txtApplicantLName.Text + "','" + txtApplicantTName.Text + "','"
-                                     + txtMobileNo.Text + "','" + txtApplicantEmail_ID.Text + "', '"
+                                     + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text)
+                                     + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','"
+                                     + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '"
                                      + DateTime.Now.ToString("MM/dd/yyyy") + "','"
                                      + Convert.ToInt32(Session["muttype"].ToString()) + "','" + Convert.ToString(Session["mutname"]).ToString() + "','" + Convert.ToInt32(Session["d_code"]).ToString() + "','"
                                      + Convert.ToString(Session["d_name"]).ToString() + "','" + Convert.ToInt32(Session["t_code"]).ToString() + "','"
-                                     + Convert.ToString(Session["t_name"]).ToString() + "','" + Convert.ToInt64(Session["v_code"]).ToString() + "','" + Convert.ToString(Session["v_name"]).ToString() + "','" + txtApplicantFName_en.Text + "','" + txtApplicantMName_en.Text + "','" + txtApplicantLName_en.Text + "','" + txtApplicantTName_en.Text + "'");
+                                     + Convert.ToString(Session["t_name"]).ToString() + "','" + Convert.ToInt64(Session["v_code"]).ToString() + "','" + Convert.ToString(Session["v_name"]).ToString() + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
 
                                 }
                                 else
                                 {
                                     foreach (DataRow row in dsApplicant.Tables[0].Select("application_id = '" + Convert.ToString(applicationid) + "'"))
-                                    update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_application_draft", "application_date='" + DateTime.Now.ToString("MM/dd/yyyy") + "',applicant_mob='" + txtMobileNo.Text + "',applicant_fname='" + txtApplicantFName.Text + "',applicant_mname='" + txtApplicantMName.Text + "',applicant_lname='" + txtApplicantLName.Text + "',applicant_topanname='" + txtApplicantTName.Text + "',applicant_email='" + txtApplicantEmail_ID.Text + "',applicant_fname_en='" + txtApplicantFName_en.Text + "',applicant_mname_en='" + txtApplicantMName_en.Text + "',applicant_lname_en='" + txtApplicantLName_en.Text + "',applicant_topanname_en='" + txtApplicantTName_en.Text + "'", "application_id='" + applicationid + "'");
+                                    update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_application_draft", "application_date='" + DateTime.Now.ToString("MM/dd/yyyy") + "',applicant_mob='" + SqlText(txtMobileNo.Text) + "',applicant_fname='" + SqlText(txtApplicantFName.Text) + "',applicant_mname='" + SqlText(txtApplicantMName.Text) + "',applicant_lname='" + SqlText(txtApplicantLName.Text) + "',applicant_topanname='" + SqlText(txtApplicantTName.Text) + "',applicant_email='" + SqlText(txtApplicantEmail_ID.Text) + "',applicant_fname_en='" + SqlText(txtApplicantFName_en.Text) + "',applicant_mname_en='" + SqlText(txtApplicantMName_en.Text) + "',applicant_lname_en='" + SqlText(txtApplicantLName_en.Text) + "',applicant_topanname_en='" + SqlText(txtApplicantTName_en.Text) + "'", "application_id='" + applicationid + "'");
                                 }
 
                                 string Message = "आपला अर्ज मसुदा म्हणून जतन केला आहे./Application Saved As Draft.अर्ज क्रमांक/Application Id is " + applicationid;
@@ -1015,7 +1020,7 @@ namespace CalroMex
                                 dsSurvey = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey_temp", "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_type", "application_id='" + applicationid + "'", "");
 
                                     foreach (DataRow row in dsApplicant.Tables[0].Select("application_id = '" + Convert.ToString(applicationid) + "'"))
-                                        update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_application_draft", "application_date='" + DateTime.Now.ToString("MM/dd/yyyy") + "',applicant_mob='" + txtMobileNo.Text + "',applicant_fname='" + txtApplicantFName.Text + "',applicant_mname='" + txtApplicantMName.Text + "',applicant_lname='" + txtApplicantLName.Text + "',applicant_topanname='" + txtApplicantTName.Text + "',applicant_email='" + txtApplicantEmail_ID.Text + "',applicant_fname_en='" + txtApplicantFName_en.Text + "',applicant_mname_en='" + txtApplicantMName_en.Text + "',applicant_lname_en='" + txtApplicantLName_en.Text + "',applicant_topanname_en='" + txtApplicantTName_en.Text + "'", "application_id='" + applicationid + "'");
+                                        update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_application_draft", "application_date='" + DateTime.Now.ToString("MM/dd/yyyy") + "',applicant_mob='" + SqlText(txtMobileNo.Text) + "',applicant_fname='" + SqlText(txtApplicantFName.Text) + "',applicant_mname='" + SqlText(txtApplicantMName.Text) + "',applicant_lname='" + SqlText(txtApplicantLName.Text) + "',applicant_topanname='" + SqlText(txtApplicantTName.Text) + "',applicant_email='" + SqlText(txtApplicantEmail_ID.Text) + "',applicant_fname_en='" + SqlText(txtApplicantFName_en.Text) + "',applicant_mname_en='" + SqlText(txtApplicantMName_en.Text) + "',applicant_lname_en='" + SqlText(txtApplicantLName_en.Text) + "',applicant_topanname_en='" + SqlText(txtApplicantTName_en.Text) + "'", "application_id='" + applicationid + "'");
 
                                 DataTable dtSurv = new DataTable();
                                 dtSurv = (DataTable)Session["pins"];
@@ -1114,7 +1119,7 @@ namespace CalroMex
 
                                 disablectrl();
                                 DataTable dtResult = new DataTable();
-                                dtResult = show_Buyer(dtBuyer);
+                                dtResult = show_Buyer(dsbuyer.Tables[0]);
                                 gdvBuyer.DataSource = dtResult;
                                 gdvBuyer.DataBind();
                                 panelBuyer.Visible = true;
@@ -1184,14 +1189,14 @@ namespace CalroMex
                             if (btnSaveByer.Text == "दुरुस्त करा ")
                             {
                                 buyer_id = Convert.ToInt32(Session["buyer_id"]);
-                                update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_apkbuyer_temp", "buyer_fname='" + txtBuyerFName.Text + "',buyer_mname='" + txtBuyerMName.Text + "',buyer_lname='" + txtBuyerLName.Text + "',buyer_tname='" + txtBuyerTName.Text + "',buyer_fname_en='" + txtBuyerFName_en.Text + "',buyer_mname_en='" + txtBuyerMName_en.Text + "',buyer_lname_en='" + txtBuyerLName_en.Text + "',buyer_tname_en='" + txtBuyerTName_en.Text + "'", "application_id='" + applicationid + "'and buyer_id='" + buyer_id + "'");
+                                update = cls.funUpdateValue("pdedb_lr", "mhror_pde", "mhror_pde.pde_apkbuyer_temp", "buyer_fname='" + SqlText(txtBuyerFName.Text) + "',buyer_mname='" + SqlText(txtBuyerMName.Text) + "',buyer_lname='" + SqlText(txtBuyerLName.Text) + "',buyer_tname='" + SqlText(txtBuyerTName.Text) + "',buyer_fname_en='" + SqlText(txtBuyerFName_en.Text) + "',buyer_mname_en='" + SqlText(txtBuyerMName_en.Text) + "',buyer_lname_en='" + SqlText(txtBuyerLName_en.Text) + "',buyer_tname_en='" + SqlText(txtBuyerTName_en.Text) + "'", "application_id='" + applicationid + "'and buyer_id='" + buyer_id + "'");
                             }
                             else
                             {
                                 dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp ", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "'", "buyer_id");
                                 if (dsbuyer.Tables[0].Rows.Count > 0)
                                 {
-                                    foreach (DataRow dtRow in dsbuyer.Tables[0].Select("buyer_fname = '" + txtBuyerFName.Text + "' and buyer_mname = '" + txtBuyerMName.Text + "' "))
+                                    foreach (DataRow dtRow in dsbuyer.Tables[0].Select("buyer_fname = '" + SqlText(txtBuyerFName.Text) + "' and buyer_mname = '" + SqlText(txtBuyerMName.Text) + "' "))
 
                                         f = 1;
                                 }
@@ -1216,7 +1221,7 @@ namespace CalroMex
                                     }
 
                                     insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apkbuyer_temp", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id",
-                                    "'" + buyer_id + "','" + txtBuyerFName.Text + "','" + txtBuyerMName.Text + "','" + txtBuyerLName.Text + "','" + txtBuyerTName.Text + "','" + txtBuyerFName_en.Text + "','" + txtBuyerMName_en.Text + "','" + txtBuyerLName_en.Text + "','" + txtBuyerTName_en.Text + "','" + applicationid + "'");
+                                    "'" + buyer_id + "','" + SqlText(txtBuyerFName.Text) + "','" + SqlText(txtBuyerMName.Text) + "','" + SqlText(txtBuyerLName.Text) + "','" + SqlText(txtBuyerTName.Text) + "','" + SqlText(txtBuyerFName_en.Text) + "','" + SqlText(txtBuyerMName_en.Text) + "','" + SqlText(txtBuyerLName_en.Text) + "','" + SqlText(txtBuyerTName_en.Text) + "','" + applicationid + "'");
                                 }
                             }
                             dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp ", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "'", "");
@@ -1239,6 +1244,11 @@ namespace CalroMex
             }
             panelBuyer.Visible = false;
             ClientScript.RegisterStartupScript(this.GetType(), "Popup", "btnNextClick1();", true);
+        }
+
+        private static string SqlText(object value)
+        {
+            return Convert.ToString(value).Replace("'", "''");
         }
 
         public DataTable show_Buyer(DataTable token)
@@ -1389,7 +1399,7 @@ namespace CalroMex
             }
             catch (Exception ex)
             {
-                dbTransaction.Rollback();
+                if (dbTransaction != null) dbTransaction.Rollback();
                 string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
             }
@@ -1506,7 +1516,7 @@ namespace CalroMex
         protected void btnFinalSubmit_Click(object sender, EventArgs e)
         {
             bool chk2 = iagree.Checked;
-            if (varifyotp.Text == Convert.ToString(Session["OTP"]) && chk2 != false)
+            if (Session["OTP"] != null && varifyotp.Text == Convert.ToString(Session["OTP"]) && chk2 != false)
             {
                 if (Convert.ToInt32(Session["k"]) == 1)
                 {
@@ -1534,6 +1544,7 @@ namespace CalroMex
                                     strError = "सदर अर्ज साठवा झाला नाही. आपण अर्जामध्ये दुरुस्ती करू शकता. ";
                                     ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + strError + "');", true);
                                     btnFinalSubmit.Enabled = false;
+                                    return;
                                 }
 
                                 if (Convert.ToString(Session["dashboardtype"]) == "S" || Convert.ToString(Session["dashboardtype"]) == "RS")
@@ -1551,13 +1562,13 @@ namespace CalroMex
 
                                 insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_application", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en",
                                      "'" + Session["username"] + "','" + applicationid
-                                     + "','" + txtApplicantFName.Text + "','" + txtApplicantMName.Text
-                                     + "','" + txtApplicantLName.Text + "','" + txtApplicantTName.Text + "','"
-                                     + txtMobileNo.Text + "','" + txtApplicantEmail_ID.Text + "', '"
+                                     + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text)
+                                     + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','"
+                                     + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '"
                                      + DateTime.Now.ToString("MM/dd/yyyy") + "','"
                                      + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + dsApplicant.Tables[0].Rows[0]["mut_name"] + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                      + dsApplicant.Tables[0].Rows[0]["district_name"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','"
-                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]).ToString() + "','" + txtApplicantFName_en.Text + "','" + txtApplicantMName_en.Text + "','" + txtApplicantLName_en.Text + "','" + txtApplicantTName_en.Text + "'");
+                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]).ToString() + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
 
                                 foreach (DataRow dsrow in dsData.Tables[0].Rows)
                                 {
@@ -1575,10 +1586,10 @@ namespace CalroMex
                                 foreach (DataRow bikerow in dsbuyer.Tables[0].Rows)
                                 {
                                     col_name = "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id,district_code,taluka_code,ccode";
-                                    col_value = "'" + Convert.ToString(bikerow["buyer_id"]) + "','" + Convert.ToString(bikerow["buyer_fname"]) + "','" + Convert.ToString(bikerow["buyer_mname"])
-                                        + "','" + Convert.ToString(bikerow["buyer_lname"]) + "','" + Convert.ToString(bikerow["buyer_tname"]) + "','" + Convert.ToString(bikerow["buyer_fname_en"]) + "','" + Convert.ToString(bikerow["buyer_mname_en"])
-                                        + "','" + Convert.ToString(bikerow["buyer_lname_en"])
-                                         + "','" + Convert.ToString(bikerow["buyer_tname_en"])
+                                    col_value = "'" + Convert.ToString(bikerow["buyer_id"]) + "','" + SqlText(bikerow["buyer_fname"]) + "','" + SqlText(bikerow["buyer_mname"])
+                                        + "','" + SqlText(bikerow["buyer_lname"]) + "','" + SqlText(bikerow["buyer_tname"]) + "','" + SqlText(bikerow["buyer_fname_en"]) + "','" + SqlText(bikerow["buyer_mname_en"])
+                                        + "','" + SqlText(bikerow["buyer_lname_en"])
+                                         + "','" + SqlText(bikerow["buyer_tname_en"])
                                         + "','" + applicationid + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                    + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "'";
                                     cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apkbuyer", col_name, col_value);

@@ -139,6 +139,18 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void NoTakesOnlyTheKhatedarOffTheListedPersons()
+        {
+            var (web, hub) = Hub();
+            var (page, _) = Basics(web, web.Post(hub, "btnApak_33"), Web.NewMobile());
+            page = web.Post(web.Post(web.Change(Khatedar(web, page), "rbYes", "rbYes"), "btnSaveByer"), "btnReset");
+            page = web.Post(page, "btnSaveByer", new() { ["txtBuyerFName"] = "सीता", ["txtBuyerMName"] = "रामचंद्र", ["txtBuyerLName"] = "पाटील" });
+            var persons = web.Change(page, "rbNo", "rbNo").Find("gdvBuyer").TextContent;
+            Assert.Contains("सीता रामचंद्र पाटील", persons);
+            Assert.DoesNotContain("रामचंद्र गणपत पाटील", persons);
+        }
+
+        [Fact]
         public void FileOtherThanPdfIsRefused()
         {
             var (web, hub) = Hub();
