@@ -199,7 +199,7 @@ namespace CalroMex
         {
             DataSet ds = new DataSet();
 
-            string mask = tokenID + "*.pdf";
+            string mask = tokenID + "#*.pdf";
             string path = drive + "\\PDE UPLOADS\\";
 
             _FileName = Directory.GetFiles(path, mask, System.IO.SearchOption.AllDirectories);
@@ -307,6 +307,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dtFiles.Rows[index]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
             }
 
             if (e.CommandName == "Delete")
@@ -351,7 +352,6 @@ namespace CalroMex
                 string delfullpath = string.Empty;
                 DataTable dtFiles = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dtFiles.Rows[index]["filepath"]);
-                File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -359,7 +359,7 @@ namespace CalroMex
                     applicationid = Convert.ToInt64(Session["app_id"]);
                     if (gdvFileUpload.HasFile)
                     {
-                        string folderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string folderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
                         if (Directory.Exists(folderPath))
                         {
                             string filename = System.IO.Path.GetFileName(gdvFileUpload.PostedFile.FileName);
@@ -367,7 +367,8 @@ namespace CalroMex
                             string FileExt = System.IO.Path.GetExtension(filename).ToLower();
                             if (FileExt == ".pdf")
                             {
-                                gdvFileUpload.SaveAs(folderPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fn + "#" + Convert.ToString(dtFiles.Rows[index]["filepath"]) + FileExt);
+                                File.Delete(filepath);
+                                gdvFileUpload.SaveAs(folderPath + "\\" + applicationid + "#" + fn + "#" + Convert.ToString(dtFiles.Rows[index]["filename"]) + "#" + fn + FileExt);
                             }
                             else
                             {
@@ -441,7 +442,7 @@ namespace CalroMex
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
             string mut_name = Convert.ToString(Session["mutname"]);
-            string folderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mut_name;
+            string folderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mut_name;
 
             try
             {
@@ -457,7 +458,7 @@ namespace CalroMex
                         if (FileExt == ".pdf")
                         {
                             fileNo++;
-                            filecontrol.SaveAs(folderPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + fn + FileExt);
+                            filecontrol.SaveAs(folderPath + "\\" + applicationid + "#" + fileNo + "#" + lblDoc.Text + "#" + fn + FileExt);
                             statuslbl.Text = filename + " फाइल अपलोड झाली";
                             statuslbl.ForeColor = System.Drawing.Color.Black;
                             statuslbl.Visible = true;
