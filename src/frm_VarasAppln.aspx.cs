@@ -55,9 +55,10 @@ namespace CalroMex
 
                 }
 
-                string sApplncydate = dsApplicant.Tables[0].Rows[0]["application_date"].ToString();
-                string sApplicant = dsApplicant.Tables[0].Rows[0]["applicant_fullname"].ToString();
-                string sMayatDate = dsMayat.Tables[0].Rows[0]["mayat_date"].ToString();
+                bool hasApplicant = dsApplicant.Tables.Count > 0 && dsApplicant.Tables[0].Rows.Count > 0;
+                string sApplncydate = hasApplicant ? dsApplicant.Tables[0].Rows[0]["application_date"].ToString() : string.Empty;
+                string sApplicant = hasApplicant ? dsApplicant.Tables[0].Rows[0]["applicant_fullname"].ToString() : string.Empty;
+                string sMayatDate = (dsMayat.Tables.Count > 0 && dsMayat.Tables[0].Rows.Count > 0) ? dsMayat.Tables[0].Rows[0]["mayat_date"].ToString() : string.Empty;
 
                 string sKhataNo = string.Empty;
                 string sMayatName = string.Empty;
@@ -106,7 +107,7 @@ namespace CalroMex
             }
             catch (Exception ex)
             {
-                string script = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                string script = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                 ClientScript.RegisterStartupScript(this.GetType(), "PopupScript", script);
             }
         }
