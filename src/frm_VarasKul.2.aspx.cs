@@ -9,7 +9,7 @@ namespace CalroMex
     {
 				public void btnSaveWarasKul_Click(object sender, EventArgs e)
         {
-            if (txtOTP.Text == Convert.ToString(Session["otp"]))
+            if (!string.IsNullOrEmpty(Convert.ToString(Session["otp"])) && txtOTP.Text == Convert.ToString(Session["otp"]))
             {
                 try
                 {
