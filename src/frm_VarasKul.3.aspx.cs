@@ -364,6 +364,7 @@ namespace CalroMex
 
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
 
             }
 
@@ -396,7 +397,6 @@ namespace CalroMex
                 DataTable dtFiles = (DataTable)Session["dtFiles"];
 
                 filepath = Convert.ToString(dtFiles.Rows[rowIndex]["filepath"]);
-                File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -406,7 +406,7 @@ namespace CalroMex
 
                     if (gdvFileUpload.HasFile)
                     {
-                        string DestinationPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string DestinationPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
 
                         if (Directory.Exists(DestinationPath))
                         {
@@ -415,7 +415,8 @@ namespace CalroMex
                             string fileExtension = System.IO.Path.GetExtension(filename).ToLower();
                             if (fileExtension == ".pdf")
                             {
-                                gdvFileUpload.SaveAs(DestinationPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNameWithoutExtension + "#" + Convert.ToString(dtFiles.Rows[rowIndex]["filepath"]) + fileExtension);
+                                File.Delete(filepath);
+                                gdvFileUpload.SaveAs(DestinationPath + "\\" + applicationid + "#" + fileNameWithoutExtension + "#" + Convert.ToString(dtFiles.Rows[rowIndex]["filename"]) + "#" + fileNameWithoutExtension + fileExtension);
 
                             }
 
@@ -464,7 +465,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string filePattern = tokenID + "*.pdf";
+            string filePattern = tokenID + "#*.pdf";
             string sSourcePath = drive + "\\PDE UPLOADS\\";
             _FileName = System.IO.Directory.GetFiles(sSourcePath, filePattern, System.IO.SearchOption.AllDirectories);
 
