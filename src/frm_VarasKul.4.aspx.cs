@@ -98,6 +98,7 @@ namespace CalroMex
                                                 DataRow dr_selected_master = dt_selected_details.NewRow();
 
                                                 string strName = Convert.ToString(dr_master["tenant_name"]).Trim();
+                                                fname = mname = lname = topan_name = string.Empty;
 
                                                 if (Convert.ToString(strName).Trim().Split(' ').Length == 4)
                                                 {
@@ -159,6 +160,7 @@ namespace CalroMex
                                                 DataRow dr_selected_old_khatedar = dt_selected_details.NewRow();
 
                                                 string strName = Convert.ToString(dr_old_khatedar["tenant_name"]).Trim();
+                                                fname = mname = lname = topan_name = string.Empty;
 
                                                 if (Convert.ToString(strName).Trim().Split(' ').Length == 4)
                                                 {
@@ -297,6 +299,7 @@ namespace CalroMex
                                     for (int i = 0; i < dt.Rows.Count; i++)
                                     {
                                         string strArray = Convert.ToString(dt.Rows[i]["अपाक नाव"]).Trim();
+                                        f_name = m_name = l_name = topanname = string.Empty;
                                         if (strArray.Split(' ').Length == 4)
                                         {
                                             f_name = Convert.ToString(dt.Rows[i]["अपाक नाव"]).Trim().Split(' ')[0];
@@ -487,6 +490,7 @@ namespace CalroMex
 
                                 ScriptManager.RegisterStartupScript(sender as System.Web.UI.Control, this.GetType(), "Popup", "ShowErrorMesage('" + strMsg + "');setTab1('tab2','tab3');", true);
                                 TabName.Value = "tab2";
+                                return;
 
 
                             }
