@@ -695,12 +695,12 @@ namespace CalroMex
             Session["district_code"] = ddlDistrict.Text;
             Session["taluka_code"] = ddlTaluka.Text;
             Session["ccode"] = ddlVillage.Text;
-            Response.Redirect("frm_varas.aspx");
+            Response.Redirect("frm_varas.aspx", false);
 
-            Response.Redirect("frm_BojaForm.aspx");
-            Response.Redirect("frm_bojakamikarne.aspx");
+            Response.Redirect("frm_BojaForm.aspx", false);
+            Response.Redirect("frm_bojakamikarne.aspx", false);
 
-            Response.Redirect("frm_mayatnavkmikarne.aspx");
+            Response.Redirect("frm_mayatnavkmikarne.aspx", false);
             switch (ddlMutname.SelectedValue.ToString())
             {
                 case "1":
@@ -1577,6 +1577,10 @@ namespace CalroMex
             else if (Convert.ToString(ViewState["dashboard"]) == "RSB")
             {
                 BindDashboard("RSB");
+            }
+            else if (Convert.ToString(ViewState["dashboard"]) == "RATM")
+            {
+                BindDashboard("RATM");
             }
             else
             {
