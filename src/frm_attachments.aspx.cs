@@ -16,7 +16,7 @@ namespace CalroMex
 
                 tableforAttachments = (System.Data.DataSet)Session["files"];
 
-                if (tableforAttachments.Tables[0].Rows.Count != 0)
+                if (tableforAttachments != null && tableforAttachments.Tables[0].Rows.Count != 0)
                 {
 
                     this.gdvWarasNames.DataSource = tableforAttachments;
@@ -63,6 +63,8 @@ namespace CalroMex
             this.Response.BinaryWrite(file);
 
             this.Response.Flush();
+
+            this.Response.End();
 
         }
     }

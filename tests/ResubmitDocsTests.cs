@@ -126,7 +126,7 @@ namespace CalroMex.Tests
             var names = page.Find("gdvWarasNames").QuerySelectorAll("tr").Skip(1).Select(tr => tr.TextContent.Trim()).ToArray();
             Assert.Equal(2, names.Length);
             var n = Array.FindIndex(names, x => x.Contains("ओळखपत्र"));
-            Assert.StartsWith("%PDF-1.4\n%aadhar", web.ClickText(page, "gdvWarasNames", "पहा", n).Html);
+            Assert.Equal(Encoding.ASCII.GetString(Web.Pdf("aadhar")), web.ClickText(page, "gdvWarasNames", "पहा", n).Html); // the PDF alone, no page after it
         }
 
         [Fact]
