@@ -89,7 +89,7 @@ namespace CalroMex
                     }
                     if (dt_khatedarinfo != null && dt_khatedarinfo.Rows.Count > 0)
                     {
-                        ddlKhatedar.Items.Insert(0, dt_khatedarinfo.Rows[0]["name"].ToString());
+                        ddlKhatedar.Items.Insert(0, new ListItem(dt_khatedarinfo.Rows[0]["name"].ToString(), dt_khatedarinfo.Rows[0]["nameFull"].ToString()));
 
                         if (Convert.ToString(dt_khatedarinfo.Rows[0]["khata_no"]) == "")
                         {
@@ -174,7 +174,7 @@ namespace CalroMex
         {
             DataSet ds = new DataSet();
 
-            string pattern = tokenID + "*.pdf";
+            string pattern = tokenID + "#*.pdf";
             string base_dir = drive + "\\PDE UPLOADS\\";
 
             _FileName = Directory.GetFiles(base_dir, pattern, SearchOption.AllDirectories);
@@ -298,6 +298,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dtFiles.Rows[index]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
 
             }
             if (e.CommandName == "Delete") //delete file 
@@ -351,7 +352,6 @@ namespace CalroMex
                 DataTable dtFiles = (DataTable)Session["dtFiles"];
 
                 filepath = Convert.ToString(dtFiles.Rows[index]["filepath"]);
-                File.Delete(filepath);
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
                     FileUpload flu = gdvEditFiles.Rows[index].FindControl("GridviewFileUpload") as FileUpload;
@@ -360,7 +360,7 @@ namespace CalroMex
                     if (flu.HasFile)
                     {
 
-                        string pathToCheck = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string pathToCheck = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
 
                         if (Directory.Exists(pathToCheck))
                         {
@@ -371,7 +371,8 @@ namespace CalroMex
                             if (Extension == ".pdf")
                             {
 
-                                flu.SaveAs(pathToCheck + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + DocName + "#" + Convert.ToString(dtFiles.Rows[index]["filepath"]) + Extension);
+                                File.Delete(filepath);
+                                flu.SaveAs(pathToCheck + "\\" + Path.GetFileName(filepath));
                             }
                             else
                             {
@@ -565,7 +566,11 @@ namespace CalroMex
 
                                 DataSet ds_applicationdata = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", "application_id='" + applicationid + "'", "");
 
-                                if (ds_applicationdata.Tables[0].Rows.Count == 0)
+                                if (ds_applicationdata.Tables[0].Rows.Count > 0)
+                                {
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_khatedarinfo_draft", "khatedar_id= " + applicationid, ref cmd);
+                                    objcon.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id= " + applicationid, ref cmd);
+                                }
                                 {
                                     objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", " '" + Session["username"] + "', " + applicationid + " , '" + SqlText(ddlKhatedar.SelectedValue.Split('#')[0]) + "', '" + SqlText(ddlKhatedar.SelectedValue.Split('#')[1]) + "', '" + SqlText(ddlKhatedar.SelectedValue.Split('#')[2]) + "','" + SqlText(ddlKhatedar.SelectedValue.Split('#')[3]) + "','" + SqlText(txtApplicantMob.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantEmail.Text.ToString().Trim()) + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "', " + Session["muttype"] + ", '" + Session["mutname"] + "','" + Session["d_code"] + "','" + Session["d_name"] + "','" + Session["t_code"] + "','" + Session["t_name"] + "','" + Session["v_code"] + "','" + Session["v_name"] + "'", ref cmd);
 
@@ -704,7 +709,7 @@ namespace CalroMex
         {
             string mutname = Convert.ToString(Session["mutname"]);
 
-            string pathToCheck = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutname;
+            string pathToCheck = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutname;
 
 
             Directory.CreateDirectory(pathToCheck);
@@ -721,7 +726,7 @@ namespace CalroMex
                     {
                         fileNo = fileNo + 1;
 
-                        filecontrol.SaveAs(pathToCheck + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + DocName + "#" + ddldoctype.SelectedItem.Text.ToString().Trim() + Extension);
+                        filecontrol.SaveAs(pathToCheck + "\\" + applicationid + "#" + fileNo + "#" + lblDoc.Text + "#" + DocName + "#" + ddldoctype.SelectedItem.Text.ToString().Trim() + Extension);
 
 
                         statuslbl.Text = HttpUtility.HtmlEncode(filename) + " फाइल अपलोड झाली";

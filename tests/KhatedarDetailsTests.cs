@@ -132,9 +132,13 @@ namespace CalroMex.Tests
             Assert.DoesNotContain("ओळखपत्र", page.Find("gdvEditFiles").TextContent);
             Assert.Contains("ओळखपत्र", page.Find("DdlFileSelect").TextContent);
 
+            // Saved again with another address line: the reopened draft takes the edit.
+            page = web.Post(page, "btnNext1", new() { ["txtAddressline1"] = "घर क्र. 7" });
+            Assert.Equal("रामचंद्र|घर क्र. 7", Value("select concat_ws('|', khatedar_fname, addresseline1) from mhror_pde.pde_khatedarinfo_draft where application_id = @id", id));
+
             page = web.Post(web.Click(page, "lnkGetOTP"), "btnpreview");
             page = web.Post(page, "btnSaveKhatedar", new() { ["txtOTP"] = Web.LastOtp(mobile) });
-            Assert.Equal("रामचंद्र गणपत पाटील|अनिवासी|घर क्र. 5", Value("select concat_ws('|', khatedar_fullname, isresident, addresseline1) from mhror_pde.pde_khatedarinfo where application_id = @id", id));
+            Assert.Equal("रामचंद्र गणपत पाटील|अनिवासी|घर क्र. 7", Value("select concat_ws('|', khatedar_fullname, isresident, addresseline1) from mhror_pde.pde_khatedarinfo where application_id = @id", id));
         }
 
         [Fact]
