@@ -431,6 +431,7 @@ namespace CalroMex
 
                         if ((InitialRowCount > FynalRowCount))
                         {
+                            dt.Rows.Remove(dRow);
                             string strErrMsg = "माहिती साठवली नाही,Duplicate Name entry";
                             ScriptManager.RegisterStartupScript(sender as Control, this.GetType(), "Popup", "ShowErrorMesage('" + strErrMsg + "');", true);
                         }
@@ -498,7 +499,7 @@ namespace CalroMex
                         if (dt2.Rows.Count > 0)
                         {
                             Int32 num = 0;
-                            foreach (DataRow dr in dt2.Select("[प्रथम नाव] = '" + txtWFname.Text + "' and [वडील/पतीचे नाव] = '" + txtWMname.Text + "' and आडनाव = '" + txtWLname.Text + "'and [टोपण नाव] = '" + txtWTopanName.Text + "'"))
+                            foreach (DataRow dr in dt2.Select("[प्रथम नाव] = '" + txtWFname.Text.Replace("'", "''") + "' and [वडील/पतीचे नाव] = '" + txtWMname.Text.Replace("'", "''") + "' and आडनाव = '" + txtWLname.Text.Replace("'", "''") + "'and [टोपण नाव] = '" + txtWTopanName.Text.Replace("'", "''") + "'"))
                             {
                                 num = 1;
                             }
@@ -582,7 +583,7 @@ namespace CalroMex
             }
             catch (Exception ex)
             {
-                string alertMsg = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                string alertMsg = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                 ClientScript.RegisterStartupScript(this.GetType(), "PopupScript", alertMsg);
             }
         }
