@@ -23,7 +23,7 @@ namespace CalroMex
         public void btnSaveWaras_Click(object sender, EventArgs e)
         {
 
-            if (txtOTP.Text == Convert.ToString(Session["otp"]))
+            if (!string.IsNullOrEmpty(Convert.ToString(Session["otp"])) && txtOTP.Text == Convert.ToString(Session["otp"]))
             {
                 try
                 {
@@ -191,6 +191,7 @@ namespace CalroMex
                                             DataTable dt = (DataTable)Session["dt"];
                                             for (int i = 0; i < dt.Rows.Count; i++)
                                         {
+                                            fname = ""; mname = ""; lname = ""; topan_name = "";
                                            
                                           if (Convert.ToString(dt.Rows[i]["अपाक नाव"]).Trim().Split(' ').
                                                     Length == 4)
