@@ -42,7 +42,7 @@ namespace CalroMex
             btnSaveWaras.Visible = false;
             btnCancelWaras.Visible = true;
             lnkGetOTP.Text = "पुन्हा ओ.टी.पी.पाठवा";
-            ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "btnNextClick1();", true);
+            ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "NextStep", "btnNextClick1();", true);
         }
         protected void btnAdd_Click(object sender, EventArgs e)
         {
@@ -209,7 +209,7 @@ namespace CalroMex
                 dt = dt2.Clone();
                 for (int i = 0; i < dt2.Rows.Count; i++)
                 {
-                    foreach (DataRow dr in dt_name.Select("खाता क्रमांक='" + dt2.Rows[i]["खाता क्रमांक"] + "'"))
+                    foreach (DataRow dr in dt_name.Select("[खाता क्रमांक]='" + dt2.Rows[i]["खाता क्रमांक"] + "'"))
                     {
                         DataRow DR = dt.NewRow();
                         DR["खाता क्रमांक"] = Convert.ToString(dr["खाता क्रमांक"]);
@@ -231,7 +231,7 @@ namespace CalroMex
                     }
                     if (dt_original_old_del != null && dt_original_old_del.Rows.Count > 0)
                     {
-                        foreach (DataRow dr2 in dt_original_old_del.Select("खाता क्रमांक='" + dt2.Rows[i]["खाता क्रमांक"] + "'"))
+                        foreach (DataRow dr2 in dt_original_old_del.Select("[खाता क्रमांक]='" + dt2.Rows[i]["खाता क्रमांक"] + "'"))
                         {
                             DataRow DR = dt.NewRow();
                             DR["खाता क्रमांक"] = Convert.ToString(dr2["खाता क्रमांक"]);
