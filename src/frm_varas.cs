@@ -193,10 +193,10 @@ namespace CalroMex
         protected void gdvWarasNames_RowDeleting(object sender, EventArgs e)
         {
             DataTable dt = (DataTable)Session["dt"];
-            // The index comes from the currently selected row, not from the event arguments, so a
-            // row must have been selected first or SelectedRow is null. The index is used directly
-            // on the session table, so grid row order must match table row order.
-            int index = gdvWarasNames.SelectedRow.RowIndex;
+            // The index comes from the row whose delete was clicked, taken from the event
+            // arguments. The index is used directly on the session table, so grid row order must
+            // match table row order.
+            int index = ((GridViewDeleteEventArgs)e).RowIndex;
             dt.Rows.RemoveAt(index);
             // Commits pending row states so the rebound table carries no Added or Modified marks
             // into the next save.
@@ -253,6 +253,7 @@ namespace CalroMex
 
 
             DataTable dt_selected_khatadetails = new DataTable();
+            bool anyChecked = false;
             for (int j = 0; j < gdvKhataNo.Rows.Count; j++)
             {
                 CheckBox SelType1 = (CheckBox)gdvKhataNo.Rows[j].FindControl("chkBoxSelect");
@@ -261,6 +262,7 @@ namespace CalroMex
                 // merged into the earlier selections kept in session.
                 if (SelType1.Checked)
                 {
+                    anyChecked = true;
                     DataRow dr = dt_details_selected.NewRow();
                     dr["नाव"] = lblKhatedarName.Text.ToString().Trim();
                     dr["खाता क्रमांक"] = Convert.ToString(dt_selected_details.Rows[j]["खाता क्रमांक"]);
@@ -322,14 +324,14 @@ namespace CalroMex
 
 
                 }
-                else
-                {
-                    // Runs once for every unchecked row, not once per click.
-                    string scriptString = "Please select Khata no to Add";
-                    ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowSuccessMesage('" + scriptString + "');", true);
-                }
 
 
+            }
+            if (!anyChecked)
+            {
+                // Runs once per click, only when no row was checked.
+                string scriptString = "Please select Khata no to Add";
+                ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowSuccessMesage('" + scriptString + "');", true);
             }
         }
         protected void btnpreview_Click(object sender, EventArgs e)

@@ -147,6 +147,17 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void HeirIsDeletedFromItsOwnRowWithoutBeingSelectedFirst()
+        {
+            var (web, page, _) = Open();
+            (page, _) = Tab1(web, page, Web.NewMobile());
+            page = Heir(web, Heir(web, Deceased(web, page), "गौरी"), "दिनेश");
+            var names = web.Click(page, "gdvWarasNames_ctl02_lnkbtnDelete").Find("gdvWarasNames").TextContent;
+            Assert.Contains("दिनेश", names);
+            Assert.DoesNotContain("गौरी", names);
+        }
+
+        [Fact]
         public void ApplicantWhoIsAnHeirIsCopiedIntoTheHeirFields()
         {
             var (web, page, _) = Open();
