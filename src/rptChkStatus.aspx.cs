@@ -52,9 +52,9 @@ namespace CalroMex
             sb.Append("<strong><span style='font-family: Sakal Marathi; '> अर्ज स्थिती ");
             sb.Append("</th>");
 
-            // Only row 0 is read here, so an id that matches no row throws before any HTML is
-            // written.
-            if (dsApplicant.Tables[0].Rows[0]["status_code"].ToString().Trim() == "1")
+            // Only row 0 is read here; an id that matches no row leaves the status code empty.
+            string statusCode = (dsApplicant != null && dsApplicant.Tables[0].Rows.Count > 0) ? dsApplicant.Tables[0].Rows[0]["status_code"].ToString().Trim() : "";
+            if (statusCode == "1")
             {
                 dsApplicant.Tables[0].Rows[0]["status_msg"] = "अर्ज प्राप्त झाला";
                 // Code 1 shows mutation number 0 and a dash in place of remarks, since nothing has
@@ -63,7 +63,7 @@ namespace CalroMex
                 dsApplicant.Tables[0].Rows[0]["remarks"] = "-";
             }
                 
-            else if (dsApplicant.Tables[0].Rows[0]["status_code"].ToString().Trim() == "3")
+            else if (statusCode == "3")
             {
                 dsApplicant.Tables[0].Rows[0]["status_msg"] = "अर्ज नाकारण्यात आला";
                 // Code 3 keeps the stored remarks but blanks the mutation number; the rejection
@@ -71,7 +71,7 @@ namespace CalroMex
                 dsApplicant.Tables[0].Rows[0]["mut_no"] = "0";
             }
 
-            else if (dsApplicant.Tables[0].Rows[0]["status_code"].ToString().Trim() == "4")
+            else if (statusCode == "4")
             {
                 dsApplicant.Tables[0].Rows[0]["status_msg"] = "फेरफार तयार झाला";
                 dsApplicant.Tables[0].Rows[0]["remarks"] = "-";
@@ -88,7 +88,7 @@ namespace CalroMex
 
             // The extra header cell appears only for code 3, and the row loop adds a matching cell
             // under the same test, so the column counts agree.
-            if (dsApplicant.Tables[0].Rows[0]["status_code"].ToString().Trim() == "3")
+            if (statusCode == "3")
             {
                 sb.Append("<th>");
                 sb.Append("<strong><span style='font-family: Sakal Marathi; '> अर्ज नाकारण्याचे कारण ");
@@ -99,8 +99,7 @@ namespace CalroMex
 
             sb.Append("<tr>");
 
-            // The null and row-count test runs after row 0 has already been read above, so it does
-            // not guard against an empty result.
+            // The null and row-count test guards the row loop against an empty result.
             if (dsApplicant != null && dsApplicant.Tables[0].Rows.Count > 0)
             {
                 //For each row in dataset
