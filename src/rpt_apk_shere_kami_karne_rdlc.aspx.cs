@@ -165,7 +165,6 @@ namespace CalroMex
                     param.Add(new ReportParameter("talname", t_name));
                     param.Add(new ReportParameter("villagename", v_name));
                     param.Add(new ReportParameter("applndate", applications_date));
-                    param.Add(new ReportParameter("apakdob", khatedar_birth_date1));
 
                     param.Add(new ReportParameter("applicant_name", applicant_fullname1));
 
@@ -193,7 +192,7 @@ namespace CalroMex
             {
                 // Any failure above ends here, and the exception text is shown to the user in an
                 // alert.
-                string script = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                string script = "<script language='javascript'>alert('" + System.Web.HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
 
                 ClientScript.RegisterStartupScript(GetType(), "PopupScript", script);
             }
