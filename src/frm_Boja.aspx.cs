@@ -263,7 +263,7 @@ namespace CalroMex
 
             DataSet ds = new DataSet();
 
-            String pattern = tokenID + "*.pdf";
+            String pattern = tokenID + "#*.pdf";
             String dirPath = drive + "\\PDE UPLOADS\\";
             _FileName = Directory.GetFiles(dirPath, pattern, SearchOption.AllDirectories);
             byte[] imgBytes = null;
@@ -366,6 +366,7 @@ namespace CalroMex
                     Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dt.Rows[rowindex]["filename"]) + ".pdf");
                     Response.BinaryWrite(file);
                     Response.Flush();
+                    Response.End();
 
             }
             else if (e.CommandName == "Delete")
@@ -399,7 +400,6 @@ namespace CalroMex
                 int rowindex = Convert.ToInt32(e.CommandArgument);
                 DataTable dt = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt.Rows[rowindex]["filepath"]);
-                File.Delete(filepath);
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
@@ -407,7 +407,7 @@ namespace CalroMex
                     applicationid = Convert.ToInt64(Session["app_id"]);
                     if (fileload.HasFile)
                     {
-                        string tempPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string tempPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
                         if (Directory.Exists(tempPath))
                         {
                             string filename = Path.GetFileName(fileload.PostedFile.FileName);
@@ -416,8 +416,8 @@ namespace CalroMex
 
                             if (extn == ".pdf")
                             {
-
-                                fileload.SaveAs(tempPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + SaveLocation + "#" + Convert.ToString(dt.Rows[rowindex]["filepath"]) + extn);
+                                File.Delete(filepath);
+                                fileload.SaveAs(tempPath + "\\" + applicationid + "#" + SaveLocation + "#" + Convert.ToString(dt.Rows[rowindex]["filename"]) + "#" + SaveLocation + extn);
                                 return;
                             }
                             else
@@ -952,7 +952,7 @@ namespace CalroMex
         #endregion
         protected void btnSaveBoja_Click(object sender, EventArgs e)
         {
-            if (txtOTP.Text == Convert.ToString(Session["OTP"]))
+            if (Session["OTP"] != null && txtOTP.Text == Convert.ToString(Session["OTP"]))
             {
                 try
                 {

@@ -442,7 +442,7 @@ namespace CalroMex
                             {
                                 transaction.Rollback();
 
-                                String alerstr1 = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                                String alerstr1 = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                                 ClientScript.RegisterStartupScript(GetType(), "PopupScript", alerstr1);
                             }
                         }
@@ -452,7 +452,7 @@ namespace CalroMex
             }
             catch (TransactionAbortedException ex)
             {
-                String alerstr = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                String alerstr = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                 ClientScript.RegisterStartupScript(GetType(), "PopupScript", alerstr);
             }
 

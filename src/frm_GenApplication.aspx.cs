@@ -254,7 +254,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string krf = tokenID + "*.pdf";      // * means all files
+            string krf = tokenID + "#*.pdf";      // * means all files
 
             {
                 string basepath = drive + "\\" + deptname + "\\";
@@ -365,6 +365,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=" + stringFilename);
                 Response.BinaryWrite(this.file);
                 Response.Flush();
+                Response.End();
             }
 
             if (e.CommandName == "Delete")
@@ -406,7 +407,6 @@ namespace CalroMex
                 int row_index = Convert.ToInt32(e.CommandArgument);
                 DataTable dt_grid = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dt_grid.Rows[row_index]["filepath"]);
-                File.Delete(filepath);
 
                 //Update current file
 
@@ -417,7 +417,7 @@ namespace CalroMex
 
                     if (GridviewFileUpload.HasFile)
                     {
-                        string km = drive + "\\" + deptname + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                        string km = drive + "\\" + deptname + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
                         if (System.IO.Directory.Exists(km))
                         {
                             string filename = Path.GetFileName(GridviewFileUpload.PostedFile.FileName);
@@ -426,7 +426,8 @@ namespace CalroMex
 
                             if (fileExt == ".pdf")
                             {
-                                GridviewFileUpload.SaveAs(km + @"\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNameWitoutEx + "#" + Convert.ToString(dt_grid.Rows[row_index]["filepath"]) + fileExt);
+                                File.Delete(filepath);
+                                GridviewFileUpload.SaveAs(km + @"\" + applicationid + "#" + fileNameWitoutEx + "#" + Convert.ToString(dt_grid.Rows[row_index]["filename"]) + "#" + fileNameWitoutEx + fileExt);
                             }
                             else
                             {

@@ -181,7 +181,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string filepattern = tokenID + "*.pdf";
+            string filepattern = tokenID + "#*.pdf";
             _FileName = Directory.GetFiles(drive + "\\PDE UPLOADS\\", filepattern, SearchOption.AllDirectories);
             byte[] _ImageBytes = null;
             List<byte[]> _listOfImages = new List<byte[]>();
@@ -245,6 +245,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=" + "Application_" + Convert.ToString(dt.Rows[row]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
 
             }
             if (e.CommandName == "Delete")
@@ -416,6 +417,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=" + "Application_" + Convert.ToString(dt.Rows[row]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
 
             }
             if (e.CommandName == "Delete")

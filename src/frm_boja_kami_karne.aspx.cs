@@ -244,7 +244,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet DsFiles = new DataSet();
-            string pattern = tokenID + "*.pdf";
+            string pattern = tokenID + "#*.pdf";
             string path = drive + "\\PDE UPLOADS\\";
             _FileName = Directory.GetFiles(path, pattern, SearchOption.AllDirectories);
             byte[] Pdfdata = null;
@@ -667,6 +667,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=Application_" + Convert.ToString(dtFiles.Rows[index]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
             }
             if (e.CommandName == "Delete")
             {
@@ -692,7 +693,6 @@ namespace CalroMex
                 int index = Convert.ToInt32(e.CommandArgument);
                 DataTable dtFiles = (DataTable)Session["dtFiles"];
                 filepath = Convert.ToString(dtFiles.Rows[index]["filepath"]);
-                System.IO.File.Delete(filepath);
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
                     FileUpload fileEdit = gdvFiles.Rows[index].FindControl("gdvFileUpload") as FileUpload;
@@ -700,7 +700,7 @@ namespace CalroMex
                     if (fileEdit.HasFile)
                     {
                         string mutname = Convert.ToString(Session["mutname"]);
-                        var save_path = drive+"\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutname + "";
+                        var save_path = drive+"\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutname + "";
 
                         if (System.IO.Directory.Exists(save_path))
                         {
@@ -709,7 +709,8 @@ namespace CalroMex
                             string fileExtension = Path.GetExtension(filename).ToLower();
                             if ((fileExtension == ".pdf"))
                             {
-                                fileEdit.SaveAs(save_path + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNameTxt + "#" + Convert.ToString(dtFiles.Rows[index]["filepath"]) + fileExtension);
+                                System.IO.File.Delete(filepath);
+                                fileEdit.SaveAs(save_path + "\\" + applicationid + "#" + fileNameTxt + "#" + Convert.ToString(dtFiles.Rows[index]["filename"]) + "#" + fileNameTxt + fileExtension);
                             }
                             else
                             {

@@ -184,7 +184,7 @@ namespace CalroMex
             {
                 // Any failure above ends here, and the exception text is shown to the user in an
                 // alert.
-                string script = "<script language='javascript'>alert('" + Convert.ToString(ex.Message) + "');</script>";
+                string script = "<script language='javascript'>alert('" + System.Web.HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
 
                 ClientScript.RegisterStartupScript(GetType(), "PopupScript", script);
             }

@@ -38,6 +38,7 @@ namespace CalroMex
                 Response.AddHeader("content-disposition", "inline; filename=" + "Application_" + Convert.ToString(images.Rows[rowIndex]["filename"]) + ".pdf");
                 Response.BinaryWrite(file);
                 Response.Flush();
+                Response.End();
 
             }
 
@@ -82,7 +83,6 @@ namespace CalroMex
 
                 filepath = Convert.ToString(images.Rows[rowIndex]["filepath"]);
 
-                File.Delete(filepath);
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
 
@@ -103,7 +103,7 @@ namespace CalroMex
                             if ((ext == ".pdf"))
                             {
                                 FileUpload FileUpload1 = fu;
-
+                                File.Delete(filepath);
                                 FileUpload1.SaveAs(folderpath + "\\" + applicationid + "#" + filenamewe + "#" + Convert.ToString(images.Rows[rowIndex]["filename"]) + ext);
                             }
                             else
@@ -147,7 +147,7 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string filename = tokenID + "*.pdf";
+            string filename = tokenID + "#*.pdf";
 
             string filepath = drive + "\\PDE UPLOADS\\";
             _FileName = Directory.GetFiles(filepath, filename, SearchOption.AllDirectories);

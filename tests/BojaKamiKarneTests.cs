@@ -252,7 +252,7 @@ namespace CalroMex.Tests
             var (web, page, id, mobile, user) = Applicant();
             Upload(web, Bank(web, web.Post(Charge(web, page), "btnSurvey")), "FileUpload2");
             page = Reopen(web, user, id);
-            Assert.StartsWith(Encoding.ASCII.GetString(Web.Pdf()), Command(web, page, "gdvFiles", "Select$0").Html);
+            Assert.Equal(Encoding.ASCII.GetString(Web.Pdf()), Command(web, page, "gdvFiles", "Select$0").Html);
             page = Command(web, page, "gdvFiles", "Delete$0");
             Assert.Empty(Files(id));
             Assert.False(page.Has("gdvFiles"));
