@@ -270,7 +270,7 @@ namespace CalroMex
                         gdvBuyer.DataBind();
                         panelBuyer.Visible = true;
                     }
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                     if (dtFiles != null)
                     {
                         gdvFiles.DataSource = dtFiles;
@@ -950,7 +950,7 @@ namespace CalroMex
                         }
                     }
                 }
-                dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
                 gdvFiles.DataSource = dtFiles;
                 gdvFiles.DataBind();
@@ -1206,14 +1206,14 @@ namespace CalroMex
             dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_vishwabuyer_temp", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "' and buyer_id='" + buyer_id + "'", "buyer_id");
             foreach (DataRow dr in dsbuyer.Tables[0].Select("application_id = '" + applicationid + "' and buyer_id = '" + buyer_id + "'"))
             {
-                txtBuyerFName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString());
-                txtBuyerMName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString());
-                txtBuyerLName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString());
-                txtBuyerTName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString());
-                txtBuyerFName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString());
-                txtBuyerMName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString());
-                txtBuyerLName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString());
-                txtBuyerTName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString());
+                txtBuyerFName.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString();
+                txtBuyerMName.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString();
+                txtBuyerLName.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString();
+                txtBuyerTName.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString();
+                txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString();
+                txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString();
+                txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString();
+                txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString();
             }
             ClientScript.RegisterStartupScript(this.GetType(), "Popup", "btnNextClick1();", true);
         }

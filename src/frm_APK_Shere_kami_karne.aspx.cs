@@ -121,7 +121,7 @@ namespace CalroMex
                         PanelgdvSelectedKhataNo.Visible = true;
                     }
 
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
                     if (dtFiles != null)
                     {
@@ -376,7 +376,7 @@ namespace CalroMex
                     }
                     else
                     {
-                        string strError = strError = "फक्त PDF फाईल निवडा";
+                        string strError = "फक्त PDF फाईल निवडा";
                         ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowSuccessMesage('" + strError + "');", true);
                     }
 
@@ -388,7 +388,7 @@ namespace CalroMex
             }
             else
             {
-                string strError = strError = "कृपया फाईल निवडा";
+                string strError = "कृपया फाईल निवडा";
                 ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowSuccessMesage('" + strError + "');", true);
                 return;
             }
@@ -726,7 +726,7 @@ namespace CalroMex
             }
             else
             {
-                string message1 = message1 = "कृपया सर्वे निवडा ";
+                string message1 = "कृपया सर्वे निवडा ";
                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message1 + "');", true);
 
             }
@@ -925,7 +925,7 @@ namespace CalroMex
                         }
                     }
                 }
-                dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                 gdvFiles.DataSource = dtFiles;
                 gdvFiles.DataBind();
                 bindDocList(Convert.ToInt32(Session["mut"]));
@@ -966,9 +966,9 @@ namespace CalroMex
                                      + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','"
                                      + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '"
                                      + DateTime.Now.ToString("MM/dd/yyyy") + "','"
-                                     + Convert.ToInt32(Session["muttype"].ToString()) + "','" + Convert.ToString(Session["mutname"]).ToString() + "','" + Convert.ToInt32(Session["d_code"]).ToString() + "','"
-                                     + Convert.ToString(Session["d_name"]).ToString() + "','" + Convert.ToInt32(Session["t_code"]).ToString() + "','"
-                                     + Convert.ToString(Session["t_name"]).ToString() + "','" + Convert.ToInt64(Session["v_code"]).ToString() + "','" + Convert.ToString(Session["v_name"]).ToString() + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
+                                     + Convert.ToInt32(Session["muttype"].ToString()) + "','" + Convert.ToString(Session["mutname"]) + "','" + Convert.ToInt32(Session["d_code"]).ToString() + "','"
+                                     + Convert.ToString(Session["d_name"]) + "','" + Convert.ToInt32(Session["t_code"]).ToString() + "','"
+                                     + Convert.ToString(Session["t_name"]) + "','" + Convert.ToInt64(Session["v_code"]).ToString() + "','" + Convert.ToString(Session["v_name"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
 
                                 }
                                 else
@@ -983,7 +983,7 @@ namespace CalroMex
                             catch (Exception ex)
                             {
                                 dbTransaction.Rollback();
-                                string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                                string message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
                             }
                         }
@@ -1070,7 +1070,7 @@ namespace CalroMex
                             catch (Exception ex)
                             {
                                 dbTransaction.Rollback();
-                                string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                                string message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
 
                                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
                             }
@@ -1230,7 +1230,7 @@ namespace CalroMex
                         catch (Exception ex)
                         {
                             dbTransaction.Rollback();
-                            string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                            string message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                             ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
                         }
 
@@ -1291,15 +1291,15 @@ namespace CalroMex
             dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "' and buyer_id='" + buyer_id + "'", "buyer_id");
             foreach (DataRow row in dsbuyer.Tables[0].Select("application_id = '" + applicationid + "' and buyer_id = '" + buyer_id + "'"))
             {
-                txtBuyerFName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString());
-                txtBuyerMName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString());
-                txtBuyerLName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString());
-                txtBuyerTName.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString());
+                txtBuyerFName.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname"].ToString();
+                txtBuyerMName.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname"].ToString();
+                txtBuyerLName.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname"].ToString();
+                txtBuyerTName.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname"].ToString();
 
-                txtBuyerFName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString());
-                txtBuyerMName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString());
-                txtBuyerLName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString());
-                txtBuyerTName_en.Text = Convert.ToString(dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString());
+                txtBuyerFName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_fname_en"].ToString();
+                txtBuyerMName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_mname_en"].ToString();
+                txtBuyerLName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_lname_en"].ToString();
+                txtBuyerTName_en.Text = dsbuyer.Tables[0].Rows[0]["buyer_tname_en"].ToString();
             }
             ClientScript.RegisterStartupScript(this.GetType(), "Popup", "btnNextClick1();", true);
         }
@@ -1400,7 +1400,7 @@ namespace CalroMex
             catch (Exception ex)
             {
                 if (dbTransaction != null) dbTransaction.Rollback();
-                string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                string message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
             }
             ClientScript.RegisterStartupScript(this.GetType(), "Popup", "btnNextClick1();", true);
@@ -1568,7 +1568,7 @@ namespace CalroMex
                                      + DateTime.Now.ToString("MM/dd/yyyy") + "','"
                                      + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + dsApplicant.Tables[0].Rows[0]["mut_name"] + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                      + dsApplicant.Tables[0].Rows[0]["district_name"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','"
-                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]).ToString() + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
+                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
 
                                 foreach (DataRow dsrow in dsData.Tables[0].Rows)
                                 {
@@ -1576,7 +1576,7 @@ namespace CalroMex
                                     col_value = "'" + applicationid + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "','"
                                        + Convert.ToString(dsrow["mut_type"]) + "','" + Convert.ToString(dsrow["district_code"]) + "','"
                                    + Convert.ToString(dsrow["taluka_code"]) + "','" + Convert.ToString(dsrow["ccode"])
-                                    + "','" + Convert.ToString(Session["path"]).ToString() + "','" + Convert.ToString(dsrow["khatedar_fname"]) + "','" + Convert.ToString(dsrow["khatedar_mname"])
+                                    + "','" + Convert.ToString(Session["path"]) + "','" + Convert.ToString(dsrow["khatedar_fname"]) + "','" + Convert.ToString(dsrow["khatedar_mname"])
                                     + "','" + Convert.ToString(dsrow["khatedar_lname"]) + "','" + Convert.ToString(dsrow["khatedar_tname"])
                                     + "','" + Convert.ToString(dsrow["khata_no"]) + "','" + Convert.ToString(dsrow["khatedar_birth_date"]) + "','" + Convert.ToString(dsrow["apk_deal"]) + "'";
                                     cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apksherakamikarne", col_name, col_value);
@@ -1628,7 +1628,7 @@ namespace CalroMex
                             catch (Exception ex)
                             {
                                 dbTransaction.Rollback();
-                                string message = message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                                string message = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);
                             }
                             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "ClientScript", "btnNextClick2();", true);
@@ -1639,7 +1639,7 @@ namespace CalroMex
                 }
             }
             else { 
-                string message = message = "OTP चेक करा/Please Confirm OTP ";
+                string message = "OTP चेक करा/Please Confirm OTP ";
                 ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowSuccessMesage('" + message + "');", true);
                 return;
             }
@@ -1680,7 +1680,7 @@ namespace CalroMex
             if (Years < 18 && Months >= 0 && Days >= 0)
             {
                 txtKhatedarBirthDate.Text = null;
-                string message = message = " व्यक्तीचे वय १८ वर्ष पूर्ण नसल्याने सदर फेरफारवर पुढील " +
+                string message = " व्यक्तीचे वय १८ वर्ष पूर्ण नसल्याने सदर फेरफारवर पुढील " +
                                        " प्रक्रिया करता येणार नाही ";
 
                 ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + message + "');", true);

@@ -197,7 +197,7 @@ namespace CalroMex
                     }
                     PanelUploadDocs.Visible = false;
                     PanelEditDocs.Visible = true;
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                     if (dtFiles != null && dtFiles.Rows.Count > 0)
                     {
                         gdvFiles.DataSource = dtFiles;
@@ -313,7 +313,7 @@ namespace CalroMex
         #region BTN_Upload for Edit Mode
         protected void btnUploadEdit_Click(object sender, EventArgs e)
         {
-            dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+            dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
             if (dtFiles != null && dtFiles.Rows.Count > 0)
             {
                 gdvFiles.DataSource = dtFiles;

@@ -208,7 +208,7 @@ namespace CalroMex
 
                         //Upload Docs Code
 
-                        dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                        dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                         if (dtFiles != null && dtFiles.Rows.Count > 0)
                         {
                             gdvEditFiles.DataSource = dtFiles;
@@ -448,7 +448,7 @@ namespace CalroMex
 
         protected void BtnUploadEdit_Click(object sender, EventArgs e)
         {
-            dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+            dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
             if (dtFiles != null && dtFiles.Rows.Count > 0)
             {
                 gdvEditFiles.DataSource = dtFiles;

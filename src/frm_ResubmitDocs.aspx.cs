@@ -55,7 +55,7 @@ namespace CalroMex
                     if (Convert.ToInt32(Session["form"]) == 1)
                     {
                         Session["app_id"].ToString();
-                        dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                        dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
                         if (dtFiles != null && dtFiles.Rows.Count > 0)
                         {
@@ -96,7 +96,7 @@ namespace CalroMex
         protected void btnUploadEdit_Click(object sender, EventArgs e)
         {
             applicationid = Convert.ToInt64(Session["app_id"]);
-            dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+            dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
             if (dtFiles != null && dtFiles.Rows.Count > 0)
             {

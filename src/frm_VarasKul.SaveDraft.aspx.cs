@@ -75,12 +75,12 @@ namespace CalroMex
                                         dt_master = ((DataSet)Session["dsname"]).Tables[0];
                                     }
 
-                                    if ((DataTable)Session["dt_original_old_del"] != null)
+                                    if (Session["dt_original_old_del"] != null)
                                     {
                                         dt_old_khatedar = (DataTable)Session["dt_original_old_del"];
                                     }
 
-                                    if ((DataTable)Session["dt_mutseller"] != null)
+                                    if (Session["dt_mutseller"] != null)
                                     {
                                         dt_old_khatedar = (DataTable)Session["dt_mutseller"];
                                     }

@@ -128,7 +128,7 @@ namespace CalroMex
                                             }
 
 
-                                            if ((DataTable)Session["dt_original_old_del"] != null)
+                                            if (Session["dt_original_old_del"] != null)
                                             {
 
                                                 DT3 = ((DataTable)Session["dt_original_old_del"]);
@@ -136,7 +136,7 @@ namespace CalroMex
                                             }
 
 
-                                            if ((DataTable)Session["dt_mutseller"] != null)
+                                            if (Session["dt_mutseller"] != null)
                                             {
 
                                                 DT3 = (DataTable)Session["dt_mutseller"];

@@ -284,7 +284,7 @@ namespace CalroMex
 
                     // Uploaded documents for the application are fetched and bound only when at
                     // least one exists. The result is stored in session even when it is empty.
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
 
                     if (dtFiles != null)

@@ -220,7 +220,7 @@ namespace CalroMex
                         gdvSelectedSurvey.DataBind();
                         PanelSelectedSurvey.Visible = true;
                     }
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                     if (dtFiles != null)
                     {
                         gdvFiles.DataSource = dtFiles;
@@ -764,7 +764,7 @@ namespace CalroMex
                         }
                     }
                 }
-                dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                 gdvFiles.DataSource = dtFiles;
                 gdvFiles.DataBind();
                 bindDocList(Convert.ToInt32(Session["mut"]));
@@ -840,7 +840,7 @@ namespace CalroMex
         }
         public void getbank()
         {
-            if (Convert.ToString(Session["dtall"]).ToString() != null)
+            if (Convert.ToString(Session["dtall"]) != null)
             {
                 DataTable dtall = (DataTable)Session["dtall"];
                 foreach (DataRow dr in dtall.Rows)

@@ -115,7 +115,7 @@ namespace CalroMex
                         txtApplicantEmail.Text = dt_khatedarinfo.Rows[0]["khatedar_email"].ToString();
                     }
 
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
                     if (dtFiles != null && dtFiles.Rows.Count > 0)
                     {
@@ -259,7 +259,7 @@ namespace CalroMex
 
         protected void BtnUploadEdit_Click(object sender, EventArgs e)
         {
-            dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+            dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
 
             if (dtFiles != null && dtFiles.Rows.Count > 0)
             {

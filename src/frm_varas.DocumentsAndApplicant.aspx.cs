@@ -132,7 +132,7 @@ namespace CalroMex
         }
         protected void btnUploadEdit_Click(object sender, EventArgs e)
         {
-            dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+            dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
             if (dtFiles != null && dtFiles.Rows.Count > 0)
             {
                 gdvFiles.DataSource = dtFiles;

@@ -73,9 +73,9 @@ namespace CalroMex
                                     DataTable dt_aad = new DataTable();
 
                                     if (Session["dsnamesAll"] != null) { dtnames = (Session["dsnamesAll"] as DataSet).Tables[0]; }
-                                    if ((DataTable)Session["dt_original_old_del"] != null) { dt_aad = (DataTable)Session["dt_original_old_del"]; }
+                                    if (Session["dt_original_old_del"] != null) { dt_aad = (DataTable)Session["dt_original_old_del"]; }
 
-                                    if ((DataTable)Session["dt_mutseller"] != null) { dt_aad = (DataTable)Session["dt_mutseller"]; }
+                                    if (Session["dt_mutseller"] != null) { dt_aad = (DataTable)Session["dt_mutseller"]; }
 
                                     DataTable dt_selected_details = dtSelected.Clone();
                                     for (int i = 0; i < dtSelected.Rows.Count; i++)

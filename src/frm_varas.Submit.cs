@@ -93,11 +93,11 @@ namespace CalroMex
                                                 dtNames = ((DataSet)Session["dsnamesAll"]).Tables[0];
                                             }
 
-                                            if ((DataTable)Session["dt_original_old_del"] != null)
+                                            if (Session["dt_original_old_del"] != null)
                                             {
                                                 dtdelete = (DataTable)Session["dt_original_old_del"];
                                             }
-                                            if ((DataTable)Session["dt_mutseller"] != null)
+                                            if (Session["dt_mutseller"] != null)
                                             {
                                                 dtdelete = (DataTable)Session["dt_mutseller"];
                                             }

@@ -223,7 +223,7 @@ namespace CalroMex
                         txtDeathDate.Visible = true;
                     }
 
-                    dtFiles = searchFiles(Convert.ToString(Session["app_id"].ToString())).Tables[0];
+                    dtFiles = searchFiles(Session["app_id"].ToString()).Tables[0];
                     if (dtFiles != null && dtFiles.Rows.Count > 0)
                     {
                         gdvFiles.DataSource = dtFiles;
