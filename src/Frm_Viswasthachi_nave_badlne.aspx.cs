@@ -300,9 +300,9 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            String mutname = tokenID + "#*" + ".pdf";
+            String pattern = tokenID + "#*" + ".pdf";
             String dir = this.drive + "\\PDE UPLOADS\\";
-            _FileName = Directory.GetFiles(dir, mutname, SearchOption.AllDirectories);
+            _FileName = Directory.GetFiles(dir, pattern, SearchOption.AllDirectories);
             byte[] file = null;
 
             List<byte[]> fileList = new List<byte[]>();
@@ -710,10 +710,10 @@ namespace CalroMex
                 try
                 {
 
-                    string extension = filecontrol.PostedFile.FileName;
-                    string filename = Path.GetFileName(extension);
-                    String fname = System.IO.Path.GetFileNameWithoutExtension(extension);
-                    string ext = System.IO.Path.GetExtension(extension).ToLower();
+                    string postedFileName = filecontrol.PostedFile.FileName;
+                    string filename = Path.GetFileName(postedFileName);
+                    String fname = System.IO.Path.GetFileNameWithoutExtension(postedFileName);
+                    string ext = System.IO.Path.GetExtension(postedFileName).ToLower();
                     if (ext == ".pdf")
                     {
                         fileNo = fileNo + 1;
@@ -883,10 +883,10 @@ namespace CalroMex
 
                         if (surfileupload.HasFile)
                         {
-                            string extension = surfileupload.PostedFile.FileName;
-                            string filename = Path.GetFileName(extension);
-                            String fname = System.IO.Path.GetFileNameWithoutExtension(extension);
-                            string ext = System.IO.Path.GetExtension(extension).ToLower();
+                            string postedFileName = surfileupload.PostedFile.FileName;
+                            string filename = Path.GetFileName(postedFileName);
+                            String fname = System.IO.Path.GetFileNameWithoutExtension(postedFileName);
+                            string ext = System.IO.Path.GetExtension(postedFileName).ToLower();
                             if (ext == ".pdf")
                             {
                                 File.Delete(filepath);
@@ -934,10 +934,10 @@ namespace CalroMex
                 {
                     if (Directory.Exists(directory))
                     {
-                        string extension = reUploadFile.PostedFile.FileName;
-                        string filename = Path.GetFileName(extension);
-                        String fname = System.IO.Path.GetFileNameWithoutExtension(extension);
-                        string ext = System.IO.Path.GetExtension(extension).ToLower();
+                        string postedFileName = reUploadFile.PostedFile.FileName;
+                        string filename = Path.GetFileName(postedFileName);
+                        String fname = System.IO.Path.GetFileNameWithoutExtension(postedFileName);
+                        string ext = System.IO.Path.GetExtension(postedFileName).ToLower();
                         if (ext == ".pdf")
                         {
                             Int32 id = Convert.ToInt32(this.ddlDocSelect.SelectedValue);

@@ -1583,13 +1583,13 @@ namespace CalroMex
 
                                 }
 
-                                foreach (DataRow bikerow in dsbuyer.Tables[0].Rows)
+                                foreach (DataRow buyerRow in dsbuyer.Tables[0].Rows)
                                 {
                                     col_name = "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id,district_code,taluka_code,ccode";
-                                    col_value = "'" + Convert.ToString(bikerow["buyer_id"]) + "','" + SqlText(bikerow["buyer_fname"]) + "','" + SqlText(bikerow["buyer_mname"])
-                                        + "','" + SqlText(bikerow["buyer_lname"]) + "','" + SqlText(bikerow["buyer_tname"]) + "','" + SqlText(bikerow["buyer_fname_en"]) + "','" + SqlText(bikerow["buyer_mname_en"])
-                                        + "','" + SqlText(bikerow["buyer_lname_en"])
-                                         + "','" + SqlText(bikerow["buyer_tname_en"])
+                                    col_value = "'" + Convert.ToString(buyerRow["buyer_id"]) + "','" + SqlText(buyerRow["buyer_fname"]) + "','" + SqlText(buyerRow["buyer_mname"])
+                                        + "','" + SqlText(buyerRow["buyer_lname"]) + "','" + SqlText(buyerRow["buyer_tname"]) + "','" + SqlText(buyerRow["buyer_fname_en"]) + "','" + SqlText(buyerRow["buyer_mname_en"])
+                                        + "','" + SqlText(buyerRow["buyer_lname_en"])
+                                         + "','" + SqlText(buyerRow["buyer_tname_en"])
                                         + "','" + applicationid + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                    + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "'";
                                     cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apkbuyer", col_name, col_value);

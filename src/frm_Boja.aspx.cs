@@ -411,13 +411,13 @@ namespace CalroMex
                         if (Directory.Exists(tempPath))
                         {
                             string filename = Path.GetFileName(fileload.PostedFile.FileName);
-                            string SaveLocation = Path.GetFileNameWithoutExtension(filename);
+                            string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filename);
                             string extn = Path.GetExtension(filename).ToLower();
 
                             if (extn == ".pdf")
                             {
                                 File.Delete(filepath);
-                                fileload.SaveAs(tempPath + "\\" + applicationid + "#" + SaveLocation + "#" + Convert.ToString(dt.Rows[rowindex]["filename"]) + "#" + SaveLocation + extn);
+                                fileload.SaveAs(tempPath + "\\" + applicationid + "#" + fileNameWithoutExtension + "#" + Convert.ToString(dt.Rows[rowindex]["filename"]) + "#" + fileNameWithoutExtension + extn);
                                 return;
                             }
                             else
@@ -569,13 +569,13 @@ namespace CalroMex
                 try
                 {
                         string filename = Path.GetFileName(filecontrol.PostedFile.FileName);
-                        string SaveLocation = Path.GetFileNameWithoutExtension(filename);
+                        string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filename);
                     string extn = Path.GetExtension(filename).ToLower();
                         if (extn == ".pdf")
                         {
                             fileNo++;
 
-                        filecontrol.SaveAs(sFolderPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + SaveLocation + extn);
+                        filecontrol.SaveAs(sFolderPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + fileNameWithoutExtension + extn);
 
                             statuslbl.Text = filename + " फाइल अपलोड झाली";
                             statuslbl.ForeColor = Color.Black;

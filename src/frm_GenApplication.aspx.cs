@@ -24,7 +24,7 @@ namespace CalroMex
     public partial class frm_GenApplication : System.Web.UI.Page
     {
         const string sch = "mhror_pde";
-        const string deptname = "PDE UPLOADS";
+        const string uploadsFolder = "PDE UPLOADS";
         bool sent = false;
         SmsServiceNew.ServiceSoapClient smsNew = new SmsServiceNew.ServiceSoapClient();
         string drive = ConfigurationManager.AppSettings["drive"];
@@ -254,12 +254,12 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string krf = tokenID + "#*.pdf";      // * means all files
+            string pattern = tokenID + "#*.pdf";      // * means all files
 
             {
-                string basepath = drive + "\\" + deptname + "\\";
+                string basepath = drive + "\\" + uploadsFolder + "\\";
 
-                _FileName = Directory.GetFiles(basepath, krf, SearchOption.AllDirectories);
+                _FileName = Directory.GetFiles(basepath, pattern, SearchOption.AllDirectories);
                 byte[] Fileimage = null;
                 List<byte[]> RenewMemberFilesBytes = new List<byte[]>();
                 foreach (string FileNames in _FileName)
@@ -417,8 +417,8 @@ namespace CalroMex
 
                     if (GridviewFileUpload.HasFile)
                     {
-                        string km = drive + "\\" + deptname + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
-                        if (System.IO.Directory.Exists(km))
+                        string folder = drive + "\\" + uploadsFolder + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
+                        if (System.IO.Directory.Exists(folder))
                         {
                             string filename = Path.GetFileName(GridviewFileUpload.PostedFile.FileName);
                             string fileNameWitoutEx = Path.GetFileNameWithoutExtension(filename);
@@ -427,7 +427,7 @@ namespace CalroMex
                             if (fileExt == ".pdf")
                             {
                                 File.Delete(filepath);
-                                GridviewFileUpload.SaveAs(km + @"\" + applicationid + "#" + fileNameWitoutEx + "#" + Convert.ToString(dt_grid.Rows[row_index]["filename"]) + "#" + fileNameWitoutEx + fileExt);
+                                GridviewFileUpload.SaveAs(folder + @"\" + applicationid + "#" + fileNameWitoutEx + "#" + Convert.ToString(dt_grid.Rows[row_index]["filename"]) + "#" + fileNameWitoutEx + fileExt);
                             }
                             else
                             {
@@ -1439,8 +1439,8 @@ namespace CalroMex
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
             string mut_name = Convert.ToString(Session["mutname"]);
-            string km = drive + "\\" + deptname + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mut_name;
-            System.IO.Directory.CreateDirectory(km);
+            string folder = drive + "\\" + uploadsFolder + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mut_name;
+            System.IO.Directory.CreateDirectory(folder);
 
             if (filecontrol.HasFile)
             {
@@ -1454,7 +1454,7 @@ namespace CalroMex
                     {
 
                         int fileno = ++fileNo;
-                        filecontrol.SaveAs(km + @"\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileno + "#" + lblDoc.Text + "#" + fileNameWitoutEx + fileExt);
+                        filecontrol.SaveAs(folder + @"\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileno + "#" + lblDoc.Text + "#" + fileNameWitoutEx + fileExt);
                         statuslbl.Text = filename + " फाइल अपलोड झाली";
                         statuslbl.ForeColor = System.Drawing.Color.Black;
                         statuslbl.Visible = true;

@@ -147,10 +147,10 @@ namespace CalroMex
         protected DataSet searchFiles(string tokenID)
         {
             DataSet ds = new DataSet();
-            string filename = tokenID + "#*.pdf";
+            string pattern = tokenID + "#*.pdf";
 
             string filepath = drive + "\\PDE UPLOADS\\";
-            _FileName = Directory.GetFiles(filepath, filename, SearchOption.AllDirectories);
+            _FileName = Directory.GetFiles(filepath, pattern, SearchOption.AllDirectories);
 
             byte[] buffer = null;
 
