@@ -628,13 +628,12 @@ namespace CalroMex
         public DataTable show_survey(DataTable token)
         {
             DataTable list = new DataTable();
-            DataTable dt1 = list;
 
             DataView view1 = token.DefaultView;
             bool distinctRows = true;
             DataTable distinct = view1.ToTable(distinctRows, "khata_no");
 
-            dt1.Columns.AddRange(new DataColumn[3] { new DataColumn("सर्वे क्रं"), new DataColumn("खाता क्रमांक "), new DataColumn("खातेदाराचे नाव") });
+            list.Columns.AddRange(new DataColumn[3] { new DataColumn("सर्वे क्रं"), new DataColumn("खाता क्रमांक "), new DataColumn("खातेदाराचे नाव") });
             foreach (DataRow rows in token.Rows)
             {
                 string s1 = Convert.ToString(rows["pin"]);
@@ -650,7 +649,7 @@ namespace CalroMex
                 string knname = Convert.ToString(rows["name"]);
 
                 string df = (s1 + "/" + s2 + "/" + s3 + "/" + s4 + "/" + s5 + "/" + s6 + "/" + s7 + "/" + s8 + "/" + s9).TrimEnd('/');
-                dt1.Rows.Add(df, kn, knname);
+                list.Rows.Add(df, kn, knname);
             }
 
             return list;
@@ -692,8 +691,7 @@ namespace CalroMex
 
         public void filedelete(string dir)
         {
-            string directory = dir;
-            string[] files = Directory.GetFiles(directory);
+            string[] files = Directory.GetFiles(dir);
 
             foreach (string s in files)
                 File.Delete(s);
@@ -1290,9 +1288,8 @@ namespace CalroMex
         public DataTable show_Buyer(DataTable token)
         {
             DataTable list = new DataTable();
-            DataTable dt = list;
 
-            dt.Columns.AddRange(new DataColumn[2] { new DataColumn("अ. क्र."), new DataColumn("वारसाचे पूर्ण नाव ") });
+            list.Columns.AddRange(new DataColumn[2] { new DataColumn("अ. क्र."), new DataColumn("वारसाचे पूर्ण नाव ") });
 
             foreach (DataRow rows in token.Rows)
             {
@@ -1304,7 +1301,7 @@ namespace CalroMex
 
                 string dfn = s3 + " " + s4 + " " + s5 + " " + s6;
 
-                dt.Rows.Add(s2, dfn);
+                list.Rows.Add(s2, dfn);
             }
 
             return list;

@@ -106,7 +106,6 @@ namespace CalroMex
 
                 }
 
-                string Indiasurvey = Surveylist;
 
                 // Only the first row is read; an empty result throws here and ends up in the alert
                 // below.
@@ -142,7 +141,7 @@ namespace CalroMex
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("talname", tname));
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("villagename", vname));
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("applicant_name", applicantname));
-                list.Add(new Microsoft.Reporting.WebForms.ReportParameter("surveylist", Indiasurvey));
+                list.Add(new Microsoft.Reporting.WebForms.ReportParameter("surveylist", Surveylist));
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("mayat_khatedar_name", mayat_khatedar_name1));
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("mayat_death_date", mayat_death_date1));
                 list.Add(new Microsoft.Reporting.WebForms.ReportParameter("filename1", filename1));

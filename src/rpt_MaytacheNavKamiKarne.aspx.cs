@@ -106,7 +106,6 @@ namespace CalroMex
 
                 }
 
-                string pin_record = Survey_list;
 
 
                 var appln_id = dsApplicant.Tables[0].Rows[0]["application_id"].ToString();
@@ -140,7 +139,7 @@ namespace CalroMex
                 paramList3.Add(new ReportParameter("talname", t_name));
                 paramList3.Add(new ReportParameter("villagename", v_name));
                 paramList3.Add(new ReportParameter("applicant_name", appli_name));
-                paramList3.Add(new ReportParameter("surveylist", pin_record));
+                paramList3.Add(new ReportParameter("surveylist", Survey_list));
                 paramList3.Add(new ReportParameter("mayat_khatedar_name", mayat_khata_name));
                 paramList3.Add(new ReportParameter("mayat_death_date", mayat_date));
                 paramList3.Add(new ReportParameter("filename1", Q_name));

@@ -83,7 +83,6 @@ namespace CalroMex
 
                 }
 
-                String survey = strSurvey;
                 // Row 0 is read without a count check, so a missing application or death record
                 // throws here and ends up in the alert below.
                 string application_id = ds.Tables[0].Rows[0]["application_id"].ToString();
@@ -107,7 +106,7 @@ namespace CalroMex
                    new ReportParameter("talname", t_name),
                    new ReportParameter("villagename", v_name),
                     new ReportParameter("applicant_name", applicant_name),
-                    new ReportParameter("surveylist",survey),
+                    new ReportParameter("surveylist",strSurvey),
                       new ReportParameter("mayat_khatedar_name",mayat_khatedar_name),
                       new ReportParameter("mayat_death_date",mayat_death_date),
               };

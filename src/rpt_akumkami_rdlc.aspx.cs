@@ -101,7 +101,6 @@ namespace CalroMex
                         }
                 }
 
-                string surveyList = surveylist;
                 // Row 0 is read from both the applicant and survey sets, so a missing application
                 // or one with no survey rows goes to the catch below.
                 string applndate = ds_pdeApplicant.Tables[0].Rows[0]["application_date"].ToString();
@@ -128,7 +127,7 @@ namespace CalroMex
                 param.Add(new ReportParameter("ferfar_no", ferfar_no));
                 param.Add(new ReportParameter("mutname", mutname));
                 param.Add(new ReportParameter("applnid", applicationid));
-                param.Add(new ReportParameter("surveylist", surveyList));
+                param.Add(new ReportParameter("surveylist", surveylist));
                 param.Add(new ReportParameter("talname", talname));
                 param.Add(new ReportParameter("villagename", villagename));
                 param.Add(new ReportParameter("applndate", applndate));

@@ -131,7 +131,6 @@ namespace CalroMex
 
                 }
 
-                string survey_no = Survey_list;
                 // Rows[0] throws when the application row is missing. The catch shows that error
                 // as an alert.
                 string applications_date = ds.Tables[0].Rows[0]["application_date"].ToString();
@@ -160,7 +159,7 @@ namespace CalroMex
 
                 param.Add(new ReportParameter("applnid", applnid));
                 param.Add(new ReportParameter("mutname", mutname));
-                param.Add(new ReportParameter("surveylist", survey_no));
+                param.Add(new ReportParameter("surveylist", Survey_list));
                 param.Add(new ReportParameter("talname", t_name));
                 param.Add(new ReportParameter("villagename", v_name));
                 param.Add(new ReportParameter("applndate", applications_date));
