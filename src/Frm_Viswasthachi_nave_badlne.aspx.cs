@@ -629,27 +629,23 @@ namespace CalroMex
         {
             DataTable list = new DataTable();
 
-            DataView view1 = token.DefaultView;
-            bool distinctRows = true;
-            DataTable distinct = view1.ToTable(distinctRows, "khata_no");
-
             list.Columns.AddRange(new DataColumn[3] { new DataColumn("सर्वे क्रं"), new DataColumn("खाता क्रमांक "), new DataColumn("खातेदाराचे नाव") });
             foreach (DataRow rows in token.Rows)
             {
-                string s1 = Convert.ToString(rows["pin"]);
-                string s2 = Convert.ToString(rows["pin1"]);
-                string s3 = Convert.ToString(rows["pin2"]);
-                string s4 = Convert.ToString(rows["pin3"]);
-                string s5 = Convert.ToString(rows["pin4"]);
-                string s6 = Convert.ToString(rows["pin5"]);
-                string s7 = Convert.ToString(rows["pin6"]);
-                string s8 = Convert.ToString(rows["pin7"]);
-                string s9 = Convert.ToString(rows["pin8"]);
-                string kn = Convert.ToString(rows["khata_no"]);
-                string knname = Convert.ToString(rows["name"]);
+                string pin = Convert.ToString(rows["pin"]);
+                string pin1 = Convert.ToString(rows["pin1"]);
+                string pin2 = Convert.ToString(rows["pin2"]);
+                string pin3 = Convert.ToString(rows["pin3"]);
+                string pin4 = Convert.ToString(rows["pin4"]);
+                string pin5 = Convert.ToString(rows["pin5"]);
+                string pin6 = Convert.ToString(rows["pin6"]);
+                string pin7 = Convert.ToString(rows["pin7"]);
+                string pin8 = Convert.ToString(rows["pin8"]);
+                string khataNo = Convert.ToString(rows["khata_no"]);
+                string khatedarName = Convert.ToString(rows["name"]);
 
-                string df = (s1 + "/" + s2 + "/" + s3 + "/" + s4 + "/" + s5 + "/" + s6 + "/" + s7 + "/" + s8 + "/" + s9).TrimEnd('/');
-                list.Rows.Add(df, kn, knname);
+                string survey = (pin + "/" + pin1 + "/" + pin2 + "/" + pin3 + "/" + pin4 + "/" + pin5 + "/" + pin6 + "/" + pin7 + "/" + pin8).TrimEnd('/');
+                list.Rows.Add(survey, khataNo, khatedarName);
             }
 
             return list;
@@ -1293,15 +1289,15 @@ namespace CalroMex
 
             foreach (DataRow rows in token.Rows)
             {
-                string s2 = Convert.ToString(rows["buyer_id"]);
-                string s3 = Convert.ToString(rows["buyer_fname"]);
-                string s4 = Convert.ToString(rows["buyer_mname"]);
-                string s5 = Convert.ToString(rows["buyer_lname"]);
-                string s6 = Convert.ToString(rows["buyer_tname"]);
+                string buyerId = Convert.ToString(rows["buyer_id"]);
+                string FirstName = Convert.ToString(rows["buyer_fname"]);
+                string MiddleName = Convert.ToString(rows["buyer_mname"]);
+                string lastname = Convert.ToString(rows["buyer_lname"]);
+                string topan = Convert.ToString(rows["buyer_tname"]);
 
-                string dfn = s3 + " " + s4 + " " + s5 + " " + s6;
+                string strBuyername = FirstName + " " + MiddleName + " " + lastname + " " + topan;
 
-                list.Rows.Add(s2, dfn);
+                list.Rows.Add(buyerId, strBuyername);
             }
 
             return list;

@@ -405,11 +405,8 @@ namespace CalroMex
 
         public DataTable show_survey(DataTable token)
         {
-            DataTable i = new DataTable();
-            DataView view = new DataView(token);
-
-            DataTable distinctValues = view.ToTable(true, "khata_no");
-            i.Columns.AddRange(new DataColumn[3] { new DataColumn("सर्वे क्रं"), new DataColumn("खाता क्रमांक "), new DataColumn("खातेदाराचे नाव") });
+            DataTable list = new DataTable();
+            list.Columns.AddRange(new DataColumn[3] { new DataColumn("सर्वे क्रं"), new DataColumn("खाता क्रमांक "), new DataColumn("खातेदाराचे नाव") });
 
             foreach (DataRow dtrow in token.Rows)
             {
@@ -423,11 +420,11 @@ namespace CalroMex
                 string pin7 = Convert.ToString(dtrow["pin7"]);
                 string pin8 = Convert.ToString(dtrow["pin8"]);
                 string khataNo = Convert.ToString(dtrow["khata_no"]);
-                string khatedarNm = Convert.ToString(dtrow["name"]);
-                string strurvey = (pin + "/" + pin1 + "/" + pin2 + "/" + pin3 + "/" + pin4 + "/" + pin5 + "/" + pin6 + "/" + pin7 + "/" + pin8).TrimEnd('/');
-                i.Rows.Add(strurvey, khataNo, khatedarNm);
+                string khatedarName = Convert.ToString(dtrow["name"]);
+                string survey = (pin + "/" + pin1 + "/" + pin2 + "/" + pin3 + "/" + pin4 + "/" + pin5 + "/" + pin6 + "/" + pin7 + "/" + pin8).TrimEnd('/');
+                list.Rows.Add(survey, khataNo, khatedarName);
             }
-            return i;
+            return list;
         }
 
         public void getkhatedar(DataTable dtkhata)
@@ -1253,8 +1250,8 @@ namespace CalroMex
 
         public DataTable show_Buyer(DataTable token)
         {
-            DataTable i = new DataTable();
-            i.Columns.AddRange(new DataColumn[2] { new DataColumn("अ. क्र."), new DataColumn(" पूर्ण नाव ") });
+            DataTable list = new DataTable();
+            list.Columns.AddRange(new DataColumn[2] { new DataColumn("अ. क्र."), new DataColumn(" पूर्ण नाव ") });
 
             foreach (DataRow dtrow in token.Rows)
             {
@@ -1266,9 +1263,9 @@ namespace CalroMex
                 string topan = Convert.ToString(dtrow["buyer_tname"]);
 
                 string strBuyername = (FirstName + " " + MiddleName + " " + lastname + " " + topan);
-                i.Rows.Add(buyerId, strBuyername);
+                list.Rows.Add(buyerId, strBuyername);
             }
-            return i;
+            return list;
         }
 
         protected void chkEdit_CheckedChanged(object sender, EventArgs e)

@@ -23,7 +23,7 @@ namespace CalroMex
 {
     public partial class frm_GenApplication : System.Web.UI.Page
     {
-        const string sch = "mhror_pde";
+        const string schema = "mhror_pde";
         const string uploadsFolder = "PDE UPLOADS";
         bool sent = false;
         SmsServiceNew.ServiceSoapClient smsNew = new SmsServiceNew.ServiceSoapClient();
@@ -230,7 +230,7 @@ namespace CalroMex
 
                     //--------Code edit end here----------
                     DataTable dtCorrType = new DataTable();
-                    dtCorrType = objcon.funReturnData("pdedb_lr", sch + ".m_7corrections", "corr_id,corr_name_mr", "corr_id in (2,3,4)", "m_7corrections");
+                    dtCorrType = objcon.funReturnData("pdedb_lr", schema + ".m_7corrections", "corr_id,corr_name_mr", "corr_id in (2,3,4)", "m_7corrections");
                     Session["dtCorrType"] = dtCorrType;
                     lblDistrict.Text = Convert.ToString(Session["d_name"]);
                     lblTaluka.Text = Convert.ToString(Session["t_name"]);
@@ -304,7 +304,7 @@ namespace CalroMex
 
         protected void bindDocList()
         {
-            dt_doclist = objcon.funReturnData("pdedb_lr", sch + ".m_docs", " mut_name, doc_id, doc_name_en, doc_name_mr", "mut_type='" + Convert.ToString(Session["muttype"]) + "'", "");
+            dt_doclist = objcon.funReturnData("pdedb_lr", schema + ".m_docs", " mut_name, doc_id, doc_name_en, doc_name_mr", "mut_type='" + Convert.ToString(Session["muttype"]) + "'", "");
             if (dt_docbind.Columns.Count <= 0)
             {
                 dt_docbind.Columns.Add("doc_id");
@@ -496,11 +496,11 @@ namespace CalroMex
                             }
 
 
-                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id=" + applicationid, ref cmd);
-                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
-                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
+                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id=" + applicationid, ref cmd);
+                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
+                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
 
-                            objcon.funInserSingleValue("pdedb_lr", sch + ".pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", " '" + Session["username"] + "', " + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLName.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantFNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantMob.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantEmail.Text.ToString().Trim()) + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "', " + Session["muttype"] + ", '" + Session["mutname"] + "','" + Session["d_code"] + "','" + Session["d_name"] + "','" + Session["t_code"] + "','" + Session["t_name"] + "','" + Session["v_code"] + "','" + Session["v_name"] + "'", ref cmd);
+                            objcon.funInserSingleValue("pdedb_lr", schema + ".pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name", " '" + Session["username"] + "', " + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLName.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantFNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantMNameEn.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanNameEn.Text.ToString().Trim()) + "','" + SqlText(txtApplicantMob.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantEmail.Text.ToString().Trim()) + "','" + DateTime.Now.ToString("MM/dd/yyyy") + "', " + Session["muttype"] + ", '" + Session["mutname"] + "','" + Session["d_code"] + "','" + Session["d_name"] + "','" + Session["t_code"] + "','" + Session["t_name"] + "','" + Session["v_code"] + "','" + Session["v_name"] + "'", ref cmd);
 
 
                             dbTransaction.Commit();
@@ -1223,13 +1223,13 @@ namespace CalroMex
 
 
                 objcon.funInsertValue("pdedb_lr",
-                    sch + ".pde_7corrections_namecorr_draft",
+                    schema + ".pde_7corrections_namecorr_draft",
                    "gen_id,corr_id, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, corr_khatedar_fname, corr_khatedar_mname, corr_khatedar_lname, corr_khatedar_topanname , application_id, ccode"
                   , applicationid + "" + ",3,'" + "कलम १५५ नावात दुरूस्ती" + "','" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(dtSelectedAllNameData.Rows[i]["सुधारित प्रथम नाव"].ToString().Trim()) + "','" + SqlText(dtSelectedAllNameData.Rows[i]["सुधारित वडील/पतीचे नाव"].ToString().Trim()) + "','" + SqlText(dtSelectedAllNameData.Rows[i]["सुधारित आडनाव"].ToString().Trim()) + "','" + SqlText(dtSelectedAllNameData.Rows[i]["सुधारित टोपण नाव"].ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'"
                    );
 
                 objcon.funInsertValue("pdedb_lr",
-                    sch + ".pde_7corrections_draft",
+                    schema + ".pde_7corrections_draft",
                     "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,application_id, ccode"
                   , " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(dtSelectedAllNameData.Rows[i]["मुळ संपूर्ण नाव"].ToString().Trim()) + "','" + SqlText(p) + "','" + dt_dtPinsKhatedarName.Rows[0]["pin"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin1"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin2"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin3"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin4"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin5"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin6"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin7"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p1) + "'," + applicationid + " ,'" + Session["v_code"] + "'"
                    );
@@ -1295,11 +1295,11 @@ namespace CalroMex
                     f_name = ddlkhatavl.Trim().Split(' ')[0];
                 }
             }
-            objcon.funInsertValue("pdedb_lr", sch + ".pde_7corrections_totareacorr_draft", "gen_id,corr_id, corr_name_mr, khata_no,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,tapshil,application_id, ccode", "" + applicationid + ",2,'" + "कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती" + "','" + SqlText(p) + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin1"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin2"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin3"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin4"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin5"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin6"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin7"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p1) + "','" + SqlText(txtDurustiTapshil.Text.ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
+            objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "gen_id,corr_id, corr_name_mr, khata_no,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,tapshil,application_id, ccode", "" + applicationid + ",2,'" + "कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती" + "','" + SqlText(p) + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin1"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin2"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin3"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin4"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin5"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin6"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin7"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p1) + "','" + SqlText(txtDurustiTapshil.Text.ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
 
             //Saving in Main Table
-            objcon.funDeleteRecord("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id=" + applicationid);
-            objcon.funInsertValue("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey,tapshil,application_id, ccode", " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(ddlkhatavl) + "','" + SqlText(p) + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin1"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin2"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin3"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin4"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin5"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin6"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin7"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin8"].ToString().Trim() + "', '" + SqlText(p1) + "', '" + SqlText(txtDurustiTapshil.Text.ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id=" + applicationid);
+            objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey,tapshil,application_id, ccode", " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(ddlkhatavl) + "','" + SqlText(p) + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin1"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin2"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin3"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin4"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin5"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin6"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin7"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin8"].ToString().Trim() + "', '" + SqlText(p1) + "', '" + SqlText(txtDurustiTapshil.Text.ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
             string msgshow = "७/१२ मधील इतर भागात दुरुस्त केलेली माहिती साठवली आहे.पुढे जा बटण वर क्लिक करा. ";
             ScriptManager.RegisterStartupScript(this, this.GetType(), "Popup", "ShowSuccessMesage('" + msgshow + "');", true);
         }
@@ -1355,12 +1355,12 @@ namespace CalroMex
 
 
 
-            objcon.funInsertValue("pdedb_lr", sch + ".pde_7corrections_nameareacorr_draft", "gen_id,corr_id,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, survey,khata_total_area_h,khata_potkharaba,corr_total_area_h, corr_potkharaba,application_id, ccode",
+            objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "gen_id,corr_id,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, survey,khata_total_area_h,khata_potkharaba,corr_total_area_h, corr_potkharaba,application_id, ccode",
                 " " + applicationid + ",4,'" + dt_dtPinsKhatedarName.Rows[0]["pin"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin1"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin2"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin3"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin4"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin5"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin6"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin7"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin8"].ToString().Trim() + "','कलम १५५ क्षेत्र दुरूस्ती','" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(p) + "','" + SqlText(p1) + "','" + SqlText(p2) + "','" + dtSelectedKhataData.Rows[0]["लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र"].ToString().Trim() + "','" + dtSelectedKhataData.Rows[0]["पोटखराबा क्षेत्र"].ToString().Trim() + "','" + SqlText(dtSelectedKhataData.Rows[0]["सुधारित लागवडीयोग्य क्षेत्र/सुधारित एन.ए.क्षेत्र"].ToString().Trim()) + "','" + SqlText(dtSelectedKhataData.Rows[0]["सुधारित पोटखराबा क्षेत्र"].ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
 
             //Saving in Main Table
-            objcon.funDeleteRecord("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id=" + applicationid);
-            objcon.funInsertValue("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey,survey_net_culti_area, survey_total_potkharaba,application_id, ccode", " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(p) + "','" + SqlText(p1) + "','" + dt_dtPinsKhatedarName.Rows[0]["pin"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin1"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin2"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin3"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin4"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin5"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin6"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin7"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p2) + "','" + dtSelectedKhataData.Rows[0]["लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र"].ToString().Trim() + "','" + dtSelectedKhataData.Rows[0]["पोटखराबा क्षेत्र"].ToString().Trim() + "'," + applicationid + "  ,'" + Session["v_code"] + "'");
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id=" + applicationid);
+            objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey,survey_net_culti_area, survey_total_potkharaba,application_id, ccode", " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(p) + "','" + SqlText(p1) + "','" + dt_dtPinsKhatedarName.Rows[0]["pin"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin1"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin2"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin3"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin4"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin5"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin6"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin7"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p2) + "','" + dtSelectedKhataData.Rows[0]["लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र"].ToString().Trim() + "','" + dtSelectedKhataData.Rows[0]["पोटखराबा क्षेत्र"].ToString().Trim() + "'," + applicationid + "  ,'" + Session["v_code"] + "'");
 
 
             string msgshow = "क्षेत्र दुरुस्त केलेली माहिती साठवली आहे. पुढे जा बटण वर क्लिक करा. ";
@@ -1562,54 +1562,54 @@ namespace CalroMex
                                     {
                                         applicationid = Convert.ToInt64(Session["applicationid"]);
                                     }
-                                    DataTable dt_Nameapp = objcon.funReturnData("pdedb_lr", sch + ".pde_7corrections_namecorr_draft", "*", "gen_id= " + applicationid, "");
-                                    DataTable dt_Areaapp = objcon.funReturnData("pdedb_lr", sch + ".pde_7corrections_nameareacorr_draft", "*", "gen_id= " + applicationid, "");
-                                    DataTable dt_TapAreapp = objcon.funReturnData("pdedb_lr", sch + ".pde_7corrections_totareacorr_draft", "*", "gen_id= " + applicationid, "");
-                                    DataTable dt_PDEapp = objcon.funReturnData("pdedb_lr", sch + ".pde_7corrections_draft", "*", "gen_id= " + applicationid, "");
+                                    DataTable dt_Nameapp = objcon.funReturnData("pdedb_lr", schema + ".pde_7corrections_namecorr_draft", "*", "gen_id= " + applicationid, "");
+                                    DataTable dt_Areaapp = objcon.funReturnData("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "*", "gen_id= " + applicationid, "");
+                                    DataTable dt_TapAreapp = objcon.funReturnData("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "*", "gen_id= " + applicationid, "");
+                                    DataTable dt_PDEapp = objcon.funReturnData("pdedb_lr", schema + ".pde_7corrections_draft", "*", "gen_id= " + applicationid, "");
 
 
                                     if (Convert.ToString(Session["dashboardtype"]) == "S" || Convert.ToString(Session["dashboardtype"]) == "RS")
                                     {
                                         if (dt_Areaapp != null && dt_Areaapp.Rows.Count > 0)
                                         {
-                                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_nameareacorr", "gen_id= " + applicationid, ref cmd);
+                                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_nameareacorr", "gen_id= " + applicationid, ref cmd);
                                         }
                                         if (dt_Nameapp != null && dt_Nameapp.Rows.Count > 0)
                                         {
-                                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_namecorr", "gen_id= " + applicationid, ref cmd);
+                                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_namecorr", "gen_id= " + applicationid, ref cmd);
                                         }
                                         if (dt_TapAreapp != null && dt_TapAreapp.Rows.Count > 0)
                                         {
-                                            objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_totareacorr", "gen_id= " + applicationid, ref cmd);
+                                            objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_totareacorr", "gen_id= " + applicationid, ref cmd);
                                         }
 
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_nameareacorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_namecorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_totareacorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_namecorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id= " + applicationid, ref cmd);
 
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
 
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application", "application_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_status", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_status", "application_id= " + applicationid, ref cmd);
                                     }
                                     else
                                     {
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_nameareacorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_namecorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_totareacorr_draft", "gen_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_7corrections_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_namecorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "gen_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id= " + applicationid, ref cmd);
 
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
-                                        objcon.funDeleteRecordtrn("pdedb_lr", sch + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_draft", "application_id= " + applicationid, ref cmd);
+                                        objcon.funDeleteRecordtrn("pdedb_lr", schema + ".pde_application_status_draft", "application_id= " + applicationid, ref cmd);
                                     }
                                     if (dt_Nameapp != null && dt_Nameapp.Rows.Count > 0)
                                     {
                                         objcon.funInserSingleValue("pdedb_lr",
 
-                 sch + ".pde_application",
+                 schema + ".pde_application",
                  "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name, status_code,status_msg",
                 "   " + "'" + Session["username"] + "', " + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', "
                 + "'" + SqlText(txtApplicantMName.Text.ToString().Trim()) + "', '" + SqlText(txtApplicantLName.Text.ToString().Trim()) + "','" + SqlText(txtApplicantTopanName.Text.ToString().Trim()) + "', "
@@ -1620,12 +1620,12 @@ namespace CalroMex
                                         for (int i = 0; i < dt_Nameapp.Rows.Count; i++)
                                         {
                                             objcon.funInserSingleValue("pdedb_lr",
-                                            sch + ".pde_7corrections_namecorr",
+                                            schema + ".pde_7corrections_namecorr",
                                            "gen_id,corr_id, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, corr_khatedar_fname, corr_khatedar_mname, corr_khatedar_lname, corr_khatedar_topanname , application_id, ccode"
                                           , applicationid + "" + ",3,'" + "कलम १५५ नावात दुरूस्ती" + "','" + SqlText(dt_Nameapp.Rows[i]["khatedar_fname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["khatedar_mname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["khatedar_lname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["khatedar_topanname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["corr_khatedar_fname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["corr_khatedar_mname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["corr_khatedar_lname"].ToString().Trim()) + "','" + SqlText(dt_Nameapp.Rows[i]["corr_khatedar_topanname"].ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'", ref cmd
                                            );
                                             objcon.funInserSingleValue("pdedb_lr",
-                                               sch + ".pde_7corrections",
+                                               schema + ".pde_7corrections",
                                                "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,application_id, ccode"
                                              , " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(dt_PDEapp.Rows[i]["khatedar_fname"].ToString().Trim()) + "','" + SqlText(dt_PDEapp.Rows[i]["khatedar_mname"].ToString().Trim()) + "','"
                                              + SqlText(dt_PDEapp.Rows[i]["khatedar_lname"].ToString().Trim()) + "','" + SqlText(dt_PDEapp.Rows[i]["khatedar_topanname"].ToString().Trim()) + "','" + SqlText(dt_PDEapp.Rows[i]["khatedar_fullname"].ToString().Trim()) + "','"
@@ -1641,7 +1641,7 @@ namespace CalroMex
                                         for (int i = 0; i < dt_Areaapp.Rows.Count; i++)
                                         {
                                             objcon.funInserSingleValue("pdedb_lr",
-                                            sch + ".pde_7corrections_nameareacorr",
+                                            schema + ".pde_7corrections_nameareacorr",
                                             "gen_id,corr_id,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, survey,khata_total_area_h,khata_potkharaba,corr_total_area_h, corr_potkharaba , application_id, ccode",
                                             " " + "" + applicationid + ",4,'" + dt_Areaapp.Rows[i]["pin"].ToString().Trim() + "','"
                                                     + dt_Areaapp.Rows[i]["pin1"].ToString().Trim() + "','"
@@ -1667,7 +1667,7 @@ namespace CalroMex
                                         }
                                         objcon.funInserSingleValue("pdedb_lr",
 
-                sch + ".pde_application",
+                schema + ".pde_application",
                 "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name, status_code,status_msg",
                "   " + "'" + Session["username"] + "', " +
                "" + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', " +
@@ -1678,7 +1678,7 @@ namespace CalroMex
                "'" + Session["t_name"] + "','" + Session["v_code"] + "','" + Session["v_name"] + "',1,'Received'", ref cmd);
 
                                         objcon.funInserSingleValue("pdedb_lr",
-                                            sch + ".pde_7corrections",
+                                            schema + ".pde_7corrections",
                                            "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,survey_net_culti_area, survey_total_potkharaba, application_id, ccode"
                                          , " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(dt_PDEapp.Rows[0]["khatedar_fname"].ToString().Trim()) + "','"
                                          + SqlText(dt_PDEapp.Rows[0]["khatedar_mname"].ToString().Trim()) + "','"
@@ -1705,7 +1705,7 @@ namespace CalroMex
                                         for (int i = 0; i < dt_TapAreapp.Rows.Count; i++)
                                         {
                                             objcon.funInserSingleValue("pdedb_lr",
-                                            sch + ".pde_7corrections_totareacorr",
+                                            schema + ".pde_7corrections_totareacorr",
                                             "gen_id,corr_id, corr_name_mr, khata_no,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,tapshil, application_id, ccode",
                                             "" + applicationid + ",2,'कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती'" + ",'" + SqlText(dt_TapAreapp.Rows[i]["khata_no"].ToString().Trim()) + "','"
                                                     + dt_TapAreapp.Rows[i]["pin"].ToString().Trim() + "','"
@@ -1724,7 +1724,7 @@ namespace CalroMex
 
                                         objcon.funInserSingleValue("pdedb_lr",
 
-                sch + ".pde_application",
+                schema + ".pde_application",
                 "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en, applicant_mob, applicant_email, application_date, mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name, status_code,status_msg",
                "   " + "'" + Session["username"] + "', " +
                "" + applicationid + " , '" + SqlText(txtApplicantFName.Text.ToString().Trim()) + "', " +
@@ -1734,7 +1734,7 @@ namespace CalroMex
                "" + Session["muttype"] + ", 'कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती','" + Session["d_code"] + "','" + Session["d_name"] + "','" + Session["t_code"] + "'," +
                "'" + Session["t_name"] + "','" + Session["v_code"] + "','" + Session["v_name"] + "',1,'Received'", ref cmd);
                                         objcon.funInserSingleValue("pdedb_lr",
-                                          sch + ".pde_7corrections",
+                                          schema + ".pde_7corrections",
                                          "gen_id, mut_type,khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,survey,tapshil, application_id, ccode"
                                        , " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(dt_PDEapp.Rows[0]["khatedar_fname"].ToString().Trim()) + "','"
                                        + SqlText(dt_PDEapp.Rows[0]["khatedar_mname"].ToString().Trim()) + "','"
