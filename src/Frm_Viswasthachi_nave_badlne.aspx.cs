@@ -696,8 +696,9 @@ namespace CalroMex
 
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["k"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             String mutName = Convert.ToString(Session["mut_name"]);
-            string directory = this.drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutName;
+            string directory = this.drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutName;
             Directory.CreateDirectory(directory);
             if (filecontrol.HasFile)
             {
@@ -712,7 +713,7 @@ namespace CalroMex
                     {
                         fileNo = fileNo + 1;
 
-                        filecontrol.SaveAs(directory + "\\" + Convert.ToInt64(Session["applicationid"]) + '#' + fileNo + '#' + lblDoc.Text + '#' + fname + '#' + ext);
+                        filecontrol.SaveAs(directory + "\\" + applicationid + '#' + fileNo + '#' + lblDoc.Text + '#' + fname + '#' + ext);
                         String depositPath = Path.GetFullPath(directory);
                         Session["path"] = depositPath;
 
@@ -1472,7 +1473,7 @@ namespace CalroMex
             {
                 byte[] bytes = new byte[4];
                 rng.GetBytes(bytes);
-                i = 1525 + (int)(BitConverter.ToUInt32(bytes, 0) % (5050 - 1525));
+                i = 100000 + (int)(BitConverter.ToUInt32(bytes, 0) % (1000000 - 100000));
             }
 
             sent = true;
@@ -1529,10 +1530,10 @@ namespace CalroMex
                                 }
                                 if (Convert.ToString(Session["dashboardtype"]) == "S" || Convert.ToString(Session["dashboardtype"]) == "RS")
                                 {
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishwabuyer", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'");
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishwabuyer", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'", ref dbCommand);
                                 }
 
                                 {
@@ -1548,7 +1549,7 @@ namespace CalroMex
                                     string col_value4 = "";
                                     col_name4 = "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en";
                                     col_value4 = "'" + SqlText(Session["username"]) + "','" + applicationid + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text) + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','" + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '" + System.DateTime.Now.ToString("MM/dd/yyyy") + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["mut_type"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["mut_name"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_name"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_name"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["ccode"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["village_name"]) + "',1,'Received','" + SqlText(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'";
-                                    insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_application", col_name4, col_value4);
+                                    insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application", col_name4, col_value4, ref dbCommand);
                                 }
                                 {
                                     string col_name1 = "";
@@ -1556,7 +1557,7 @@ namespace CalroMex
                                     col_name1 = "application_id,application_date,mut_type,district_code,taluka_code, ccode,adesh_date,adesh_no,file_path,khatedar_fname,khatedar_mname,khatedar_lname,khatedar_tname,khata_no";
                                     col_value1 = "'" + applicationid + "', '" + System.DateTime.Now.ToString("MM/dd/yyyy") + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["mut_type"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["ccode"]) + "','" + DateTime.ParseExact(txtAadeshDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "','" + SqlText(this.txtAadeshNo.Text) + "','" + SqlText(Session["path"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_fname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_mname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_lname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_tname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khata_no"]) + "'";
 
-                                    insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne", col_name1, col_value1);
+                                    insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne", col_name1, col_value1, ref dbCommand);
                                 }
                                 foreach (DataRow dr in dsbuyer.Tables[0].Rows)
                                 {
@@ -1564,7 +1565,7 @@ namespace CalroMex
                                     string col_value6 = "";
                                     col_name6 = "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id,district_code,taluka_code,ccode";
                                     col_value6 = "'" + SqlText(dr["buyer_id"]) + "','" + SqlText(dr["buyer_fname"]) + "','" + SqlText(dr["buyer_mname"]) + "','" + SqlText(dr["buyer_lname"]) + "','" + SqlText(dr["buyer_tname"]) + "','" + SqlText(dr["buyer_fname_en"]) + "','" + SqlText(dr["buyer_mname_en"]) + "','" + SqlText(dr["buyer_lname_en"]) + "','" + SqlText(dr["buyer_tname_en"]) + "','" + applicationid + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["ccode"]) + "'";
-                                    cls.funInsertValue("pdedb_lr", "mhror_pde.pde_vishwabuyer", col_name6, col_value6); ;
+                                    cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_vishwabuyer", col_name6, col_value6, ref dbCommand); ;
                                 }
                                 DataTable dt = dsSurvey.Tables[0];
                                 {
@@ -1573,7 +1574,7 @@ namespace CalroMex
                                         string col_name2 = ""; string col_value2 = "";
                                         col_name2 = "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_type,application_id,district_code,taluka_code,ccode";
                                         col_value2 = "'" + SqlText(dr["pin"]) + "','" + SqlText(dr["pin1"]) + "','" + SqlText(dr["pin2"]) + "','" + SqlText(dr["pin3"]) + "','" + SqlText(dr["pin4"]) + "','" + SqlText(dr["pin5"]) + "','" + SqlText(dr["pin6"]) + "','" + SqlText(dr["pin7"]) + "','" + SqlText(dr["pin8"]) + "','" + Convert.ToInt32(dsSurvey.Tables[0].Rows[0]["mut_type"]) + "','" + applicationid + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_code"]) + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["ccode"]) + "'";
-                                        insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey", col_name2, col_value2); ;
+                                        insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey", col_name2, col_value2, ref dbCommand); ;
                                     }
                                 }
 
@@ -1581,11 +1582,12 @@ namespace CalroMex
                                 Session["Preview"] = "false";
                                 this.btnpreview.Enabled = false;
                                 this.btnFinalSubmit.Enabled = false;
-                                { del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishwabuyer_temp ", "application_id='" + applicationid + "'"); }
-                                { del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_temp", "application_id='" + applicationid + "'"); }
-                                { del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "application_id='" + applicationid + "'"); }
-                                { del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'"); }
+                                { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishwabuyer_temp ", "application_id='" + applicationid + "'", ref dbCommand); }
+                                { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_temp", "application_id='" + applicationid + "'", ref dbCommand); }
+                                { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "application_id='" + applicationid + "'", ref dbCommand); }
+                                { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'", ref dbCommand); }
                                 dbTransaction.Commit();
+                                Session["OTP"] = null;
 
                                 string templateId = "YOUR_SUBMIT_SMS_TEMPLATE_ID";
                                 string message = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - IGRMAH";

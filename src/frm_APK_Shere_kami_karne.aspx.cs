@@ -348,9 +348,10 @@ namespace CalroMex
 
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["k"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             String mutname = Convert.ToString(Session["mutname"]);
 
-            String path = drive + "\\PDE UPLOADS" + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutname;
+            String path = drive + "\\PDE UPLOADS" + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutname;
             System.IO.Directory.CreateDirectory(path);
             Session["path"] = path;
 
@@ -365,7 +366,7 @@ namespace CalroMex
                     if (Extension == ".pdf")
                     {
                         fileNo = fileNo + 1;
-                        filecontrol.SaveAs(path + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + filename1 + "#" + Extension);
+                        filecontrol.SaveAs(path + "\\" + applicationid + "#" + fileNo + "#" + lblDoc.Text + "#" + filename1 + "#" + Extension);
                         string pt1 = System.IO.Path.GetFullPath(path);
                         Session["path"] = pt1;
                         statuslbl.Text = FileName + " फाइल अपलोड झाली";
@@ -1490,7 +1491,7 @@ namespace CalroMex
             {
                 byte[] randomBytes = new byte[4];
                 rng.GetBytes(randomBytes);
-                min = 1525 + (int)(BitConverter.ToUInt32(randomBytes, 0) % (5050 - 1525));
+                min = 100000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % (1000000 - 100000));
             }
             Session["OTP"] = min;
             string strTemplateId_Authentication = "<SMS_TEMPLATE_ID_AUTHENTICATION>";
@@ -1546,10 +1547,10 @@ namespace CalroMex
 
                                 if (Convert.ToString(Session["dashboardtype"]) == "S" || Convert.ToString(Session["dashboardtype"]) == "RS")
                                 {
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apksherakamikarne", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apkbuyer", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'");
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apksherakamikarne", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apkbuyer", "application_id='" + applicationid + "'", ref dbCommand);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'", ref dbCommand);
                                 }
                                 dsApplicant = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path", "application_id='" + applicationid + "'", "");
                                 dsData = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apksherakamikarne_temp", "application_id,application_date,mut_type,district_code,taluka_code, ccode,khatedar_birth_date,apk_deal,file_path,khatedar_fname,khatedar_mname,khatedar_lname,khatedar_tname,khata_no", "application_id='" + applicationid + "'", "");
@@ -1557,7 +1558,7 @@ namespace CalroMex
                                 dsbuyer = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_apkbuyer_temp", "buyer_id,buyer_fname,buyer_mname,buyer_lname,buyer_tname,buyer_fname_en,buyer_mname_en,buyer_lname_en,buyer_tname_en,application_id", "application_id='" + applicationid + "'", "");
 
 
-                                insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_application", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en",
+                                insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application", "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en",
                                      "'" + Session["username"] + "','" + applicationid
                                      + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text)
                                      + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','"
@@ -1565,7 +1566,7 @@ namespace CalroMex
                                      + DateTime.Now.ToString("MM/dd/yyyy") + "','"
                                      + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + dsApplicant.Tables[0].Rows[0]["mut_name"] + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                      + dsApplicant.Tables[0].Rows[0]["district_name"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','"
-                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
+                                     + dsApplicant.Tables[0].Rows[0]["taluka_name"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + dsApplicant.Tables[0].Rows[0]["village_name"] + "',1,'Received','" + Convert.ToString(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'", ref dbCommand);
 
                                 foreach (DataRow dsrow in dsData.Tables[0].Rows)
                                 {
@@ -1576,7 +1577,7 @@ namespace CalroMex
                                     + "','" + Convert.ToString(Session["path"]) + "','" + Convert.ToString(dsrow["khatedar_fname"]) + "','" + Convert.ToString(dsrow["khatedar_mname"])
                                     + "','" + Convert.ToString(dsrow["khatedar_lname"]) + "','" + Convert.ToString(dsrow["khatedar_tname"])
                                     + "','" + Convert.ToString(dsrow["khata_no"]) + "','" + Convert.ToString(dsrow["khatedar_birth_date"]) + "','" + Convert.ToString(dsrow["apk_deal"]) + "'";
-                                    cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apksherakamikarne", col_name, col_value);
+                                    cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_apksherakamikarne", col_name, col_value, ref dbCommand);
 
                                 }
 
@@ -1589,7 +1590,7 @@ namespace CalroMex
                                          + "','" + SqlText(buyerRow["buyer_tname_en"])
                                         + "','" + applicationid + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
                                    + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "'";
-                                    cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apkbuyer", col_name, col_value);
+                                    cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_apkbuyer", col_name, col_value, ref dbCommand);
                                 }
 
                                 dtReturn = dsSurvey.Tables[0];
@@ -1601,7 +1602,7 @@ namespace CalroMex
   + Convert.ToString(row["pin6"]) + "','" + Convert.ToString(row["pin7"]) + "','" + Convert.ToString(row["pin8"]) + "','"
   + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + applicationid + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','"
   + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "'";
-                                    cls.funInsertValue("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey", col_name, col_value);
+                                    cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey", col_name, col_value, ref dbCommand);
                                 }
                                 Session["applicationid"] = applicationid;
                                 Session["Preview"] = "false";
@@ -1615,12 +1616,13 @@ namespace CalroMex
                                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + strError + "');", true);
                                
 
-                                del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apkbuyer_temp", "application_id='" + applicationid + "'");
-                                del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey_temp", "application_id='" + applicationid + "'");
-                                del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_apksherakamikarne_temp", "application_id='" + applicationid + "'");
-                                del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'");
+                                del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apkbuyer_temp", "application_id='" + applicationid + "'", ref dbCommand);
+                                del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apksherakamikarne_survey_temp", "application_id='" + applicationid + "'", ref dbCommand);
+                                del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_apksherakamikarne_temp", "application_id='" + applicationid + "'", ref dbCommand);
+                                del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'", ref dbCommand);
 
                                 dbTransaction.Commit();
+                                Session["OTP"] = null;
                             }
                             catch (Exception ex)
                             {

@@ -74,20 +74,20 @@ namespace CalroMex
 
                     if (Convert.ToString(Session["dashboardtype"]) == "S")
                     {
-                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + app_id + "'", "");
+                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + app_id + "'", "");
                         dt_mb = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja", "ccode, application_id, boja_id, mut_type,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khata_no, usrno, to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date, sro_code, sro_name, doc_no, tenure_code, tenure_sub_code, tenure_name, bank_name, bank_outwardno, boja_area, boja_amt, bank_address, loan_details, file_path, remarks", "boja_id='" + app_id + "'", "");
                         dtPins = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja_survey", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\",boja_t_area as total_area,boja_p_area as boja_area, boja_id, ccode", "boja_id='" + app_id + "'", "");
                     }
                     if (Convert.ToString(Session["dashboardtype"]) == "RS")
                     {
-                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email,mut_type ", "application_id='" + app_id + "'", "");
+                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email,mut_type, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + app_id + "'", "");
                         dt_mb = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja", "ccode, application_id, boja_id, mut_type,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khata_no, usrno, to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date, sro_code, sro_name, doc_no, tenure_code, tenure_sub_code, tenure_name, bank_name, bank_outwardno, boja_area, boja_amt, bank_address, loan_details, file_path, remarks", "boja_id='" + app_id + "'", "");
                         dtPins = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja_survey", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\",boja_t_area as total_area,boja_p_area as boja_area, boja_id, ccode", "boja_id='" + app_id + "'", "");
                         Session["dtSelectedPinsAll"] = dtPins;
                     }
                     else
                     {
-                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email,mut_type ", "application_id='" + app_id + "'", "");
+                        dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email,mut_type, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + app_id + "'", "");
                         dt_mb = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja_Draft", "ccode, application_id, boja_id, mut_type,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khatedar_fname as fname, khatedar_mname as mname, khatedar_lname as lname, khatedar_topanname as topan_name, khata_no, usrno, to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date, sro_code, sro_name, doc_no, tenure_code, tenure_sub_code, tenure_name, bank_name, bank_outwardno, boja_area, boja_amt, bank_address, loan_details, file_path, remarks", "boja_id='" + app_id + "'", "");
                         dtPins = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_boja_survey_draft ", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\",boja_t_area as total_area,boja_p_area as boja_area, boja_id, ccode", "boja_id='" + app_id + "'", "");
                     }
@@ -103,10 +103,10 @@ namespace CalroMex
                         txtApplicantLName.Enabled = false;
                         txtApplicantTopanName.Enabled = false;
 
-                        txtApplicantFNameEn.Text = dt.Rows[0]["applicant_fname"].ToString();
-                        txtApplicantMNameEn.Text = dt.Rows[0]["applicant_mname"].ToString();
-                        txtApplicantLNameEn.Text = dt.Rows[0]["applicant_lname"].ToString();
-                        txtApplicantTopanNameEn.Text = dt.Rows[0]["applicant_topanname"].ToString();
+                        txtApplicantFNameEn.Text = dt.Rows[0]["applicant_fname_en"].ToString();
+                        txtApplicantMNameEn.Text = dt.Rows[0]["applicant_mname_en"].ToString();
+                        txtApplicantLNameEn.Text = dt.Rows[0]["applicant_lname_en"].ToString();
+                        txtApplicantTopanNameEn.Text = dt.Rows[0]["applicant_topanname_en"].ToString();
 
                         Session["muttype"] = dt.Rows[0]["mut_type"].ToString();
 
@@ -557,10 +557,11 @@ namespace CalroMex
         }
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["form"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             string sMutName = Convert.ToString(Session["mutname"]);
 
             string sFolderPath;
-            sFolderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + sMutName;
+            sFolderPath = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + sMutName;
 
             Directory.CreateDirectory(sFolderPath);
             
@@ -575,7 +576,7 @@ namespace CalroMex
                         {
                             fileNo++;
 
-                        filecontrol.SaveAs(sFolderPath + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + fileNameWithoutExtension + extn);
+                        filecontrol.SaveAs(sFolderPath + "\\" + applicationid + "#" + fileNo + "#" + lblDoc.Text + "#" + fileNameWithoutExtension + extn);
 
                             statuslbl.Text = filename + " फाइल अपलोड झाली";
                             statuslbl.ForeColor = Color.Black;
@@ -1119,6 +1120,7 @@ namespace CalroMex
                                                 + applicationid + " ,'" + Session["v_code"] + "'", ref cmd);
                                         }
                                         dbtn.Commit();
+                                        Session["OTP"] = null;
                                         Session["Preview"] = "false";
                                         btnpreview.Enabled = false;
                                         btnSaveBoja.Enabled = false;
@@ -1569,7 +1571,7 @@ namespace CalroMex
         protected void lnkGetOTP_Click(object sender, EventArgs e)
         {
             int num;
-            num = NextOtp(1525, 5050);
+            num = NextOtp(100000, 1000000);
             string templateIdOTP;
             templateIdOTP = "1007161962299951112";
             string sms = "OTP for this transaction is  " + num;

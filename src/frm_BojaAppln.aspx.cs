@@ -46,13 +46,13 @@ namespace CalroMex
                 string safeId = applnId.Trim().Replace("'", "''");
                 if (Convert.ToString(Session["Preview"]) == "True")
                 {
-                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeId + "'", "");
+                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeId + "' and username='" + username.Replace("'", "''") + "'", "");
                     dsBuyer = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_boja_draft", "boja_id, mut_type, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname, khata_no, usrno,to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date , sro_code, sro_name, doc_no, bank_name, bank_outwardno, boja_area, boja_amt, bank_address, loan_details, remarks, khatedar_string", "boja_id='" + safeId + "'", "");
                     dsSeller = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_boja_survey_draft", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase, boja_id, ccode", "boja_id='" + safeId + "'", "");
                 }
                 else
                 {
-                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeId + "'", "");
+                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeId + "' and username='" + username.Replace("'", "''") + "'", "");
                     dsBuyer = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_boja", "boja_id, mut_type, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname, khata_no, usrno,to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date , sro_code, sro_name, doc_no, bank_name, bank_outwardno, boja_area, boja_amt, bank_address, loan_details, remarks, khatedar_string", "boja_id='" + safeId + "'", "");
                     dsSeller = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_boja_survey", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase, boja_id, ccode", "boja_id='" + safeId + "'", "");
                 }

@@ -29,6 +29,7 @@ namespace CalroMex
             if (!IsPostBack)
             {
                 txtAplnDate.Text = DateTime.Now.ToString("dd/MM/yyyy");
+                Session["dtSelectedPinsAll"] = null;
             }
         }
 
@@ -283,7 +284,7 @@ namespace CalroMex
                        
                         dt.Rows.Add(drow);
 
-                        if (Session["dtSelectedNameKhataNoAll"]!=null)
+                        if (Session["dtSelectedPinsAll"]!=null)
                         {
                             dtfinal = (DataTable)Session["dtSelectedPinsAll"];
                         }
@@ -304,6 +305,7 @@ namespace CalroMex
             {   
                 DataView dv = dtfinal.DefaultView;
                 DataTable dview = dv.ToTable(true, "सर्व्हे नं.", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
+                Session["dtSelectedPinsAll"] = dtfinal;
 
                 gdvSelectedPins.DataSource = dview;
                 Session["dtSelectedPins"] = dview;

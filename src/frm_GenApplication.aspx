@@ -131,7 +131,7 @@
                         <asp:CheckBox ID="chkBoxReject" runat="server" Text="अमान्य" Enabled="false" /></p>
                     <asp:LinkButton ID="lnkGetOTP" runat="server" Text="ओ.टी.पी. पाठवा" OnClick="lnkGetOTP_Click" />
                     <asp:Label ID="lblTxtOtp" runat="server" Text="ओ.टी.पी." style="display: none" />
-                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="4" style="display: none" />
+                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="6" style="display: none" />
                     <asp:Button ID="btnpreview" runat="server" Text="पूर्वावलोकन" Visible="false" OnClick="btnpreview_Click" />
                     <asp:Button ID="btnSaveCorrEntry" runat="server" Text="अर्ज सादर करा" Visible="false" OnClick="btnSaveCorrEntry_Click" />
                     <asp:Button ID="btnCancelEntry" runat="server" Text="रद्द करा" Visible="false" />

@@ -48,7 +48,7 @@ namespace CalroMex
         DataTable dtFiles = new DataTable();
         DataTable dt_doclist = new DataTable();
         DataTable dt_docbind = new DataTable();
-        static int row_index;
+        int row_index { get { return Convert.ToInt32(ViewState["row_index"]); } set { ViewState["row_index"] = value; } }
 
         private static string SqlText(string value)
         {
@@ -111,10 +111,10 @@ namespace CalroMex
                             txtApplicantMName.Enabled = false;
                             txtApplicantLName.Enabled = false;
                             txtApplicantTopanName.Enabled = false;
-                            txtApplicantFNameEn.Text = dt_applicant_details.Rows[0]["applicant_fname"].ToString();
-                            txtApplicantMNameEn.Text = dt_applicant_details.Rows[0]["applicant_mname"].ToString();
-                            txtApplicantLNameEn.Text = dt_applicant_details.Rows[0]["applicant_lname"].ToString();
-                            txtApplicantTopanNameEn.Text = dt_applicant_details.Rows[0]["applicant_topanname"].ToString();
+                            txtApplicantFNameEn.Text = dt_applicant_details.Rows[0]["applicant_fname_en"].ToString();
+                            txtApplicantMNameEn.Text = dt_applicant_details.Rows[0]["applicant_mname_en"].ToString();
+                            txtApplicantLNameEn.Text = dt_applicant_details.Rows[0]["applicant_lname_en"].ToString();
+                            txtApplicantTopanNameEn.Text = dt_applicant_details.Rows[0]["applicant_topanname_en"].ToString();
                             txtApplicantMob.Text = dt_applicant_details.Rows[0]["applicant_mob"].ToString();
                             txtApplicantEmail.Text = dt_applicant_details.Rows[0]["applicant_email"].ToString();
                         }
@@ -1008,7 +1008,7 @@ namespace CalroMex
         protected void gdvKhatedarNameArea_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)
         {
             gdvKhatedarNameArea.EditIndex = -1;
-            DataTable dtSelectedKhataData = (DataTable)Session["dtSelected_KhatedarKhata_PinsAll"];
+            DataTable dtSelectedKhataData = (DataTable)Session["dtSelectedKhataData"];
             gdvKhatedarNameArea.DataSource = dtSelectedKhataData.DefaultView.ToTable(true, "लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र", "पोटखराबा क्षेत्र", "सुधारित लागवडीयोग्य क्षेत्र/सुधारित एन.ए.क्षेत्र", "सुधारित पोटखराबा क्षेत्र");
             gdvKhatedarNameArea.DataBind();
 
@@ -1181,7 +1181,7 @@ namespace CalroMex
 
 
             DataTable dt_dtPinsKhatedarName = (DataTable)Session["dtPinsKhatedarNameKhata"];
-            DataTable dtSelectedAllNameData = (DataTable)Session["dtSelected_AllName_PinsAll"];
+            DataTable dtSelectedAllNameData = (DataTable)Session["dtSelectedAllNameData"];
             string p = string.Empty;
             string p1 = string.Empty;
             string p2 = string.Empty;
@@ -1323,7 +1323,7 @@ namespace CalroMex
             string p4 = string.Empty;
             string p5 = string.Empty;
             DataTable dt_dtPinsKhatedarName = (DataTable)Session["dtPinsKhatedarNameKhata"];
-            DataTable dtSelectedKhataData = (DataTable)Session["dtSelected_KhatedarKhata_PinsAll"];
+            DataTable dtSelectedKhataData = (DataTable)Session["dtSelectedKhataData"];
             string ddlkhatavl = ddlKhatedarKhata.SelectedItem.Text.ToString().Trim();
             p = ddlkhatavl.Split('(')[0];
             p1 = ddlKhatedarKhata.SelectedItem.Text.ToString().Trim();
@@ -1438,8 +1438,9 @@ namespace CalroMex
 
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["form"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             string mut_name = Convert.ToString(Session["mutname"]);
-            string folder = drive + "\\" + uploadsFolder + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mut_name;
+            string folder = drive + "\\" + uploadsFolder + "\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mut_name;
             System.IO.Directory.CreateDirectory(folder);
 
             if (filecontrol.HasFile)
@@ -1454,7 +1455,7 @@ namespace CalroMex
                     {
 
                         int fileno = ++fileNo;
-                        filecontrol.SaveAs(folder + @"\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileno + "#" + lblDoc.Text + "#" + fileNameWitoutEx + fileExt);
+                        filecontrol.SaveAs(folder + @"\" + applicationid + "#" + fileno + "#" + lblDoc.Text + "#" + fileNameWitoutEx + fileExt);
                         statuslbl.Text = filename + " फाइल अपलोड झाली";
                         statuslbl.ForeColor = System.Drawing.Color.Black;
                         statuslbl.Visible = true;
@@ -1482,7 +1483,7 @@ namespace CalroMex
             {
                 byte[] buffer = new byte[4];
                 rng.GetBytes(buffer);
-                otp = 1525 + (int)(BitConverter.ToUInt32(buffer, 0) % (uint)(5050 - 1525));
+                otp = 100000 + (int)(BitConverter.ToUInt32(buffer, 0) % (uint)(1000000 - 100000));
             }
 
             string sms_template_id = "OTP_SMS_TEMPLATE_ID";
@@ -1770,6 +1771,7 @@ namespace CalroMex
                                     string msgshow = "अर्ज साठवला आहे/Application Saved Successfully for " + Convert.ToString(Session["mutname"]) + "अर्ज क्रमांक/ Application Id is " + applicationid;
                                     ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + msgshow + "');", true);
                                     dbTransaction.Commit();
+                                    Session["OTP"] = null;
                                 }
                             }
                             catch (Exception ex)

@@ -133,7 +133,7 @@
                     <asp:RadioButton ID="chkBoxReject" runat="server" GroupName="declaration" Text="अमान्य" Enabled="false" />
                     <asp:LinkButton ID="lnkGetOTP" runat="server" Text="ओ.टी.पी. पाठवा" OnClick="lnkGetOTP_Click" />
                     <asp:Label ID="lblTxtOtp" runat="server" Text="ओ.टी.पी." style="display: none" />
-                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="4" style="display: none" />
+                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="6" style="display: none" />
                     <asp:Button ID="btnpreview" runat="server" Text="पूर्वावलोकन" Visible="false" OnClick="btnpreview_Click" />
                     <asp:Button ID="btnSaveIkrar" runat="server" Text="साठवा" Visible="false" OnClick="btnSaveIkrar_Click" />
                     <asp:Button ID="btnCancelIkrar" runat="server" Text="रद्द करा" Visible="false" />

@@ -78,20 +78,20 @@ namespace CalroMex
                         DataTable dt3 = new DataTable();
                         if (Convert.ToString(Session["dashboardtype"]) == "S")
                         {
-                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + applicationid + "'", "");
+                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + applicationid + "'", "");
                             dt_userdata = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar", "ikrar_id, mut_type, khatedar_fname, khatedar_mname, khatedar_lname,  khatedar_topanname, khatedar_fullname,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khata_no, usrno, total_area, ikrar_area, bank_name, bank_outwardno, ikrar_amt, bank_address,  file_path, remarks, application_id, ccode, tenure_code, tenure_sub_code, tenure_name, to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date", "ikrar_id='" + applicationid + "'", "");
                             dt3 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar_survey", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\", ikrar_id, ccode", "ikrar_id='" + applicationid + "'", "");
                         }
                         else if (Convert.ToString(Session["dashboardtype"]) == "RS")
                         {
-                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + applicationid + "'", "");
+                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + applicationid + "'", "");
                             dt_userdata = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar", "ikrar_id, mut_type, khatedar_fname, khatedar_mname, khatedar_lname,  khatedar_topanname, khatedar_fullname,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khata_no, usrno, total_area, ikrar_area, bank_name, bank_outwardno, ikrar_amt, bank_address,  file_path, remarks, application_id, ccode, tenure_code, tenure_sub_code, tenure_name, to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date", "ikrar_id='" + applicationid + "'", "");
                             dt3 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar_survey", "pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\", ikrar_id, ccode", "ikrar_id='" + applicationid + "'", "");
                             Session["dtSelectedPins"] = dt3;
                         }
                         else
                         {
-                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + applicationid + "'", "");
+                            dtapplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + applicationid + "'", "");
                             dt_userdata = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar_draft", "ikrar_id, mut_type, khatedar_fname, khatedar_mname, khatedar_lname,  khatedar_topanname, khatedar_fullname,TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as name, khata_no, usrno, total_area, ikrar_area, bank_name, bank_outwardno, ikrar_amt, bank_address,  file_path, remarks, application_id, ccode, tenure_code, tenure_sub_code, tenure_name,to_char(loan_taken_date,'dd/MM/yyyy') as loan_taken_date", "ikrar_id='" + applicationid + "'", "");
                             dt3 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_ikrar_survey_draft ", "numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, pincase as \"सर्व्हे नं.\", ikrar_id, ccode", "ikrar_id='" + applicationid + "'", "");
                         }
@@ -106,10 +106,10 @@ namespace CalroMex
                             txtApplicantMName.Enabled = false;
                             txtApplicantLName.Enabled = false;
                             txtApplicantTopanName.Enabled = false;
-                            txtApplicantFNameEn.Text = dtapplicant.Rows[0]["applicant_fname"].ToString();
-                            txtApplicantMNameEn.Text = dtapplicant.Rows[0]["applicant_mname"].ToString();
-                            txtApplicantLNameEn.Text = dtapplicant.Rows[0]["applicant_lname"].ToString();
-                            txtApplicantTopanNameEn.Text = dtapplicant.Rows[0]["applicant_topanname"].ToString();
+                            txtApplicantFNameEn.Text = dtapplicant.Rows[0]["applicant_fname_en"].ToString();
+                            txtApplicantMNameEn.Text = dtapplicant.Rows[0]["applicant_mname_en"].ToString();
+                            txtApplicantLNameEn.Text = dtapplicant.Rows[0]["applicant_lname_en"].ToString();
+                            txtApplicantTopanNameEn.Text = dtapplicant.Rows[0]["applicant_topanname_en"].ToString();
 
                             txtApplicantMob.Text = dtapplicant.Rows[0]["applicant_mob"].ToString();
                             txtApplicantEmail.Text = dtapplicant.Rows[0]["applicant_email"].ToString();
@@ -953,6 +953,7 @@ namespace CalroMex
                                 string Msg = "अर्ज साठवला आहे/Application Saved Successfully for " + Convert.ToString(Session["mutname"]) + "अर्ज क्रमांक/ Application Id is " + applicationid;
                                         ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + Msg + "');", true);
                                         transaction.Commit();
+                                        Session["OTP"] = null;
 
 
 
@@ -1170,7 +1171,7 @@ namespace CalroMex
         {
 
             int random_num;
-            random_num = NextSecureNumber(1525, 5050);
+            random_num = NextSecureNumber(100000, 1000000);
             string templateid = "YOUR_OTP_SMS_TEMPLATE_ID";
             string message = "OTP for this transaction is  " + random_num;
             ServicePointManager.Expect100Continue = false;

@@ -111,7 +111,7 @@
                     <br />
                     <asp:LinkButton ID="lnkGetOTP" runat="server" Text="ओ.टी.पी. पाठवा" OnClick="lnkGetOTP_Click" />
                     <asp:Label ID="lblTxtOtp" runat="server" Text="ओ.टी.पी." style="display: none" />
-                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="4" style="display: none" />
+                    <asp:TextBox ID="txtOTP" runat="server" MaxLength="6" style="display: none" />
                     <asp:Button ID="btnpreview" runat="server" Text="पूर्वावलोकन" Visible="false" OnClick="btnpreview_Click" />
                     <asp:Button ID="btnSaveKhatedar" runat="server" Text="अर्ज सादर करा" Visible="false" OnClick="btnSaveKhatedar_Click" />
                     <asp:Button ID="btnCancelKhatedar" runat="server" Text="रद्द करा" Visible="false" OnClick="btnCancelKhatedar_Click" />

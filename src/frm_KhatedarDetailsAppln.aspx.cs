@@ -44,11 +44,11 @@ namespace CalroMex
 
                 if (Convert.ToString(Session["Preview"]) == "True")
                 {
-                    ds_ikrarappln = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft a,mhror_pde.pde_khatedarinfo_draft b", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname,b.khata_no,b.khatedar_mob,b.khatedar_email, b.pincode,b.postoffice,b.addresseline1,b.addresseline2,b.villg_name,b.tal_name, b.dist_name, b.state_name", "a.application_id='" + safeApplnid + "' and a.application_id=b.application_id ", "");
+                    ds_ikrarappln = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft a,mhror_pde.pde_khatedarinfo_draft b", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname,b.khata_no,b.khatedar_mob,b.khatedar_email, b.pincode,b.postoffice,b.addresseline1,b.addresseline2,b.villg_name,b.tal_name, b.dist_name, b.state_name", "a.application_id='" + safeApplnid + "' and a.application_id=b.application_id and a.username='" + username.Replace("'", "''") + "'", "");
                 }
                 else
                 {
-                    ds_ikrarappln = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,mhror_pde.pde_khatedarinfo b", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname,b.khata_no,b.khatedar_mob,b.khatedar_email, b.pincode,b.postoffice,b.addresseline1,b.addresseline2,b.villg_name,b.tal_name, b.dist_name, b.state_name", "a.application_id='" + safeApplnid + "' and a.application_id=b.application_id ", "");
+                    ds_ikrarappln = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application a,mhror_pde.pde_khatedarinfo b", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_name, TRIM(CONCAT(khatedar_fname,' ',khatedar_mname,' ',khatedar_lname,' ',khatedar_topanname)) as khatedar_fullname,b.khata_no,b.khatedar_mob,b.khatedar_email, b.pincode,b.postoffice,b.addresseline1,b.addresseline2,b.villg_name,b.tal_name, b.dist_name, b.state_name", "a.application_id='" + safeApplnid + "' and a.application_id=b.application_id and a.username='" + username.Replace("'", "''") + "'", "");
                 }
 
                

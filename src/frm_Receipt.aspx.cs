@@ -54,7 +54,7 @@ namespace CalroMex
 
                 dsApplicant = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as username " +
     ", to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name",
-                    "application_id='" + safeApplnid + "'", "");
+                    "application_id='" + safeApplnid + "' and username='" + username.Replace("'", "''") + "'", "");
 
                 dsDocs = cls.funReturnDataSet("pdedb_lr", "mhror_pde.m_docs", " mut_name, doc_id, doc_name_en, doc_name_mr", "mut_type='" + muttype + "'", "doc_id");
 

@@ -365,12 +365,14 @@ namespace CalroMex
 
                                 DataTable dt = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "*", "application_id= " + applicationid, "");
                                 objcon.funUpdateValueTrn("pdedb_lr", "mhror_pde.pde_application", "old_application_id=" + Convert.ToString(Session["app_id"]), "application_id='" + applicationid + "'", ref command);
+                                foreach (string column in new[] { "mut_type", "mut_name", "district_code", "district_name", "taluka_code", "taluka_name", "ccode", "village_name" })
+                                    ((NpgsqlCommand)command).Parameters.AddWithValue(column, dt.Rows[0][column]);
 
                                 objcon.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application_resubmit",
                                       "application_id,application_date,mut_type,mut_name,district_code,district_name,taluka_code,taluka_name,ccode,village_name,old_application_id,status_code,status_msg",
-                                       applicationid + " ,'" + System.DateTime.Now.ToString("MM/dd/yyyy") + "'," + Convert.ToString(dt.Rows[0]["mut_type"]) + ",'" + Convert.ToString(dt.Rows[0]["mut_name"]) + "','" +
-                                       Convert.ToString(dt.Rows[0]["district_code"]) + "','" + Convert.ToString(dt.Rows[0]["district_name"]) + "','" + Convert.ToString(dt.Rows[0]["taluka_code"]) + "','" +
-                                       Convert.ToString(dt.Rows[0]["taluka_name"]) + "','" + Convert.ToString(dt.Rows[0]["ccode"]) + "','" + Convert.ToString(dt.Rows[0]["village_name"]) + "'," + Convert.ToString(Session["app_id"]) + ",7,'Doc_Resubmitted'", ref command);
+                                       applicationid + " ,'" + System.DateTime.Now.ToString("MM/dd/yyyy") + "',@mut_type,@mut_name," +
+                                       "@district_code,@district_name,@taluka_code," +
+                                       "@taluka_name,@ccode,@village_name," + Convert.ToString(Session["app_id"]) + ",7,'Doc_Resubmitted'", ref command);
 
                                 transaction.Commit();
 
@@ -469,12 +471,12 @@ namespace CalroMex
 
                 if (Convert.ToInt32(Session["form"]) == 1)
                 {
-                    FileUpload FileUpload = gdvFiles.Rows[row].FindControl("gdvFileUpload") as FileUpload;
+                    FileUpload FileUpload = gdvFilesNew.Rows[row].FindControl("gdvFileUpload") as FileUpload;
                     applicationid = Convert.ToInt64(Session["app_id"]);
                     if (FileUpload.HasFile)
                     {
                         string folder = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"])
-                         + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + Convert.ToString(Session["mutname"]);
+                         + "\\" + applicationid + "_" + Convert.ToString(Session["mutname"]);
 
 
                         if (System.IO.Directory.Exists(folder))
@@ -486,8 +488,8 @@ namespace CalroMex
                             {
                                 File.Delete(filepath);
                                 FileUpload.SaveAs(folder + @"\"
-                                   + Convert.ToInt64(Session["applicationid"]) + "#"
-                                   + fileNameWitoutExtension + "#" + Convert.ToString(dt.Rows[row]["filepath"]) + extension);
+                                   + applicationid + "#" + fileNameWitoutExtension + "#"
+                                   + Convert.ToString(dt.Rows[row]["filename"]) + "#" + fileNameWitoutExtension + extension);
 
                             }
                             else

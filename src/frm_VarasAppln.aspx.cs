@@ -41,14 +41,14 @@ namespace CalroMex
                 string safeApplnid = applnid.Replace("'", "''");
                 if (Convert.ToString(Session["Preview"]) == "True")
                 {
-                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeApplnid + "'", "");
+                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeApplnid + "' and username='" + username.Replace("'", "''") + "'", "");
 
                     dsMayat = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_waras_draft", "distinct mayat_fname, mayat_mname, mayat_lname, mayat_topanname,khata_no, to_char(mayat_date,'dd/MM/yyyy') as mayat_date ,mayat_fname||' '|| mayat_mname||' '||mayat_lname||' '||mayat_topanname as mayat_fullname", "waras_id='" + safeApplnid + "'", "");
                     dsWaras = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_waras_details_draft", "waras_fname, waras_mname, waras_lname, waras_topanname, waras_fname||' '||waras_mname||' '||waras_lname||' '||waras_topanname as waras_fullname, usrno::int,to_char(waras_dob,'dd/MM/yyyy') as waras_dob , waras_ageyears,  apak_fname||' '||apak_mname||' '||apak_lname||' '||apak_topanname as apak_fullname,relationwith_mayat1", "waras_id='" + safeApplnid + "'", "");
                 }
                 else
                 {
-                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeApplnid + "'", "");
+                    dsApplicant = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' ',applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + safeApplnid + "' and username='" + username.Replace("'", "''") + "'", "");
 
                     dsMayat = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_waras", "distinct mayat_fname, mayat_mname, mayat_lname, mayat_topanname,khata_no, to_char(mayat_date,'dd/MM/yyyy') as mayat_date ,mayat_fname||' '|| mayat_mname||' '||mayat_lname||' '||mayat_topanname as mayat_fullname", "waras_id='" + safeApplnid + "'", "");
                     dsWaras = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.pde_waras_details", "waras_fname, waras_mname, waras_lname, waras_topanname, waras_fname||' '||waras_mname||' '||waras_lname||' '||waras_topanname as waras_fullname, usrno::int,to_char(waras_dob,'dd/MM/yyyy') as waras_dob , waras_ageyears,  apak_fname||' '||apak_mname||' '||apak_lname||' '||apak_topanname as apak_fullname,relationwith_mayat1", "waras_id='" + safeApplnid + "'", "");
@@ -56,6 +56,7 @@ namespace CalroMex
                 }
 
                 bool hasApplicant = dsApplicant.Tables.Count > 0 && dsApplicant.Tables[0].Rows.Count > 0;
+                if (!hasApplicant) return;
                 string sApplncydate = hasApplicant ? dsApplicant.Tables[0].Rows[0]["application_date"].ToString() : string.Empty;
                 string sApplicant = hasApplicant ? dsApplicant.Tables[0].Rows[0]["applicant_fullname"].ToString() : string.Empty;
                 string sMayatDate = (dsMayat.Tables.Count > 0 && dsMayat.Tables[0].Rows.Count > 0) ? dsMayat.Tables[0].Rows[0]["mayat_date"].ToString() : string.Empty;

@@ -25,7 +25,7 @@ namespace CalroMex
             {
                 otpNumber.GetBytes(otpBytes);
             }
-            otp = 1525 + (int)(BitConverter.ToUInt32(otpBytes, 0) % (5050 - 1525));
+            otp = 100000 + (int)(BitConverter.ToUInt32(otpBytes, 0) % (1000000 - 100000));
             string templateId = "YOUR_SMS_TEMPLATE_ID";
             string otpmsg = "OTP for this transaction is  " + otp;
             System.Net.ServicePointManager.Expect100Continue = false;

@@ -437,6 +437,7 @@ namespace CalroMex
                                             strSaveMsg = "अर्ज साठवला आहे/Application Saved Successfully for " + Convert.ToString(Session["mutname"]) + "." + "अर्ज क्रमांक/Application Id is " + applicationid;
                                             ScriptManager.RegisterStartupScript(this.updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + strSaveMsg + "');", true);
                                             tran.Commit();
+                                            Session["otp"] = null;
                                             btnpreview.Enabled = false;
                                             btnSaveWarasKul.Enabled = false;
                                             btnCancelWaras.Enabled = false;

@@ -108,7 +108,7 @@ namespace CalroMex
 
                     if (Convert.ToString(Session["dashboardtype"]) == "S")
                     {
-                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + ApplicationID + "'", "");
+                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + ApplicationID + "'", "");
                         // The deceased's name parts are trimmed and concatenated into one display
                         // name. Khata_no is selected twice, once under a quoted alias with a space
                         // and once with an underscore, so it can be looked up under either name.
@@ -118,7 +118,7 @@ namespace CalroMex
 
                     if (Convert.ToString(Session["dashboardtype"]) == "RS")
                     {
-                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + ApplicationID + "'", "");
+                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + ApplicationID + "'", "");
                         dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul", "ccode, application_id, waras_kul_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, khata_no, mayat_fullname as tenant_name, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey,latefee,remarks ", "waras_kul_id='" + ApplicationID + "'", "");
                         dtWaras1 = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_details", "usrno as WarasKulNo, waras_kul_fname as fname, waras_kul_mname as mname, waras_kul_lname as lname, waras_kul_topanname as topanname, waras_kul_fname_en, waras_kul_mname_en, waras_kul_lname_en, waras_kul_topanname_en, to_char(waras_kul_dob,'dd/MM/yyyy') as dob , waras_kul_ageyears as age, waras_kul_agemonths as months, mobileno, adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 ,addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_kul_id='" + ApplicationID + "'", "");
                         // Only this branch stores the heir-detail rows under dtSelectedPins for
@@ -128,7 +128,7 @@ namespace CalroMex
 
                     else
                     {
-                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + ApplicationID + "'", "");
+                        dtSelectedApplicant = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + ApplicationID + "'", "");
                         // The draft tables are read here. Rows are still matched on waras_kul_id
                         // against the application id from the session.
                         dtWaras = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_kul_Draft", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, khata_no, mayat_fullname as tenant_name, usrno as WarasKulNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, remarks ", "waras_kul_id='" + ApplicationID + "'", "");
@@ -148,10 +148,10 @@ namespace CalroMex
                         txtApplicantMName.Enabled = false;
                         txtApplicantLName.Enabled = false;
                         txtApplicantTopanName.Enabled = false;
-                        txtApplicantFNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_fname"].ToString();
-                        txtApplicantMNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_mname"].ToString();
-                        txtApplicantLNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_lname"].ToString();
-                        txtApplicantTopanNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_topanname"].ToString();
+                        txtApplicantFNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_fname_en"].ToString();
+                        txtApplicantMNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_mname_en"].ToString();
+                        txtApplicantLNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_lname_en"].ToString();
+                        txtApplicantTopanNameEn.Text = dtSelectedApplicant.Rows[0]["applicant_topanname_en"].ToString();
                         txtApplicantMob.Text = dtSelectedApplicant.Rows[0]["applicant_mob"].ToString();
                         txtApplicantEmail.Text = dtSelectedApplicant.Rows[0]["applicant_email"].ToString();
                     }

@@ -152,7 +152,7 @@
                         <asp:RadioButton ID="disagree" runat="server" GroupName="declaration" Text="अमान्य" Checked="true" />
                         <asp:LinkButton ID="lnkGetOTP" runat="server" Text="ओ.टी.पी. पाठवा" Visible="false" CausesValidation="false" OnClick="lnkGetOTP_Click" />
                         <asp:Panel ID="PanelVerify" runat="server" Visible="false">
-                            ओ.टी.पी. <asp:TextBox ID="varifyotp" runat="server" MaxLength="4" />
+                            ओ.टी.पी. <asp:TextBox ID="varifyotp" runat="server" MaxLength="6" />
                             <asp:Button ID="btnpreview" runat="server" Text="पूर्वावलोकन" CausesValidation="false" OnClick="btnpreview_Click" />
                             <asp:Button ID="btnFinalSubmit" runat="server" Text="अर्ज सादर करा" Visible="false" CausesValidation="false" OnClick="btnFinalSubmit_Click" />
                             <asp:LinkButton ID="lnkResend" runat="server" Text="ओ.टी.पी. पुन्हा पाठवा" CausesValidation="false" OnClick="lnkGetOTP_Click" />

@@ -386,8 +386,9 @@ namespace CalroMex
         }
         public void FilebtnClick(FileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["k"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             var mutname = Convert.ToString(Session["mutname"]);
-            var save_path = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + mutname + "";
+            var save_path = drive + "\\PDE UPLOADS\\" + Convert.ToString(Session["d_name"]) + "\\" + Convert.ToString(Session["t_name"]) + "\\" + Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + mutname + "";
             System.IO.Directory.CreateDirectory(save_path);
             if (filecontrol.HasFile)
             {
@@ -400,7 +401,7 @@ namespace CalroMex
                     if ((fileExtension == ".pdf"))
                     {
                         fileNo = fileNo + 1;
-                        filecontrol.SaveAs(save_path + "\\" + Convert.ToInt64(Session["applicationid"]) + "#" + fileNo + "#" + lblDoc.Text + "#" + fileNameTxt + "#" + fileExtension);
+                        filecontrol.SaveAs(save_path + "\\" + applicationid + "#" + fileNo + "#" + lblDoc.Text + "#" + fileNameTxt + "#" + fileExtension);
                         string filepath = Path.GetFullPath(save_path);
                         Session["path"] = filepath;
                         statuslbl.Text = filename + " फाइल अपलोड झाली";
@@ -1055,7 +1056,7 @@ namespace CalroMex
             {
                 rng.GetBytes(randomBytes);
             }
-            OTP = 1525 + (int)(BitConverter.ToUInt32(randomBytes, 0) % (5050 - 1525));
+            OTP = 100000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % (1000000 - 100000));
             string template = "OTP_TEMPLATE_ID";
             string message = "OTP for this transaction is  " + OTP;
 
@@ -1115,6 +1116,7 @@ namespace CalroMex
                         {
                             command.Transaction = transaction;
                             command.CommandType = CommandType.Text;
+                            DbCommand cmd = command;
                             try
                             {
                                 #region Insert applicationid in application table and save doc
@@ -1145,17 +1147,17 @@ namespace CalroMex
                                         "application_id='" + applicationid + "'", "");
                                     if (Convert.ToString(Session["dashboardtype"]) == "RS")
                                     {
-                                        del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey", "application_id='" + applicationid + "'");
-                                        del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_bojakamikarane", "application_id='" + applicationid + "'");
-                                        del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'");
+                                        del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey", "application_id='" + applicationid + "'", ref cmd);
+                                        del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane", "application_id='" + applicationid + "'", ref cmd);
+                                        del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application", "application_id='" + applicationid + "'", ref cmd);
                                     }
-                                    insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_application",
-                                    "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en", "'" + SqlText(Session["username"]) + "','" + applicationid + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text) + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','" + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '" + DateTime.Now.ToString("MM/dd/yyyy") + "','" + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["mut_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["village_name"]) + "',1,'Received','" + SqlText(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'");
+                                    insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_application",
+                                    "username, application_id, applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob,applicant_email, application_date,mut_type,mut_name, district_code,district_name, taluka_code,taluka_name, ccode,village_name,status_code,status_msg,file_path,applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en", "'" + SqlText(Session["username"]) + "','" + applicationid + "','" + SqlText(txtApplicantFName.Text) + "','" + SqlText(txtApplicantMName.Text) + "','" + SqlText(txtApplicantLName.Text) + "','" + SqlText(txtApplicantTName.Text) + "','" + SqlText(txtMobileNo.Text) + "','" + SqlText(txtApplicantEmail_ID.Text) + "', '" + DateTime.Now.ToString("MM/dd/yyyy") + "','" + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["mut_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["district_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["taluka_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "','" + SqlText(dsApplicant.Tables[0].Rows[0]["village_name"]) + "',1,'Received','" + SqlText(Session["path"]) + "','" + SqlText(txtApplicantFName_en.Text) + "','" + SqlText(txtApplicantMName_en.Text) + "','" + SqlText(txtApplicantLName_en.Text) + "','" + SqlText(txtApplicantTName_en.Text) + "'", ref cmd);
 
 
-                                    insert = cls.funInsertValue("pdedb_lr", "mhror_pde.pde_bojakamikarane",
+                                    insert = cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_bojakamikarane",
                         "application_id,application_date,mut_type,district_code,taluka_code,ccode,loan_issue_date,bank_name,loan_amount,javak_no,loan_deal_text,file_path,khatedar_fname,khatedar_mname,khatedar_lname,khatedar_tname,khata_no"
-                        , "'" + applicationid + "', '" + DateTime.Now.ToString("MM/dd/yyyy") + "','" + Convert.ToInt32(Session["muttype"].ToString()) + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "', '" + DateTime.ParseExact(txtLoanDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "','" + SqlText(dsData.Tables[0].Rows[0]["bank_name"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["loan_amount"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["javak_no"]) + "','" + SqlText(txtLoanDeal.Text) + "','" + SqlText(Session["path"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_fname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_mname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_lname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_tname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khata_no"]) + "'");
+                        , "'" + applicationid + "', '" + DateTime.Now.ToString("MM/dd/yyyy") + "','" + Convert.ToInt32(Session["muttype"].ToString()) + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "', '" + DateTime.ParseExact(txtLoanDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "','" + SqlText(dsData.Tables[0].Rows[0]["bank_name"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["loan_amount"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["javak_no"]) + "','" + SqlText(txtLoanDeal.Text) + "','" + SqlText(Session["path"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_fname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_mname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_lname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khatedar_tname"]) + "','" + SqlText(dsData.Tables[0].Rows[0]["khata_no"]) + "'", ref cmd);
 
                                     for (int i = 0; i < dsSurvey.Tables[0].Rows.Count; i++)
                                     {
@@ -1163,7 +1165,7 @@ namespace CalroMex
                                         string vals = "";
                                         cols = "pin,pin1,pin2,pin3,pin4,pin5,pin6,pin7,pin8,mut_type,application_id,mut_no,tenant_name,district_code,taluka_code,ccode";
                                         vals = "'" + SqlText(dsSurvey.Tables[0].Rows[i]["pin"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin1"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin2"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin3"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin4"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin5"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin6"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin7"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["pin8"]) + "','" + dsApplicant.Tables[0].Rows[0]["mut_type"] + "','" + applicationid + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["mut_no"]) + "','" + SqlText(dsSurvey.Tables[0].Rows[i]["tenant_name"]) + "','" + dsApplicant.Tables[0].Rows[0]["district_code"] + "','" + dsApplicant.Tables[0].Rows[0]["taluka_code"] + "','" + dsApplicant.Tables[0].Rows[0]["ccode"] + "'";
-                                        cls.funInsertValue("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey", cols, vals);
+                                        cls.funInserSingleValue("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey", cols, vals, ref cmd);
                                     }
 
                                     Session["applicationid"] = applicationid;
@@ -1171,10 +1173,11 @@ namespace CalroMex
 
                                     btnFinalSubmit.Enabled = false;
                                     btnpreview.Enabled = false;
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey_temp", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_bojakamikarane_temp", "application_id='" + applicationid + "'");
-                                    del = cls.funDeleteRecord("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'");
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey_temp", "application_id='" + applicationid + "'", ref cmd);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane_temp", "application_id='" + applicationid + "'", ref cmd);
+                                    del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'", ref cmd);
                                     transaction.Commit();
+                                    Session["OTP"] = null;
                                     string template = "SUBMIT_TEMPLATE_ID";
                                     string pdeMsg = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - RENVELOR";
                                     ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(CertificateValidationCallBack);

@@ -756,7 +756,7 @@ namespace CalroMex
             {
                 byte[] bytes = new byte[4];
                 random.GetBytes(bytes);
-                otp = 1525 + (int)(BitConverter.ToUInt32(bytes, 0) % 3525);
+                otp = 100000 + (int)(BitConverter.ToUInt32(bytes, 0) % 900000);
             }
             string templetid = "OTP_SMS_TEMPLATE_ID";
             string sms = "OTP for this transaction is  " + otp;
@@ -943,6 +943,7 @@ namespace CalroMex
 
                                         Session["mobno"] = txtApplicantMob.Text.ToString().Trim();
                                         scope.Commit();
+                                        Session["OTP"] = null;
 
                                         btnpreview.Enabled = false;
                                         btnSaveKhatedar.Enabled = false;

@@ -354,7 +354,8 @@ namespace CalroMex
             }
             else
             {
-                applicationid = objcon.funReturnApplnId();
+                applicationid = ViewState["applicationid"] == null ? objcon.funReturnApplnId() : (long)ViewState["applicationid"];
+                ViewState["applicationid"] = applicationid;
                 Session["applicationid"] = applicationid;
             }
             string connetionString = null;

@@ -24,7 +24,7 @@ namespace CalroMex
             {
                 rng.GetBytes(rnd);
             }
-            i = 1525 + (int)(BitConverter.ToUInt32(rnd, 0) % 3525);
+            i = 100000 + (int)(BitConverter.ToUInt32(rnd, 0) % 900000);
             string templateid = "YOUR_SMS_TEMPLATE_ID";
             string msg = "OTP for this transaction is  " + i;
             System.Net.ServicePointManager.Expect100Continue = false;

@@ -106,9 +106,10 @@ namespace CalroMex
         #region Upload Events & FilebtnClick
         public void FilebtnClick(AsyncFileUpload filecontrol, Label statuslbl, Label lblDoc)
         {
+            applicationid = Convert.ToInt32(Session["form"]) == 1 ? Convert.ToInt64(Session["app_id"]) : Convert.ToInt64(Session["applicationid"]);
             string name = Convert.ToString(Session["mutname"]);
 
-            string path = drive + "\\PDE UPLOADS\\" + System.Convert.ToString(Session["d_name"]) + "\\" + System.Convert.ToString(Session["t_name"]) + "\\" + System.Convert.ToString(Session["v_name"]) + "\\" + Convert.ToInt64(Session["applicationid"]) + "_" + name;
+            string path = drive + "\\PDE UPLOADS\\" + System.Convert.ToString(Session["d_name"]) + "\\" + System.Convert.ToString(Session["t_name"]) + "\\" + System.Convert.ToString(Session["v_name"]) + "\\" + applicationid + "_" + name;
            
             if (filecontrol.HasFile)
             {
@@ -125,7 +126,7 @@ namespace CalroMex
                         {
                             System.IO.Directory.CreateDirectory(path);
                             fileNo = Convert.ToInt32(Session["fileNo"]) + 1;
-                            filecontrol.SaveAs(path + "\\" + Convert.ToInt64(Session["applicationid"]) +"#"+ fileNo +"#"+onlyfilename + "#" + lblDoc.Text + fileExt);
+                            filecontrol.SaveAs(path + "\\" + applicationid +"#"+ fileNo +"#"+onlyfilename + "#" + lblDoc.Text + fileExt);
 
                             string Success = string.Empty;
                             ScriptManager.RegisterClientScriptBlock(this, this.GetType(), "size", "top.$get(\"" + lblMesg1.ClientID + "\").value='" + Success + "';", true);

@@ -35,13 +35,13 @@ namespace CalroMex
         System.Data.DataTable dt_doclist = new System.Data.DataTable();
         System.Data.DataTable dt_docbind = new System.Data.DataTable();
         [System.Web.Services.WebMethod]
-        public DataSet GetAddress(string pincode)
+        public static DataSet GetAddress(string pincode)
         {
 
             DataSet dssubL = new DataSet();
 
             string safePincode = Convert.ToString(pincode).Replace("'", "''");
-            dssubL = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
+            dssubL = new clsCommonFunction().funReturnDataSet("pdedb_lr", "mhror_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
 
             return dssubL;
         }
@@ -56,7 +56,7 @@ namespace CalroMex
             {
                 byte[] buffer = new byte[4];
                 rng.GetBytes(buffer);
-                number = 1525 + (int)(BitConverter.ToUInt32(buffer, 0) % 3525);
+                number = 100000 + (int)(BitConverter.ToUInt32(buffer, 0) % 900000);
             }
             string messageOTP = "OTP for this transaction is  " + number;
 

@@ -265,6 +265,7 @@ namespace CalroMex
                                         ScriptManager.RegisterStartupScript(this.updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + remsg + "');", true);
 
                                         transaction.Commit();
+                                        Session["otp"] = null;
 
                                         btnpreview.Enabled = false;
                                         btnSaveWaras.Enabled = false;

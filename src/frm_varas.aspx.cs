@@ -77,14 +77,14 @@ namespace CalroMex
                     DataTable dt_mutbuyer = new DataTable();
                     if (Convert.ToString(Session["dashboardtype"]) == "S")
                     {
-                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + appid + "'", "");
+                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + appid + "'", "");
                         dt_mutseller = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as name, mayat_fname , mayat_mname, mayat_lname, mayat_topanname, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\", khata_no as खाता_क्रमांक, usrno as WarasNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, remarks ", "waras_id='" + appid + "'", "");
                         dt_mutbuyer = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_details", "usrno as WarasNo, waras_fname as fname, waras_mname as mname, waras_lname as lname, waras_topanname as topanname, waras_fname_en, waras_mname_en, waras_lname_en, waras_topanname_en,to_char(waras_dob,'dd/MM/yyyy') as dob , waras_ageyears as age, waras_agemonths as months, mobileno,  adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname,pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 , addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_id='" + appid + "'", "");
 
                     }
                     if (Convert.ToString(Session["dashboardtype"]) == "RS")
                     {
-                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + appid + "'", "");
+                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + appid + "'", "");
                         dt_mutseller = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, usrno as WarasNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, waras_tharav_kra,latefee,remarks ", "waras_id='" + appid + "'", "");
                         dt_mutbuyer = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_details", "usrno as WarasNo, waras_fname as fname, waras_mname as mname, waras_lname as lname, waras_topanname as topanname, waras_fname_en, waras_mname_en, waras_lname_en, waras_topanname_en, to_char(waras_dob,'dd/MM/yyyy') as dob , waras_ageyears as age, waras_agemonths as months, mobileno, adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 ,addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_id='" + appid + "'", "");
                         Session["dtSelectedPins"] = dt_mutbuyer;
@@ -93,7 +93,7 @@ namespace CalroMex
 
                     else
                     {
-                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email ", "application_id='" + appid + "'", "");
+                        dtFilldeatl = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_application_draft", "applicant_fname, applicant_mname, applicant_lname, applicant_topanname, applicant_mob, applicant_email, applicant_fname_en, applicant_mname_en, applicant_lname_en, applicant_topanname_en ", "application_id='" + appid + "'", "");
                         dt_mutseller = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_Draft", "ccode, application_id, waras_id, mut_type,TRIM(CONCAT(mayat_fname,' ',mayat_mname,' ',mayat_lname,' ',mayat_topanname)) as नाव, mayat_fname as fname, mayat_mname as mname, mayat_lname as lname, mayat_topanname as topan_name, mayat_fullname, mayat_fullname_sp, khata_no as \"खाता क्रमांक\",khata_no as खाता_क्रमांक, usrno as WarasNo, to_char(mayat_date,'dd/MM/yyyy') as mayat_date,  numeric_pin, pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8,  survey, remarks ", "waras_id='" + appid + "'", "");
                         dt_mutbuyer = objcon.funReturnData("pdedb_lr", "mhror_pde.pde_waras_details_draft ", "usrno as WarasNo, waras_fname as fname, waras_mname as mname, waras_lname as lname, waras_topanname as topanname, waras_fname_en, waras_mname_en, waras_lname_en, waras_topanname_en, to_char(waras_dob,'dd/MM/yyyy') as dob , waras_ageyears as age, waras_agemonths as months, mobileno, adharno as adhar, apak_fname||apak_mname||apak_lname||apak_topanname as apak,apak_fname, apak_mname, apak_lname, apak_topanname, pincode, state_name as State, dist_name as District, tal_name as Taluka, villg_name as Village, addresseline1 as address1 ,addresseline2, relationwith_mayat, relationwith_mayat1 as nate, relg_id, relg_name ", "waras_id='" + appid + "'", "");
 
@@ -108,10 +108,10 @@ namespace CalroMex
                         txtApplicantMName.Enabled = false;
                         txtApplicantLName.Enabled = false;
                         txtApplicantTopanName.Enabled = false;
-                        txtApplicantFNameEn.Text = dtFilldeatl.Rows[0]["applicant_fname"].ToString();
-                        txtApplicantMNameEn.Text = dtFilldeatl.Rows[0]["applicant_mname"].ToString();
-                        txtApplicantLNameEn.Text = dtFilldeatl.Rows[0]["applicant_lname"].ToString();
-                        txtApplicantTopanNameEn.Text = dtFilldeatl.Rows[0]["applicant_topanname"].ToString();
+                        txtApplicantFNameEn.Text = dtFilldeatl.Rows[0]["applicant_fname_en"].ToString();
+                        txtApplicantMNameEn.Text = dtFilldeatl.Rows[0]["applicant_mname_en"].ToString();
+                        txtApplicantLNameEn.Text = dtFilldeatl.Rows[0]["applicant_lname_en"].ToString();
+                        txtApplicantTopanNameEn.Text = dtFilldeatl.Rows[0]["applicant_topanname_en"].ToString();
                         txtApplicantMob.Text = dtFilldeatl.Rows[0]["applicant_mob"].ToString();
                         txtApplicantEmail.Text = dtFilldeatl.Rows[0]["applicant_email"].ToString();
 

@@ -65,7 +65,7 @@ namespace CalroMex
                          , "application_id='" + sql_id + "' ", "");
 
                     dsApplicant = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application_draft", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' '," +
-                        "applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + sql_id.Trim() + "'", "");
+                        "applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + sql_id.Trim() + "' and username='" + username.Replace("'", "''") + "'", "");
                     dsNameCorr = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_7corrections_namecorr_draft", "gen_id,corr_id, " +
                         "corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, corr_khatedar_fname, corr_khatedar_mname, corr_khatedar_lname," +
                         " corr_khatedar_topanname , application_id, ccode", "gen_id='" + sql_id + "'", "");
@@ -85,7 +85,7 @@ namespace CalroMex
                      , "application_id='" + sql_id + "' ", "");
 
                     dsApplicant = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_application", "TRIM(CONCAT(applicant_fname,' ',applicant_mname,' ',applicant_lname,' '," +
-                        "applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + sql_id.Trim() + "'", "");
+                        "applicant_topanname)) as applicant_fullname , to_char(application_date,'dd/MM/yyyy') as application_date,  mut_name", "application_id='" + sql_id.Trim() + "' and username='" + username.Replace("'", "''") + "'", "");
                     dsNameCorr = cls.funReturnDataSet("pdedb_lr", "mhror_pde.pde_7corrections_namecorr", "gen_id,corr_id, " +
                         "corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, corr_khatedar_fname, corr_khatedar_mname, corr_khatedar_lname," +
                         " corr_khatedar_topanname , application_id, ccode", "gen_id='" + sql_id + "'", "");
