@@ -35,13 +35,13 @@ namespace CalroMex
         System.Data.DataTable dt_doclist = new System.Data.DataTable();
         System.Data.DataTable dt_docbind = new System.Data.DataTable();
         [System.Web.Services.WebMethod]
-        public static DataSet GetAddress(string pincode)
+        public DataSet GetAddress(string pincode)
         {
 
             DataSet dssubL = new DataSet();
 
             string safePincode = Convert.ToString(pincode).Replace("'", "''");
-            dssubL = new clsCommonFunction().funReturnDataSet("pdedb_lr", "mhror_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
+            dssubL = objcon.funReturnDataSet("pdedb_lr", "mhror_pde.m_pincode", "distinct villagename, officename, pincode, subdistname, districtname, statename", "pincode='" + safePincode + "'", "");
 
             return dssubL;
         }

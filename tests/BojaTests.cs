@@ -77,6 +77,7 @@ namespace CalroMex.Tests
 
             page = web.Click(page, "lnkGetOTP", new() { ["chkBoxAccept"] = "chkBoxAccept" });
             var otp = Web.LastOtp(mobile);
+            Assert.Matches("^[0-9]{6}$", otp);
             page = web.Post(page, "btnpreview");
             Assert.Contains("window.open('frm_BojaAppln.aspx?id=" + id + "')", page.Html);
             var preview = web.Get("frm_BojaAppln.aspx?id=" + id).Text;
@@ -212,6 +213,7 @@ namespace CalroMex.Tests
             Assert.Contains("window.open('frm_Boja.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_Boja.aspx");
             Assert.Equal("सुनील", page.Value("txtApplicantFName"));
+            Assert.Equal("Sunil", page.Value("txtApplicantFNameEn"));
             Assert.Equal("101", page.Value("txtNavaneshodha"));
             Assert.Equal("15/01/2024", page.Value("txtBojaDate"));
             Assert.Equal(new[] { "12/1", "12/2" }, new[] { Row(page, "gdvSelectedPins", 0)[4], Row(page, "gdvSelectedPins", 1)[4] });

@@ -83,8 +83,11 @@ namespace CalroMex.Tests
             var preview = web.Get("rpt_GenAppln.aspx?id=" + id);
             Assert.Contains("गणपतराव", preview.Find("rptGenAppln").TextContent);
 
-            page = web.Post(page, "btnSaveCorrEntry", new() { ["txtOTP"] = Web.LastOtp(mobile) });
+            var otp = Web.LastOtp(mobile);
+            Assert.Matches("^[0-9]{6}$", otp);
+            page = web.Post(page, "btnSaveCorrEntry", new() { ["txtOTP"] = otp });
             Assert.Contains("Application Saved Successfully", page.Html);
+            Assert.DoesNotContain("Application Saved Successfully", web.Post(page, "btnSaveCorrEntry", new() { ["txtOTP"] = otp }).Html);
             Assert.Equal("कलम १५५ नावात दुरूस्ती Received", Value("select mut_name || ' ' || status_msg from mhror_pde.pde_application where application_id = @id and mut_type = 700", id));
             Assert.Equal(1L, Count("pde_7corrections_namecorr", id));
             Assert.Equal(1L, Count("pde_7corrections", id));
@@ -98,6 +101,39 @@ namespace CalroMex.Tests
             var print = web.Get(url);
             Assert.Contains("रामचंद्रा", print.Find("rptGenAppln").TextContent);
             Assert.Contains("शिवाजीनगर", print.Find("rptGenAppln").TextContent);
+        }
+
+        [Fact]
+        public void NameEditsOfTwoUsersAtOnceChangeEachTheirOwnRow()
+        {
+            var (web, page, _) = Draft(Web.NewMobile());
+            page = web.ClickText(Khatedar(web, page, "RadioButton1"), "gdvAllName", "Edit", 1);
+            var (other, otherPage, _) = Draft(Web.NewMobile());
+            other.ClickText(Khatedar(other, otherPage, "RadioButton1"), "gdvAllName", "Edit", 0);
+            page = web.Click(page, "lnkBtnEditAllName");
+            page = web.Post(page, "btnSaveName", new() { ["txtCorrFname"] = "सीताबाई", ["txtCorrMname"] = "रामचंद्र", ["txtCorrLname"] = "पाटील" });
+            var rows = page.Find("gdvAllName").QuerySelectorAll("tr").Skip(1).Select(r => r.TextContent).ToList();
+            Assert.DoesNotContain("सीताबाई", rows[0]);
+            Assert.Contains("सीताबाई", rows[1]);
+        }
+
+        [Fact]
+        public void ReopenedCorrectionsAreSavedAgainWithoutAnEditAndAnAreaEditCanBeCancelled()
+        {
+            var user = Web.NewUser("gen");
+            var (web, page, id) = Draft(Web.NewMobile(), user);
+            page = web.ClickText(Khatedar(web, page, "RadioButton1"), "gdvAllName", "Edit");
+            page = web.Post(web.Click(page, "lnkBtnEditAllName"), "btnSaveName", new() { ["txtCorrFname"] = "रामचंद्रा", ["txtCorrMname"] = "गणपत", ["txtCorrLname"] = "पाटील" });
+            page = web.Post(page, "btnSaveAllName");
+            page = web.ClickText(Khatedar(web, page, "RadioButton2"), "gdvKhatedarNameArea", "Edit");
+            page = web.ClickText(page, "gdvKhatedarNameArea", "Cancel");
+            Assert.Contains("1.2", page.Find("gdvKhatedarNameArea").TextContent);
+
+            web = new Web();
+            web.Click(web.Post(web.SignIn(user), "btnShowDrafts"), "lnkEdit");
+            page = web.Post(web.Get("frm_GenApplication.aspx"), "btnSaveAllName");
+            Assert.Contains("नावात दुरुस्त केलेली माहिती साठवली आहे", page.Html);
+            Assert.Contains("रामचंद्रा", Value("select string_agg(corr_khatedar_fname, ',') from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id", id).ToString());
         }
 
         [Fact]
@@ -160,6 +196,7 @@ namespace CalroMex.Tests
             Assert.Contains("window.open('frm_GenApplication.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_GenApplication.aspx");
             Assert.Equal("रामचंद्र", page.Value("txtApplicantFName"));
+            Assert.Equal("Ramchandra", page.Value("txtApplicantFNameEn"));
             Assert.Equal("भोगवटादार वर्ग दुरूस्ती", page.Value("txtDurustiTapshil"));
             Assert.Equal("12/1", page.Value("ddlSubSurvey"));
             Assert.Contains("ओळखपत्र", page.Find("gdvEditFiles").TextContent);

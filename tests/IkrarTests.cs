@@ -138,6 +138,7 @@ namespace CalroMex.Tests
             Assert.Contains("window.open('frm_Ikrar.aspx')", web.Click(drafts, "lnkEdit").Html);
             page = web.Get("frm_Ikrar.aspx");
             Assert.Equal("रामचंद्र", page.Value("txtApplicantFName"));
+            Assert.Equal("Ramchandra", page.Value("txtApplicantFNameEn"));
             Assert.Equal("Bank of Maharashtra", page.Value("txtBankName"));
             Assert.Equal("15/01/2024", page.Value("txtIkrarDate"));
             Assert.Contains("12/2", page.Find("gdvSelectedPins").TextContent);
@@ -198,6 +199,16 @@ namespace CalroMex.Tests
             page = web.Change(page, "gdvKhatedarNos_ctl01_chkBoxSelectAll", "on");
             page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl03_chkBoxSelect"] = "on" });
             Assert.Equal("16/2", page.Find("gdvSelectedPins").QuerySelectorAll("td").First().TextContent);
+        }
+
+        [Fact]
+        public void GahankhatKeepsSurveysAddedOneAfterAnother()
+        {
+            var (web, page, _) = Gahankhat();
+            page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl02_chkBoxSelect"] = "on" });
+            page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl03_chkBoxSelect"] = "on" });
+            Assert.Contains("15", page.Find("gdvSelectedPins").TextContent);
+            Assert.Contains("16/2", page.Find("gdvSelectedPins").TextContent);
         }
 
         [Fact]

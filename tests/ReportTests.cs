@@ -94,6 +94,18 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void ReportsOfAnotherUsersApplicationShowNoneOfItsData()
+        {
+            var (_, _, id) = Submitted(3, "इकरार",
+                "insert into mhror_pde.pde_ikrar(application_id, ikrar_id, khatedar_fname, bank_name) values (@id, @id, 'गणपत', 'Bank of Maharashtra')",
+                "insert into mhror_pde.pde_khatedarinfo(application_id, khatedar_fname, khatedar_mob) values (@id, 'गणपत', '9876501234')");
+            var other = new Web();
+            other.SignIn(Web.NewUser("rpt"));
+            foreach (var page in new[] { "frm_Receipt", "frm_IkrarAppln", "frm_KhatedarDetailsAppln", "frm_BojaAppln", "frm_VarasAppln", "rpt_GenAppln" })
+                Assert.DoesNotContain("सुनील", other.Get(page + ".aspx?id=" + id).Text);
+        }
+
+        [Fact]
         public void SendsmsSendsThroughTheRelay()
         {
             var web = new Web();

@@ -96,6 +96,17 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void Tab1SavedAgainKeepsItsIdAndItsOneDraft()
+        {
+            var (web, page, _) = Open();
+            var mobile = Web.NewMobile();
+            var (after, id) = Tab1(web, page, mobile);
+            var (again, sameId) = Tab1(web, after, mobile);
+            Assert.Equal(id, sameId);
+            Assert.Equal(1L, Web.Scalar("select count(*) from mhror_pde.pde_application_draft where applicant_mob=@m", ("m", mobile)));
+        }
+
+        [Fact]
         public void KhatedarFoundByNameIsSavedAsTheDeceased()
         {
             var (web, page, _) = Open();
@@ -205,6 +216,7 @@ namespace CalroMex.Tests
             page = Reopen(new Web(), hub, id);
             Assert.Contains("setApplnID(" + id + ")", page.Html);
             Assert.Equal("सुनील", page.Find("txtApplicantFName").GetAttribute("value"));
+            Assert.Equal("Sunil", page.Find("txtApplicantFNameEn").GetAttribute("value"));
             Assert.Equal(mobile, page.Find("txtApplicantMob").GetAttribute("value"));
             Assert.Equal("101", page.Find("txtNavaneshodha").GetAttribute("value"));
             Assert.Equal("15/01/2024", page.Find("txtDeathDate").GetAttribute("value"));
@@ -249,7 +261,7 @@ namespace CalroMex.Tests
         {
             var (web, page, id, mobile, hub) = Draft();
             page = web.Click(page, "lnkGetOTP");
-            Assert.Matches(@"OTP for this transaction is\s+\d{4}", Web.Sms().Last(l => l.StartsWith(mobile)));
+            Assert.Matches(@"OTP for this transaction is\s+\d{6}(?!\d)", Web.Sms().Last(l => l.StartsWith(mobile)));
             var otp = Web.LastOtp(mobile);
 
             page = web.Post(page, "btnpreview");
@@ -267,6 +279,7 @@ namespace CalroMex.Tests
             Assert.Equal("Received|101|गणेश", Db("select a.status_msg||'|'||w.khata_no||'|'||d.waras_fname from mhror_pde.pde_application a join mhror_pde.pde_waras w on w.waras_id=a.application_id join mhror_pde.pde_waras_details d on d.waras_id=a.application_id where a.application_id=@id limit 1", id));
             Assert.Null(Db("select 1 from mhror_pde.pde_application_draft where application_id=@id", id));
             Assert.Contains(Web.Sms(), l => l.StartsWith(mobile) && l.Contains("आपला अर्ज क्र. " + id));
+            Assert.Contains("OTP चेक करा", web.Post(page, "btnSaveWaras", new() { ["txtOTP"] = otp }).Html);
 
             var submitted = web.Get(hub);
             var row = submitted.Doc.QuerySelectorAll("[id$=lbl_applicationid]").First(e => e.TextContent == id.ToString()).Closest("tr");
