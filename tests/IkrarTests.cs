@@ -206,6 +206,7 @@ namespace CalroMex.Tests
         {
             var (web, page, _) = Gahankhat();
             page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl02_chkBoxSelect"] = "on" });
+            page = web.Change(page, "gdvKhatedarNos_ctl01_chkBoxSelectAll", "on");
             page = web.Post(page, "btnAddSurvey", new() { ["gdvKhatedarPin_ctl03_chkBoxSelect"] = "on" });
             Assert.Contains("15", page.Find("gdvSelectedPins").TextContent);
             Assert.Contains("16/2", page.Find("gdvSelectedPins").TextContent);
