@@ -57,8 +57,8 @@ namespace CalroMex
 
                 bool hasApplicant = dsApplicant.Tables.Count > 0 && dsApplicant.Tables[0].Rows.Count > 0;
                 if (!hasApplicant) return;
-                string sApplncydate = hasApplicant ? dsApplicant.Tables[0].Rows[0]["application_date"].ToString() : string.Empty;
-                string sApplicant = hasApplicant ? dsApplicant.Tables[0].Rows[0]["applicant_fullname"].ToString() : string.Empty;
+                string sApplncydate = dsApplicant.Tables[0].Rows[0]["application_date"].ToString();
+                string sApplicant = dsApplicant.Tables[0].Rows[0]["applicant_fullname"].ToString();
                 string sMayatDate = (dsMayat.Tables.Count > 0 && dsMayat.Tables[0].Rows.Count > 0) ? dsMayat.Tables[0].Rows[0]["mayat_date"].ToString() : string.Empty;
 
                 string sKhataNo = string.Empty;
