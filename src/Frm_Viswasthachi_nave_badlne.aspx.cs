@@ -1586,13 +1586,13 @@ namespace CalroMex
                                 { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_temp", "application_id='" + applicationid + "'", ref dbCommand); }
                                 { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_vishvastanche_nave_badlne_survey_temp", "application_id='" + applicationid + "'", ref dbCommand); }
                                 { del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'", ref dbCommand); }
-                                dbTransaction.Commit();
-                                Session["OTP"] = null;
-
                                 string templateId = "YOUR_SUBMIT_SMS_TEMPLATE_ID";
                                 string message = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - IGRMAH";
                                 ServicePointManager.Expect100Continue = false;
                                 smsNew.sendSMSotp_TemplateID(txtMobileNo.Text, message, "M", templateId);
+                                dbTransaction.Commit();
+                                Session["OTP"] = null;
+
                                 String scriptAd = "Application Saved Successfully " + Convert.ToString(Session["mutname"]) + ". Your Application Id is " + applicationid;
 
                                 ClientScript.RegisterStartupScript(this.GetType(), "Popup", "ShowEntrySuccessMesage('" + scriptAd + "');", true);

@@ -332,7 +332,7 @@ namespace CalroMex
         protected void ddlDocSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             
-            int ddlvalue = Convert.ToInt32(ddlDocSelect.SelectedValue);
+            int ddlvalue; int.TryParse(ddlDocSelect.SelectedValue, out ddlvalue);
             Session["ddlvalue"] = ddlvalue;
             string ddlitem = Convert.ToString(ddlDocSelect.SelectedItem);
             Session["ddlitem"] = ddlitem;
@@ -507,7 +507,7 @@ namespace CalroMex
 
 
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string popup = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
 
@@ -1119,16 +1119,16 @@ namespace CalroMex
                                                 + SqlText(dtSelectedPins.Rows[i]["boja_area"].ToString().Trim()) + "',"
                                                 + applicationid + " ,'" + Session["v_code"] + "'", ref cmd);
                                         }
+                                        string smsTemplateID = "1007166618247204471";
+                                        string text = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - RENVELOR";
+                                        ServicePointManager.Expect100Continue = false;
+                                        smsNew.sendSMSotp_TemplateID(txtApplicantMob.Text, text, "M", smsTemplateID);
                                         dbtn.Commit();
                                         Session["OTP"] = null;
                                         Session["Preview"] = "false";
                                         btnpreview.Enabled = false;
                                         btnSaveBoja.Enabled = false;
                                         btnCancel.Enabled = false;
-                                        string smsTemplateID = "1007166618247204471";
-                                        string text = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - RENVELOR";
-                                        ServicePointManager.Expect100Continue = false;
-                                        smsNew.sendSMSotp_TemplateID(txtApplicantMob.Text, text, "M", smsTemplateID);
 
                                         string popup = "अर्ज साठवला आहे/Application Saved Successfully for " + Convert.ToString(Session["mutname"]) + ".अर्ज क्रमांक/Application Id is " + Convert.ToInt64(applicationid);
                                         ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowEntrySuccessMesage('" + popup + "');", true);
@@ -1160,7 +1160,7 @@ namespace CalroMex
                     }
 
                 }
-                catch (TransactionAbortedException ex)
+                catch (Exception ex)
                 {
                     string popup = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                     ScriptManager.RegisterClientScriptBlock((sender as Control), GetType(), "alert", "ShowErrorMesage('" + popup + "');", true);
@@ -1236,7 +1236,7 @@ namespace CalroMex
                 "boja_id, mut_type, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, loan_taken_date,  bank_name, bank_outwardno, boja_amt, bank_address, application_id, ccode",
                 " " + applicationid + " ," + Session["muttype"].ToString() + ",'" + SqlText(fname) + "','" + SqlText(mname) + "','" + SqlText(lname) + "','" + SqlText(topan_name) + "','"
                 + SqlText(ddlKhatedar.SelectedValue.Trim()) + "','"
-                + Convert.ToDateTime(txtBojaDate.Text).ToString("MM/dd/yyyy") + "','"
+                + DateTime.ParseExact(txtBojaDate.Text, "dd/MM/yyyy", null).ToString("MM/dd/yyyy") + "','"
                 + SqlText(txtBankName.Text.ToString().Trim()) + "','"
                 + SqlText(txtOurwardNo.Text.ToString().Trim()) + "','"
                 + SqlText(txtBojAmt.Text.ToString().Trim()) + "','"
@@ -1511,7 +1511,7 @@ namespace CalroMex
                 }
 
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string popup = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + popup + "');", true);
@@ -1604,7 +1604,7 @@ namespace CalroMex
         }
         protected void btnAddSurvey_Click(object sender, EventArgs e)
         {
-            DataTable dtSurveyNo = (DataTable)Session["dtpins"];
+            DataTable dtSurveyNo = ((DataTable)Session["dtpins"]).DefaultView.ToTable(true, "सर्व्हे नं.", "pin", "pin1", "pin2", "pin3", "pin4", "pin5", "pin6", "pin7", "pin8");
             DataTable dtSelectedNames = dtSurveyNo.Clone();
             DataSet ds = new DataSet();
 
@@ -1795,7 +1795,7 @@ namespace CalroMex
                 }
 
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string popup = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + popup + "');", true);

@@ -452,7 +452,7 @@ namespace CalroMex
                     connection.Close();
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 String alerstr = "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(Convert.ToString(ex.Message)) + "');</script>";
                 ClientScript.RegisterStartupScript(GetType(), "PopupScript", alerstr);

@@ -182,10 +182,10 @@ namespace CalroMex
                             {
                                 dr["खाता क्रमांक"] = dt_tapshil_details.Rows[i]["khata_no"].ToString();
                                 dr["मुळ संपूर्ण नाव"] = dt_tapshil_details.Rows[i]["khatedar_fullname"].ToString();
-                                dr["सुधारित प्रथम नाव"] = dr["khatedar_fname"].ToString();
-                                dr["सुधारित वडील/पतीचे नाव"] = dr["khatedar_mname"].ToString();
-                                dr["सुधारित आडनाव"] = dr["khatedar_lname"].ToString();
-                                dr["सुधारित टोपण नाव"] = dr["khatedar_topanname"].ToString();
+                                dr["सुधारित प्रथम नाव"] = dr["corr_khatedar_fname"].ToString();
+                                dr["सुधारित वडील/पतीचे नाव"] = dr["corr_khatedar_mname"].ToString();
+                                dr["सुधारित आडनाव"] = dr["corr_khatedar_lname"].ToString();
+                                dr["सुधारित टोपण नाव"] = dr["corr_khatedar_topanname"].ToString();
                                 i++;
                             }
 
@@ -242,7 +242,7 @@ namespace CalroMex
 
         protected void DdlFileSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int id = Convert.ToInt32(DdlFileSelect.SelectedValue);
+            int id; int.TryParse(DdlFileSelect.SelectedValue, out id);
             Session["ddlvalue"] = id;
             string name = Convert.ToString(DdlFileSelect.SelectedItem);
             Session["ddlitem"] = name;
@@ -520,7 +520,7 @@ namespace CalroMex
                     dbcon.Close();
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 // Report error 
                 string errMsg = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
@@ -1192,11 +1192,14 @@ namespace CalroMex
             p = ddlkhata.Split('(')[1];
             p = p.ToString().Trim().Split(')')[0];
             p1 = ddlSubSurvey.SelectedItem.Text.ToString().Trim();
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_namecorr_draft", "gen_id=" + applicationid);
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_draft", "gen_id=" + applicationid);
             for (int i = 0; i < dtSelectedAllNameData.Rows.Count; i++)
             {
 
                 //For Insert to PDE Table
                 string namesml = dtSelectedAllNameData.Rows[i]["मुळ संपूर्ण नाव"].ToString().Trim();
+                f_name = m_name = l_name = topanname = string.Empty;
                 if (namesml.Split(' ').Length == 4)
                 {
                     f_name = dtSelectedAllNameData.Rows[i]["मुळ संपूर्ण नाव"].ToString().Trim().Split(' ')[0];
@@ -1295,6 +1298,7 @@ namespace CalroMex
                     f_name = ddlkhatavl.Trim().Split(' ')[0];
                 }
             }
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "gen_id=" + applicationid);
             objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_totareacorr_draft", "gen_id,corr_id, corr_name_mr, khata_no,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, survey,tapshil,application_id, ccode", "" + applicationid + ",2,'" + "कलम १५५ ७/१२ मधील इतर भागात दुरूस्ती" + "','" + SqlText(p) + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin1"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin2"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin3"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin4"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin5"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin6"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin7"].ToString().Trim() + "','" + dtPinsKhatedarNameKhata.Rows[0]["pin8"].ToString().Trim() + "','" + SqlText(p1) + "','" + SqlText(txtDurustiTapshil.Text.ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
 
             //Saving in Main Table
@@ -1355,6 +1359,7 @@ namespace CalroMex
 
 
 
+            objcon.funDeleteRecord("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "gen_id=" + applicationid);
             objcon.funInsertValue("pdedb_lr", schema + ".pde_7corrections_nameareacorr_draft", "gen_id,corr_id,pin, pin1, pin2, pin3, pin4, pin5, pin6, pin7, pin8, corr_name_mr, khatedar_fname, khatedar_mname, khatedar_lname, khatedar_topanname, khatedar_fullname, khata_no, survey,khata_total_area_h,khata_potkharaba,corr_total_area_h, corr_potkharaba,application_id, ccode",
                 " " + applicationid + ",4,'" + dt_dtPinsKhatedarName.Rows[0]["pin"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin1"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin2"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin3"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin4"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin5"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin6"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin7"].ToString().Trim() + "','" + dt_dtPinsKhatedarName.Rows[0]["pin8"].ToString().Trim() + "','कलम १५५ क्षेत्र दुरूस्ती','" + SqlText(f_name) + "','" + SqlText(m_name) + "','" + SqlText(l_name) + "','" + SqlText(topanname) + "','" + SqlText(p) + "','" + SqlText(p1) + "','" + SqlText(p2) + "','" + dtSelectedKhataData.Rows[0]["लागवडीयोग्य क्षेत्र/एन.ए.क्षेत्र"].ToString().Trim() + "','" + dtSelectedKhataData.Rows[0]["पोटखराबा क्षेत्र"].ToString().Trim() + "','" + SqlText(dtSelectedKhataData.Rows[0]["सुधारित लागवडीयोग्य क्षेत्र/सुधारित एन.ए.क्षेत्र"].ToString().Trim()) + "','" + SqlText(dtSelectedKhataData.Rows[0]["सुधारित पोटखराबा क्षेत्र"].ToString().Trim()) + "'," + applicationid + " ,'" + Session["v_code"] + "'");
 
@@ -1784,7 +1789,7 @@ namespace CalroMex
                         dbcon.Close();
                     }
                 }
-                catch (TransactionAbortedException ex)
+                catch (Exception ex)
                 {
                     // Report error 
                     string errMsg = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));

@@ -190,7 +190,7 @@ namespace CalroMex
 
         protected void ddlDocSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ddlvalue = Convert.ToInt32(ddlDocSelect.SelectedValue);
+            int ddlvalue; int.TryParse(ddlDocSelect.SelectedValue, out ddlvalue);
             Session["ddlvalue"] = ddlvalue;
             string ddlitem = Convert.ToString(ddlDocSelect.SelectedItem);
             Session["ddlitem"] = ddlitem;
@@ -974,7 +974,7 @@ namespace CalroMex
                         conn.Close();
                     }
                 }
-                catch (TransactionAbortedException ex)
+                catch (Exception ex)
                 {
                     string Msg = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                     ScriptManager.RegisterClientScriptBlock(sender as Control, this.GetType(), "alert", "ShowErrorMesage('" + Msg + "');", true);
@@ -1052,7 +1052,7 @@ namespace CalroMex
                     conn.Close();
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string Msg = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + Msg + "');", true);
@@ -1143,7 +1143,7 @@ namespace CalroMex
                     conn.Close();
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string Msg = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + Msg + "');", true);

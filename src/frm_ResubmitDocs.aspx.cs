@@ -88,7 +88,7 @@ namespace CalroMex
 
         protected void ddlDocSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ddlvalue = Convert.ToInt32(ddlDocSelect.SelectedValue);
+            int ddlvalue; int.TryParse(ddlDocSelect.SelectedValue, out ddlvalue);
             Session["ddlvalue"] = ddlvalue;
             string ddlitem = Convert.ToString(ddlDocSelect.SelectedItem);
             Session["ddlitem"] = ddlitem;
@@ -392,7 +392,7 @@ namespace CalroMex
 
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 string message = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(sender as Control, this.GetType(), "Popup", "ShowErrorMesage('" + message + "');", true);

@@ -530,7 +530,7 @@ namespace CalroMex
 
         protected void ddlDocSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ddlvalue = Convert.ToInt32(ddlDocSelect.SelectedValue);
+            int ddlvalue; int.TryParse(ddlDocSelect.SelectedValue, out ddlvalue);
             Session["ddlvalue"] = ddlvalue;
             string ddlitem = Convert.ToString(ddlDocSelect.SelectedItem);
             Session["ddlitem"] = ddlitem;
@@ -777,7 +777,7 @@ namespace CalroMex
                     conn.Close();
                 }
             }
-            catch (TransactionAbortedException ex)
+            catch (Exception ex)
             {
                 var msg = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' ')) + "";
                 ScriptManager.RegisterStartupScript(UpdatePanel2, UpdatePanel2.GetType(), "Popup", "ShowErrorMesage('" + msg + "');", true);

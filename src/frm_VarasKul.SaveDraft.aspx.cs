@@ -499,7 +499,7 @@ namespace CalroMex
                 }
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "NextStep", "btnNextClick1();", true);
             }
-            catch (TransactionAbortedException exp)
+            catch (Exception exp)
             {
                 strMsg = "System Error :" + Convert.ToString(exp.Message.Replace('\"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + strMsg + "');", true);

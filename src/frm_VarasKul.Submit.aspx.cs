@@ -465,7 +465,7 @@ namespace CalroMex
                     }
 
                 }
-                catch (System.Transactions.TransactionAbortedException TransEx)
+                catch (Exception TransEx)
                 {
                     string strSaveMsg;
                     strSaveMsg = "System Error :" + Convert.ToString(TransEx.Message.Replace('"', ' ').Replace('\'', ' '));

@@ -920,9 +920,12 @@ namespace CalroMex
 
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
                                 dbTransaction.Rollback();
+                                string strStatus = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                                ScriptManager.RegisterStartupScript(this, this.GetType(), "NextStep", "ShowErrorMesage('" + strStatus + "');setTab1('tab2','tab1');", true);
+                                return;
                             }
                         }
                     }
@@ -1015,9 +1018,12 @@ namespace CalroMex
                                 );
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             dbTransaction.Rollback();
+                            string strStatus = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                            ScriptManager.RegisterStartupScript(this, this.GetType(), "NextStep", "ShowErrorMesage('" + strStatus + "');setTab1('tab2','tab1');", true);
+                            return;
                         }
 
                     }
@@ -1176,13 +1182,13 @@ namespace CalroMex
                                     del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane_survey_temp", "application_id='" + applicationid + "'", ref cmd);
                                     del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_bojakamikarane_temp", "application_id='" + applicationid + "'", ref cmd);
                                     del = cls.funDeleteRecordtrn("pdedb_lr", "mhror_pde.pde_application_draft", "application_id='" + applicationid + "'", ref cmd);
-                                    transaction.Commit();
-                                    Session["OTP"] = null;
                                     string template = "SUBMIT_TEMPLATE_ID";
                                     string pdeMsg = "आपला अर्ज क्र. " + applicationid + " पुढील कार्यवाहीसाठी तलाठी यांचेकडे सादर केला.  e-हक्क. - RENVELOR";
                                     ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(CertificateValidationCallBack);
                                     ServicePointManager.Expect100Continue = false;
                                     smsNew.sendSMSotp_TemplateID(txtMobileNo.Text, pdeMsg, "M", template);
+                                    transaction.Commit();
+                                    Session["OTP"] = null;
 
                                     string strStatus = "Application Saved Successfully " + Convert.ToString(Session["mutname"]) + ". Your Application Id is " + applicationid;
                                     ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "Popup", "ShowEntrySuccessMesage('" + strStatus + "');", true);
@@ -1190,9 +1196,11 @@ namespace CalroMex
                                 }
                                 #endregion
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
                                 transaction.Rollback();
+                                string strStatus = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
+                                ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "Popup", "ShowErrorMesage('" + strStatus + "');btnNextClick2();", true);
                             }
                         }
                     }

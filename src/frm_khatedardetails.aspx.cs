@@ -163,7 +163,7 @@ namespace CalroMex
         //**********************Dropdownlist ID Proof (Not in Use)*********************
         protected void DdlFileSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int ddlvalue = Convert.ToInt32(DdlFileSelect.SelectedValue);
+            int ddlvalue; int.TryParse(DdlFileSelect.SelectedValue, out ddlvalue);
             Session["ddlvalue"] = ddlvalue;
             string ddlitem = Convert.ToString(DdlFileSelect.SelectedItem);
             Session["ddlitem"] = ddlitem;
@@ -602,7 +602,7 @@ namespace CalroMex
                     conn.Close();
                 }//using
             }//try
-            catch (System.Transactions.TransactionAbortedException ex)
+            catch (Exception ex)
             {
 
 
@@ -658,7 +658,7 @@ namespace CalroMex
                     conn.Close();
                 }//using
             }//try
-            catch (System.Transactions.TransactionAbortedException ex)
+            catch (Exception ex)
             {
 
 
@@ -964,7 +964,7 @@ namespace CalroMex
                         conn.Close();
                     }//using
                 }//try
-                catch (System.Transactions.TransactionAbortedException ex)
+                catch (Exception ex)
                 {
                     String msg = "माहिती साठवली नाही,Error:" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                     ScriptManager.RegisterClientScriptBlock((sender as Control), this.GetType(), "alert", "ShowErrorMesage('" + msg + "');", true);

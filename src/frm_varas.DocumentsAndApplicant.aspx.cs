@@ -191,7 +191,7 @@ namespace CalroMex
         }
         protected void ddlDocSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int SelectedValue = Convert.ToInt32(ddlDocSelect.SelectedValue);
+            int SelectedValue; int.TryParse(ddlDocSelect.SelectedValue, out SelectedValue);
             Session["ddlvalue"] = SelectedValue;
 
             string ddlitem = Convert.ToString(ddlDocSelect.SelectedItem);
@@ -410,7 +410,7 @@ namespace CalroMex
                     connection.Close();
                 }
             }
-            catch (System.Transactions.TransactionAbortedException Errormessage)
+            catch (Exception Errormessage)
             {
                 string msg = "System Error :" + Convert.ToString(Errormessage.Message.Replace('"', ' ').Replace('\'', ' '));
                 ScriptManager.RegisterStartupScript(UpdatePanel2, UpdatePanel2.GetType(), "Popup", "ShowErrorMesage('" + msg + "');", true);

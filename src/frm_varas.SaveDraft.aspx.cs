@@ -252,7 +252,7 @@ namespace CalroMex
                     }
                 }
         }
-        catch (System.Transactions.TransactionAbortedException ex0)
+        catch (Exception ex0)
         {
             string smsgx = "System Error :" + Convert.ToString(ex0.Message.Replace('"', ' ').Replace('\'', ' '));
             ScriptManager.RegisterStartupScript(updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + smsgx + "');", true);

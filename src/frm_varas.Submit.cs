@@ -286,7 +286,7 @@ namespace CalroMex
                         conn.Close();
                     }
                 }
-                catch (TransactionAbortedException ex)
+                catch (Exception ex)
                 {
                     string rerrmsg = "System Error :" + Convert.ToString(ex.Message.Replace('"', ' ').Replace('\'', ' '));
                     ScriptManager.RegisterStartupScript(this.updpSave, updpSave.GetType(), "Popup", "ShowErrorMesage('" + rerrmsg + "');", true);

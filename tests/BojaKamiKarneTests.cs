@@ -128,7 +128,11 @@ namespace CalroMex.Tests
         public void BankDetailsAreSaved()
         {
             var (web, page, id, mobile, user) = Applicant();
-            Bank(web, Charge(web, page));   // without pressing the survey save: the bank tab saves the charged surveys itself
+            page = Charge(web, page);
+            var refused = web.Post(page, "btnBank", new() { ["txtLoanDate"] = "2019-06-15", ["txtBankName"] = "Bank of Maharashtra" });
+            Assert.Contains("ShowErrorMesage(", refused.Html);
+            Assert.DoesNotContain("btnNextClick2()", refused.Html);
+            Bank(web, page);   // without pressing the survey save: the bank tab saves the charged surveys itself
             Assert.Equal("Bank of Maharashtra|500000|BOM/2024/99|2019-06-15|रामचंद्र पाटील|101", Web.Scalar(
                 "select concat_ws('|', bank_name, loan_amount, javak_no, loan_issue_date, khatedar_fname || ' ' || khatedar_lname, khata_no) from mhror_pde.pde_bojakamikarane_temp where application_id=@id", ("id", id)));
             Assert.Equal(new[] { "12/1 1450", "12/2 1450" }, Surveys("pde_bojakamikarane_survey_temp", id));

@@ -144,6 +144,17 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void TickedSurveyIsTheOneAddedWhenCoOwnersShareASurvey()
+        {
+            var (web, page, id, mobile, user) = Applicant();
+            page = web.Post(page, "BtnSearchKhatedar", new() { ["txtNavaneshodha"] = "104" });
+            page = web.ClickText(page, "gdvKhatedarNos", "निवडा", 0);
+            page = web.Post(page, "btnAddSurvey", new() { [Boxes(page, "gdvKhatedarPin")[1]] = "on" });
+            Assert.Contains("61", Row(page, "gdvSelectedPins", 0));
+            Assert.Contains("0.9000", Row(page, "gdvSelectedPins", 0));
+        }
+
+        [Fact]
         public void MortgageDeedIsFiledWithItsSroByKhatedarName()
         {
             var (web, page, id, mobile, user) = Applicant();

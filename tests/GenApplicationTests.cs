@@ -31,13 +31,13 @@ namespace CalroMex.Tests
             return (web, page, page.ApplnId);
         }
 
-        // Tab 2: the correction type, survey 12, sub-survey 12/1 and khatedar रामचंद्र of khata 101.
-        static Page Khatedar(Web web, Page page, string corrType)
+        // Tab 2: the correction type, survey 12, sub-survey 12/1 and khatedar रामचंद्र of khata 101 (or those given).
+        static Page Khatedar(Web web, Page page, string corrType, string survey = "12", string subSurvey = "12/1", string khatedar = "रामचंद्र गणपत पाटील(101)")
         {
             var type = new Dictionary<string, string> { [corrType] = corrType };
-            page = web.Post(page, "BtnSearchKhatedar", new(type) { ["txtNavaneshodha"] = "12" });
-            page = web.Change(page, "ddlSubSurvey", "12/1", type);
-            return web.Change(page, "ddlKhatedarKhata", "रामचंद्र गणपत पाटील(101)", type);
+            page = web.Post(page, "BtnSearchKhatedar", new(type) { ["txtNavaneshodha"] = survey });
+            page = web.Change(page, "ddlSubSurvey", subSurvey, type);
+            return web.Change(page, "ddlKhatedarKhata", khatedar, type);
         }
 
         // Tab 4: OTP by SMS, preview, then the entry saved with the OTP given.
@@ -69,7 +69,8 @@ namespace CalroMex.Tests
             Assert.Contains("गणपतराव", page.Find("gdvAllName").TextContent);
             page = web.ClickText(page, "gdvAllName", "Delete", 1);
             Assert.DoesNotContain("सीता", page.Find("gdvAllName").TextContent);
-            page = web.Post(page, "btnSaveAllName");
+            page = web.Post(web.Post(page, "btnSaveAllName"), "btnSaveAllName");
+            Assert.Equal(1L, Count("pde_7corrections_namecorr_draft", id));
             Assert.Equal("रामचंद्रा गणपतराव", Value("select corr_khatedar_fname || ' ' || corr_khatedar_mname from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id", id));
             Assert.Equal("101 12/1", Value("select khata_no || ' ' || survey from mhror_pde.pde_7corrections_draft where gen_id = @id", id));
 
@@ -131,7 +132,9 @@ namespace CalroMex.Tests
 
             web = new Web();
             web.Click(web.Post(web.SignIn(user), "btnShowDrafts"), "lnkEdit");
-            page = web.Post(web.Get("frm_GenApplication.aspx"), "btnSaveAllName");
+            page = web.Get("frm_GenApplication.aspx");
+            Assert.Contains("रामचंद्रा", page.Find("gdvAllName").TextContent);
+            page = web.Post(page, "btnSaveAllName");
             Assert.Contains("नावात दुरुस्त केलेली माहिती साठवली आहे", page.Html);
             Assert.Contains("रामचंद्रा", Value("select string_agg(corr_khatedar_fname, ',') from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id", id).ToString());
         }
@@ -147,13 +150,14 @@ namespace CalroMex.Tests
             var boxes = page.Find("gdvKhatedarNameArea").QuerySelectorAll("input[type=text]").Where(b => !b.HasAttribute("disabled")).ToList();
             page = web.ClickText(page, "gdvKhatedarNameArea", "Update", 0, new() { [boxes[0].GetAttribute("name")] = "1.1500", [boxes[1].GetAttribute("name")] = "0.1000" });
             Assert.Contains("1.1500", page.Find("gdvKhatedarNameArea").TextContent);
-            page = web.Post(page, "btnSaveKhatedarArea");
+            page = web.Post(web.Post(page, "btnSaveKhatedarArea"), "btnSaveKhatedarArea");
             Assert.Equal("1.1500 0.1000", Value("select corr_total_area_h || ' ' || corr_potkharaba from mhror_pde.pde_7corrections_nameareacorr_draft where gen_id = @id", id));
 
             page = Submit(web, page, mobile);
             Assert.Contains("Application Saved Successfully", page.Html);
             Assert.Equal("कलम १५५ क्षेत्र दुरूस्ती", Value("select mut_name from mhror_pde.pde_application where application_id = @id", id));
             Assert.Equal("रामचंद्र गणपत पाटील 101 12/1 1.1500", Value("select khatedar_fullname || ' ' || khata_no || ' ' || survey || ' ' || corr_total_area_h from mhror_pde.pde_7corrections_nameareacorr where gen_id = @id", id));
+            Assert.Equal(1L, Count("pde_7corrections_nameareacorr", id));
         }
 
         [Fact]
@@ -208,11 +212,21 @@ namespace CalroMex.Tests
         }
 
         [Fact]
+        public void CoOwnersNamesAreSavedEachWithItsOwnParts()
+        {
+            var (web, page, id) = Draft(Web.NewMobile());
+            web.Post(Khatedar(web, page, "RadioButton1", "60", "60", "विजय हरी शेलार बापू(104)"), "btnSaveAllName");
+            Assert.Equal("बापू", Value("select khatedar_topanname from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id and khatedar_fname = 'विजय'", id));
+            Assert.Equal("", Value("select khatedar_topanname from mhror_pde.pde_7corrections_namecorr_draft where gen_id = @id and khatedar_fname = 'कमल'", id));
+        }
+
+        [Fact]
         public void WrongOtpIsRefused()
         {
             var mobile = Web.NewMobile();
             var (web, page, id) = Draft(mobile);
             page = web.Post(Khatedar(web, page, "RadioButton3"), "btnSaveEtar", new() { ["txtDurustiTapshil"] = "तपशील" });
+            page = web.Post(page, "btnSaveEtar");
             page = Submit(web, page, mobile, "0000");
             Assert.Contains("OTP चेक करा", page.Html);
             Assert.Null(Value("select 1 from mhror_pde.pde_application where application_id = @id", id));

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Xunit;
 
@@ -85,6 +86,7 @@ namespace CalroMex.Tests
             page = web.Change(page, "ddlDocSelect", "2");
             Assert.Equal("", web.PostFile("uploadeditfiles.ashx", "file0", "voter-id.pdf", Web.Pdf("voter id")));
             Assert.True(File.Exists(Path.Combine(dir, id + "#0#ओळखपत्र#voter-id.pdf")));
+            Assert.Equal(HttpStatusCode.OK, web.Change(page, "ddlDocSelect", "---निवडा---").Status);
             page = web.Post(page, "btnUploadEdit");
             Assert.Contains("ओळखपत्र", page.Find("gdvFilesNew").TextContent);
             Assert.Contains("कर्ज मंजुरी पत्र", page.Find("gdvFilesNew").TextContent);
