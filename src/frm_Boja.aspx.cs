@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Data;
 using System.Configuration;
 using System.Drawing;
-using System.Transactions;
 using System.Net;
 using System.Data.Common;
 using System.Globalization;

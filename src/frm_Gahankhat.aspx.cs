@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Transactions;
 using Npgsql;
 using PdeClassLibrary;
 using System.IO;

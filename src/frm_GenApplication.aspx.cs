@@ -9,7 +9,6 @@ using System.IO;
 using System.Data;
 using System.Configuration;
 using System.Data.SqlClient;
-using System.Transactions;
 using PdeClassLibrary;
 using Npgsql;
 using System.Data.Common;

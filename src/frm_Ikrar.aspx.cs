@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Data.SqlClient;
-using System.Transactions;
 using System.Data.Common;
 using CalroMex.EfPdeWService;
 using System.Collections.Generic;

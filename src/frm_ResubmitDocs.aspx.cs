@@ -12,7 +12,6 @@ using System.IO;
 using PdeClassLibrary;
 using NpgsqlTypes;
 using Npgsql;
-using System.Transactions;
 
 namespace CalroMex
 {

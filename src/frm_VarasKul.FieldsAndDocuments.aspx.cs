@@ -9,7 +9,6 @@ using Npgsql;
 using PdeClassLibrary;
 using System.IO;
 using System.Data.SqlClient;
-using System.Transactions;
 using System.Net;
 using System.Security.Cryptography;
 

@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using System.Transactions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -10,7 +10,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Net;
 using System.Web.UI.WebControls;
-using System.Transactions;
 using System.Data.Common;
 
 namespace CalroMex
